@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using Tamir.SharpSSH;
+using Tamir.SharpSSH.jsch;
+
+using winIneDB;
+using winIneDB.Model;
+
+namespace winIneDB {
+    /// <summary>
+    /// Callback signature; receivers get the list position and its new line code.
+    /// </summary>
+    public delegate void ChangeFlashIneCode(int index, string ineCode);
+}
