@@ -99,9 +99,10 @@ namespace winIneDB
 			//Postgresサーバに接続
 			ErrMsg = "";
 
-			// The x64 driver name is tried first, then the other. The first one that opens is
-			// kept. If none opens, ErrMsg holds the last failure.
-			string[] driver = new string[]{"PostgreSQL ANSI(x64)", "PostgreSQL ANSI"};
+			// The x64 driver name is tried first, then the Unicode one (Mono binds string
+			// parameters as wide characters, which the ANSI driver refuses), then ANSI. The first
+			// one that opens is kept. If none opens, ErrMsg holds the last failure.
+			string[] driver = new string[]{"PostgreSQL ANSI(x64)", "PostgreSQL Unicode", "PostgreSQL ANSI"};
 			foreach(string dvr in driver)
 			{
 				try

@@ -2,14 +2,14 @@ namespace winIneDB
 {
 	public class ssh_str
 	{
-		private string lipaddress = "ssh.example";
-		private int lport = 22;
+		private string lipaddress = System.Configuration.ConfigurationManager.AppSettings["SftpHost"];
+		private int lport = int.Parse(System.Configuration.ConfigurationManager.AppSettings["SftpPort"]);
 		private string lusername = "sshuser";
 		private string lpassw = "<PASSWORD>";
 
 		/// <summary>
-		/// Only user name and password are set here; host and port always keep the field defaults,
-		/// 22 for the port.
+		/// Only user name and password are set here; host and port come from the settings
+		/// (SftpHost, SftpPort).
 		/// </summary>
 		public ssh_str(string username, string passwd)
 		{

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace brariNex {
+namespace winIneDB {
 	/// <summary>
 	/// usTextBox の概要の説明
 	/// </summary>

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using winIneDB;
+
+namespace winIneDB.Tests
+{
+	/// <summary>
+	/// The program's own settings and connection, as Program.Main makes them, and a watcher that answers the
+	/// message boxes a form shows (recording their texts), so that no modal box stops a test. A form must be
+	/// shown (Show) before its buttons answer PerformClick.
+	/// </summary>
+	public static class TestDb
+	{
+		public static List<string> Messages = new List<string>();
+		public static DialogResult Answer = DialogResult.Yes;
+		[ThreadStatic] static Timer watcher;
+		static int serial;
+
+		public static PgConnect Connect(out ineConfigData ineConfig, string kanriCode = "0")
+		{
+			ineConfig = Program.setSettings();
+			ineConfig.userid = "1";
+			ineConfig.kanriCode = kanriCode;
+			PgConnect oraCn = new PgConnect();
+			oraCn.updater = "1";
+			oraCn.session = "test";
+			Watch();
+			return oraCn;
+		}
+
+		/// <summary>A code not used before in this database, of the given length (digits).</summary>
+		public static string Unique(int length = 8)
+		{
+			string s = (DateTime.Now.Ticks / 10000 % 100000000).ToString("D8") + (serial++ % 100).ToString("D2");
+			return s.Substring(s.Length - length);
+		}
+
+		static void Watch()
+		{
+			if (watcher != null) return;
+			watcher = new Timer { Interval = 100 };
+			watcher.Tick += delegate
+			{
+				foreach (Form f in new List<Form>(OpenForms()))
+				{
+					if (f.GetType().Name != "MessageBoxForm") continue;
+					Messages.Add(f.Text + ":" + MessageText(f));
+					f.DialogResult = Answer;
+					f.Close();
+				}
+			};
+			watcher.Start();
+		}
+
+		static IEnumerable<Form> OpenForms()
+		{
+			foreach (Form f in Application.OpenForms) yield return f;
+		}
+
+		static string MessageText(Form f)
+		{
+			var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			return field == null ? "" : "" + field.GetValue(f);
+		}
+	}
+}
