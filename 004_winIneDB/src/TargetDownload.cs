@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using Tamir.SharpSSH;
-using Tamir.SharpSSH.jsch;
 
 using winIneDB;
-using winIneDB.Model;
 
 namespace winIneDB {
     /// <summary>
