@@ -19,6 +19,8 @@ namespace winIneDB.Tests
 
 		public static PgConnect Connect(out ineConfigData ineConfig, string kanriCode = "0")
 		{
+			// Forms left open by an earlier test go first, so that none keeps the focus or a failed validation.
+			foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
 			ineConfig = Program.setSettings();
 			ineConfig.userid = "1";
 			ineConfig.kanriCode = kanriCode;
