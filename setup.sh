@@ -12,6 +12,18 @@ if ! dpkg -s $pkgs >/dev/null 2>&1; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -q $pkgs
 fi
 
+# The forms ask for the font "ＭＳ ゴシック": IPA Gothic has its metrics, so the layout scales as designed.
+if [ ! -f /etc/fonts/conf.d/60-winIneDB.conf ]; then
+  cat > /etc/fonts/conf.d/60-winIneDB.conf <<'EOF'
+<?xml version="1.0"?>
+<!DOCTYPE fontconfig SYSTEM "fonts.dtd">
+<fontconfig>
+  <alias binding="same"><family>ＭＳ ゴシック</family><prefer><family>IPAGothic</family></prefer></alias>
+</fontconfig>
+EOF
+  fc-cache -f >/dev/null
+fi
+
 pgbin=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
 pgdata=/tmp/winIneDB-pg
 port=$(setting DbPort); db=$(setting DbName); user=$(setting DbUser); pass=$(setting DbPassword)
