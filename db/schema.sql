@@ -23,6 +23,7 @@ CREATE TABLE suiteiImochi (ineCode text, hikakuCode text, idenshiCode text);
 CREATE TABLE syubyouImochi (ineCode text, idenshiCode text);
 CREATE TABLE tourokuTokuseiImochi (ineCode text, idenshiCode text);
 CREATE TABLE tourokuTokusei24Imochi (ineCode text, idenshiCode text);
+CREATE TABLE ikuseichi (ineCode text, ikuseiNo integer, ikuseichi text, hyoujiNen text);
 CREATE TABLE bunsyo (ineCode text, hyoCode text, hyoGroup text, bunsyoCode text, bunsyoNo integer, bunsyo text);
 
 -- ===== history columns and the oid trigger on every table =====

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,32 +13,91 @@ namespace winIneDB
 	{
 		public System.Windows.Forms.Label lblUser;
 		public System.Windows.Forms.Label lblIne;
+		public System.Windows.Forms.Button btSearchi;
 		public System.Windows.Forms.FlowLayoutPanel pnlMenu;
 
 		public frmMenu(PgConnect oraCn, ineConfigData ineConfig) : base(oraCn, ineConfig)
 		{
 			InitializeComponent();
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
+
+			// 各画面（系統を選んでから開く）
 		}
 
 		private void InitializeComponent()
 		{
 			this.lblUser = new System.Windows.Forms.Label();
 			this.lblIne = new System.Windows.Forms.Label();
+			this.btSearchi = new System.Windows.Forms.Button();
 			this.pnlMenu = new System.Windows.Forms.FlowLayoutPanel();
 			this.SuspendLayout();
 			this.lblUser.Location = new System.Drawing.Point(12, 8);
 			this.lblUser.Size = new System.Drawing.Size(600, 20);
-			this.lblIne.Location = new System.Drawing.Point(12, 32);
-			this.lblIne.Size = new System.Drawing.Size(600, 20);
+			this.lblIne.Location = new System.Drawing.Point(12, 36);
+			this.lblIne.Size = new System.Drawing.Size(480, 20);
 			this.lblIne.Text = "系統：（未選択）";
-			this.pnlMenu.Location = new System.Drawing.Point(12, 60);
-			this.pnlMenu.Size = new System.Drawing.Size(616, 420);
+			this.btSearchi.Location = new System.Drawing.Point(500, 30);
+			this.btSearchi.Size = new System.Drawing.Size(128, 28);
+			this.btSearchi.Text = "系統の選択(&S)";
+			this.btSearchi.Click += new System.EventHandler(this.btSearchi_Click);
+			this.pnlMenu.Location = new System.Drawing.Point(12, 68);
+			this.pnlMenu.Size = new System.Drawing.Size(616, 400);
 			this.ClientSize = new System.Drawing.Size(640, 530);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblUser, this.lblIne, this.pnlMenu });
+			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblUser, this.lblIne, this.btSearchi, this.pnlMenu });
 			this.Text = "稲系統データベース メニュー";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.ResumeLayout(false);
+		}
+
+		// 画面を開くボタン（系統が未選択なら開かない）
+		private Button addForm(string caption, Func<Form> create)
+		{
+			Button bt = new Button();
+			bt.Size = new System.Drawing.Size(196, 28);
+			bt.Text = caption;
+			bt.Click += delegate
+			{
+				if (ineConfig.ineCode == "")
+				{
+					errMsg("系統を選択して下さい。");
+					return;
+				}
+				Form f = create();
+				if (!f.IsDisposed) f.ShowDialog(this);
+			};
+			pnlMenu.Controls.Add(bt);
+			return bt;
+		}
+
+		private void btSearchi_Click(object sender, System.EventArgs e)
+		{
+			frmSearchi f = new frmSearchi(oraCn);
+			f.ShowDialog(this);
+			setIne(f);
+		}
+
+		/// <summary>
+		/// 検索画面で選んだ系統を対象にする
+		/// </summary>
+		public void setIne(frmSearchi f)
+		{
+			if (f.codeItem == null || f.codeItem == "") return;
+			ineConfig.ineCode = f.codeItem;
+			ineConfig.chihouCode = f.chihouCode;
+			ineConfig.hinsyumei = f.hinsyumei;
+
+			SQL  = "SELECT ikuseichi FROM ikuseichi";
+			SQL += " WHERE ineCode = ? AND del_flag = false";
+			SQL += " ORDER BY ikuseiNo DESC";
+			oraCn.Select3(SQL, new PgParameter("ineCode", OdbcType.VarChar, f.codeItem, ParameterDirection.Input));
+			ineConfig.ikuseichi = oraCn.DR3.Read() ? oraCn.DR3["ikuseichi"].ToString() : "";
+			oraCn.Close3();
+
+			lblIne.Text = "系統：" + f.codeItem + " " + f.chihouCode + "( " + f.hinsyumei + " )";
+			if (ineConfig.ikuseichi != "")
+			{
+				lblIne.Text += " 育成地：" + new ineHinsyuData(oraCn).getIkuseichi(f.codeItem, ineConfig.ikuseichi);
+			}
 		}
 	}
 }

@@ -137,9 +137,8 @@ namespace winIneDB
 		private void searchData(){
 			frmSearchi f = new frmSearchi(this.oraCn);
 			f.ShowDialog(this.ParentForm);
-			// The chosen code goes into cbo.Tag. ineCode reads this.Tag, so this call does not
-			// change it.
-			this.cbo.Tag = f.codeItem;
+			// The chosen code goes into this.Tag, which ineCode reads.
+			this.Tag = f.codeItem;
 			this.cbo.Text = f.ineHinsyu;
 			this.lblHinsyu.Text = f.chihouCode;
 			if(!f.hinsyumei.Equals("")){
