@@ -21,7 +21,7 @@ namespace winIneDB
 			InitializeComponent();
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
-			// 各画面（系統を選んでから開く）
+			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
 		}
 
 		private void InitializeComponent()
