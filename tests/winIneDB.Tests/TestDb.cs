@@ -31,6 +31,12 @@ namespace winIneDB.Tests
 			return oraCn;
 		}
 
+		/// <summary>A form's private control or field, as the user sees it.</summary>
+		public static T Field<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(form);
+		}
+
 		/// <summary>A code not used before in this database, of the given length (digits).</summary>
 		public static string Unique(int length = 8)
 		{
