@@ -22,6 +22,9 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
+			// part 004
+			addForm("系譜図", () => new PedigreeForm(oraCn, ineConfig.ineCode));
+			addForm("データの集計", () => new frmSetKeifuzu(oraCn, ineConfig));
 		}
 
 		private void InitializeComponent()
