@@ -660,6 +660,7 @@ namespace winIneDB
 			{
 				chkCyoufuku.Checked=false;
 			}
+			pnlKeifuzu.CyoufukuCat=chkCyoufuku.Checked;
 
 			// A stored kaisou outside 1..10 gives an index outside the combo's ten items and
 			// throws here, since only the registry read above is guarded. For example, a stored 3
