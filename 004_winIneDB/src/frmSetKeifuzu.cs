@@ -777,8 +777,11 @@ namespace winIneDB
 						{
 							return;
 						}
-						keifuzupg.ineCode = dr["ineCode"].ToString();
-						MemoryStream ms = keifuzupg.getMemoryStream();
+						// GDI+ under Mono (libgdiplus) crashes when two threads draw at once, so the chart is
+						// built and drawn on the form's thread.
+						string code = dr["ineCode"].ToString();
+						MemoryStream ms = null;
+						this.Invoke(new ProgressDelegate(delegate { keifuzupg.ineCode = code; ms = keifuzupg.getMemoryStream(); }));
 						ms.Seek(0, SeekOrigin.Begin);
 						byte[] img = new byte[ms.Length];
 						ms.Read(img, 0, (int)ms.Length);
@@ -828,7 +831,7 @@ namespace winIneDB
 						//テンポラリへ保存
 						string local_outfile	= System.IO.Path.GetTempPath();
 						local_outfile	= local_outfile + l_ineCode + ".png";
-						keifuzupg.Save(local_outfile, ImageFormat.Png);
+						this.Invoke(new ProgressDelegate(delegate { keifuzupg.Save(local_outfile, ImageFormat.Png); }));
 						//ｻｰﾊﾞにアップロードする。
 						if(!sftp1.UploadFile(local_outfile, tmpName))
 						{
