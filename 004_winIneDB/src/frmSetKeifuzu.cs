@@ -2063,9 +2063,10 @@ namespace winIneDB
 				SQL = "INSERT INTO wk_fukyuMenseki (";
 				SQL+= "                ineCode, syukakuNen, kenCode, menseki, mensekiCode,";
 				SQL+= "                hiritsu, bikou) ";
-				SQL+= "SELECT ineCode, syukakuNen, kenCode, menseki, mensekiCode, hiritsu, bikou";
+				SQL+= "SELECT DISTINCT ON (ineCode, syukakuNen, kenCode) ineCode, syukakuNen, kenCode, menseki, mensekiCode, hiritsu, bikou";
 				SQL+= "  FROM fukyuMenseki";
 				SQL+= " WHERE del_flag = false";
+				SQL+= " ORDER BY ineCode, syukakuNen, kenCode, oid DESC";
 				if (oraCn.Execute(SQL) < 0)
 				{
 					errMsg("データの集計でエラーが発生しました。" + "\n" + oraCn.ErrMessage, "エラー");
