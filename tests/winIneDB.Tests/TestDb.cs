@@ -37,6 +37,12 @@ namespace winIneDB.Tests
 			return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(form);
 		}
 
+		/// <summary>Raises a control's event as the user's action would, e.g. Raise(grid, "OnDoubleClick", EventArgs.Empty).</summary>
+		public static void Raise(Control c, string onEvent, EventArgs e)
+		{
+			c.GetType().GetMethod(onEvent, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
+		}
+
 		/// <summary>A code not used before in this database, of the given length (digits).</summary>
 		public static string Unique(int length = 8)
 		{
