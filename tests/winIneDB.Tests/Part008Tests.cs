@@ -84,7 +84,7 @@ namespace winIneDB.Tests
 			ineConfigData ineConfig;
 			PgConnect oraCn = TestDb.Connect(out ineConfig);
 			ineConfig.ineCode = TestDb.Unique();
-			string g = TestDb.Unique(4);
+			string g = TestDb.Unique(6);
 			foreach (string n in new[] { "1", "2", "3" })
 				oraCn.Execute("INSERT INTO imochi (idenshiCode, idenshimei) VALUES ('X" + g + n + "', 'Pi" + n + "')");
 			oraCn.Execute("INSERT INTO suiteiImochi (ineCode, hikakuCode, idenshiCode) VALUES ('" + ineConfig.ineCode + "', 'H1', 'X" + g + "1')");

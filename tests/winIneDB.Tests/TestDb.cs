@@ -14,13 +14,17 @@ namespace winIneDB.Tests
 	{
 		public static List<string> Messages = new List<string>();
 		public static DialogResult Answer = DialogResult.Yes;
-		[ThreadStatic] static Timer watcher;
-		static int serial;
+		static System.Threading.Timer watcher;
+		static long serial = DateTime.Now.Ticks / 1000;
 
 		public static PgConnect Connect(out ineConfigData ineConfig, string kanriCode = "0")
 		{
 			// Forms left open by an earlier test go first, so that none keeps the focus or a failed validation.
-			foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
+			foreach (Form f in new List<Form>(OpenForms()))
+			{
+				noValidation(f);
+				f.Dispose();
+			}
 			ineConfig = Program.setSettings();
 			ineConfig.userid = "1";
 			ineConfig.kanriCode = kanriCode;
@@ -43,33 +47,44 @@ namespace winIneDB.Tests
 			c.GetType().GetMethod(onEvent, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
 		}
 
-		/// <summary>A code not used before in this database, of the given length (digits).</summary>
+		/// <summary>A code not used before in this database (digits, no leading zero), of the given length.</summary>
 		public static string Unique(int length = 8)
 		{
-			string s = (DateTime.Now.Ticks / 10000 % 100000000).ToString("D8") + (serial++ % 100).ToString("D2");
-			return s.Substring(s.Length - length);
+			serial++;
+			return "1" + (serial % (long)Math.Pow(10, length - 1)).ToString("D" + (length - 1));
 		}
 
+		// A thread of its own, since xunit runs the tests on several threads: each box is closed on the thread
+		// that shows it.
 		static void Watch()
 		{
 			if (watcher != null) return;
-			watcher = new Timer { Interval = 100 };
-			watcher.Tick += delegate
+			watcher = new System.Threading.Timer(delegate
 			{
 				foreach (Form f in new List<Form>(OpenForms()))
 				{
-					if (f.GetType().Name != "MessageBoxForm") continue;
-					Messages.Add(f.Text + ":" + MessageText(f));
-					f.DialogResult = Answer;
-					f.Close();
+					if (f.GetType().Name != "MessageBoxForm" || !f.IsHandleCreated || f.Tag != null) continue;
+					f.Tag = "closing";
+					f.BeginInvoke((MethodInvoker)delegate
+					{
+						lock (Messages) Messages.Add(f.Text + ":" + MessageText(f));
+						f.DialogResult = Answer;
+					});
 				}
-			};
-			watcher.Start();
+			}, null, 100, 100);
 		}
 
-		static IEnumerable<Form> OpenForms()
+		static void noValidation(Control c)
 		{
-			foreach (Form f in Application.OpenForms) yield return f;
+			c.CausesValidation = false;
+			foreach (Control child in c.Controls) noValidation(child);
+		}
+
+		static List<Form> OpenForms()
+		{
+			List<Form> forms = new List<Form>();
+			try { foreach (Form f in Application.OpenForms) forms.Add(f); } catch (InvalidOperationException) { }
+			return forms;
 		}
 
 		static string MessageText(Form f)
