@@ -26,6 +26,11 @@ CREATE TABLE tourokuTokusei24Imochi (ineCode text, idenshiCode text);
 CREATE TABLE ikuseichi (ineCode text, ikuseiNo integer, ikuseichi text, hyoujiNen text);
 CREATE TABLE bunsyo (ineCode text, hyoCode text, hyoGroup text, bunsyoCode text, bunsyoNo integer, bunsyo text);
 
+-- part 001 frmMaster
+CREATE TABLE chihouKeitou (keitou text, meisyo text, shikenchi text);
+ALTER TABLE shikenchi ADD COLUMN IF NOT EXISTS shikenchiMei text, ADD COLUMN IF NOT EXISTS kenCode text,
+  ADD COLUMN IF NOT EXISTS jyukukiCode text;
+
 -- ===== history columns and the oid trigger on every table =====
 CREATE SEQUENCE oid_seq;
 CREATE FUNCTION set_oid() RETURNS trigger LANGUAGE plpgsql AS
