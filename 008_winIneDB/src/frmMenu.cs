@@ -22,6 +22,12 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
+			// part 001 frmMaster: マスタメンテナンスは系統を選ばずに開く（空のデータベースでも）
+			Button btMaster = new Button();
+			btMaster.Size = new System.Drawing.Size(196, 28);
+			btMaster.Text = "マスタメンテナンス";
+			btMaster.Click += delegate { new frmMaster(oraCn, ineConfig).ShowDialog(this); };
+			pnlMenu.Controls.Add(btMaster);
 		}
 
 		private void InitializeComponent()
