@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using winIneDB;
@@ -57,7 +56,7 @@ namespace winIneDB.Tests
 		{
 			C1FlexGrid g = TestDb.Field<C1FlexGrid>(p, "flxIchiran");
 			g.Select(Row(p, code), 0);
-			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { EventArgs.Empty });
+			TestDb.Raise(g, "OnDoubleClick", EventArgs.Empty);
 		}
 
 		static string Live(PgConnect oraCn, string sql)
