@@ -26,6 +26,46 @@ CREATE TABLE tourokuTokusei24Imochi (ineCode text, idenshiCode text);
 CREATE TABLE ikuseichi (ineCode text, ikuseiNo integer, ikuseichi text, hyoujiNen text);
 CREATE TABLE bunsyo (ineCode text, hyoCode text, hyoGroup text, bunsyoCode text, bunsyoNo integer, bunsyo text);
 
+-- part 006
+CREATE TABLE genchiKousyu (ineCode text, hyoGroup text, nen text, kenCode text, chimei text, tahataCode text,
+  sakukiCode text, byousyuCode text, isyokuCode text, sehi text, hasyubi text, isyokubi text, motogoeN numeric,
+  motogoeP numeric, motogoeK numeric, tsuihiN numeric, tsuihiP numeric, tsuihiK numeric, taihi numeric,
+  gyoukan numeric, kabukan numeric, kabusu numeric, hitokabu numeric, hanpukusu numeric, ikumenseki numeric,
+  yobi01 text, yobi02 text, yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text,
+  yobi09 text, yobi10 text, bikou text);
+CREATE TABLE genchiKousyuTani (ineCode text, hyoGroup text, motogoeN text, motogoeP text, motogoeK text,
+  tsuihiN text, tsuihiP text, tsuihiK text, taihi text, gyoukan text, kabukan text, kabusu text, hitokabu text,
+  ikumenseki text, yobimei01 text, yobi01 text, yobimei02 text, yobi02 text, yobimei03 text, yobi03 text,
+  yobimei04 text, yobi04 text, yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text,
+  yobi07 text, yobimei08 text, yobi08 text, yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
+-- 現地試験 (0037): its form is not in the first commit; syouketsuIkou copies it into syouketsu.
+CREATE TABLE genchi (ineCode text, hyoGroup text, nen text, kenCode text, chimei text, hikakuCode text,
+  tahataCode text, sakukiCode text, byousyuCode text, isyokuCode text, sehi text, mokuteki text, shikenCode text,
+  syusuiki text, seijyukuki text, kancyou numeric, hocyou numeric, hosu numeric, zenjyu numeric,
+  genmaiSyuryo numeric, genmaiSenryujyu numeric, genmaiHinshitsu text, toufukuteido text, haimochi text,
+  hoimochi text, shirahagare text, shimahagare text, gomahagare text, taireisei text, taikansei text,
+  karabae text, naedachi text, syokishincyou text, yuboudo text, youtoCode text);
+CREATE TABLE syouketsu (ineCode text, hyoGroup text, nen text, cyousachi text, hikakuCode text, tahataCode text,
+  sakukiCode text, byousyuCode text, isyokuCode text, sehi text, mokuteki text, shikenCode text, syusuiki text,
+  seijyukuki text, kancyou numeric, hocyou numeric, hosu numeric, zenjyu numeric, genmaiSyuryo numeric,
+  genmaiSenryujyu numeric, genmaiHinshitsu text, toufukuteido text, haimochi text, hoimochi text,
+  shirahagare text, shimahagare text, gomahagare text, taireisei text, taikansei text, karabae text,
+  naedachi text, syokishincyou text, yuboudo text, youtoCode text);
+CREATE TABLE syouketsuKeishitsu (ineCode text, hyoGroup text, nen text, cyousachi text, hikakuCode text,
+  tahataCode text, sakukiCode text, byousyuCode text, isyokuCode text, sehi text, keishitsuCode text);
+CREATE TABLE syouketsuKousyu (ineCode text, hyoGroup text, nen text, cyousachi text, tahataCode text,
+  sakukiCode text, byousyuCode text, isyokuCode text, sehi text, hasyubi text, isyokubi text, motogoeN numeric,
+  motogoeP numeric, motogoeK numeric, tsuihiN numeric, tsuihiP numeric, tsuihiK numeric, taihi numeric,
+  gyoukan numeric, kabukan numeric, kabusu numeric, hitokabu numeric, hanpukusu numeric, ikumenseki numeric,
+  yobi01 text, yobi02 text, yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text,
+  yobi09 text, yobi10 text, bikou text);
+CREATE TABLE syouketsuTani (ineCode text, hyoGroup text, kancyou text, hocyou text, hosu text, zenjyu text,
+  genmaiSyuryo text, genmaiSenryujyu text, genmaiHinshitsu text, toufukuteido text, haimochi text, hoimochi text,
+  shirahagare text, shimahagare text, gomahagare text, taireisei text, taikansei text, karabae text,
+  yobimei01 text, yobi01 text, yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text,
+  yobi04 text, yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text, yobi07 text,
+  yobimei08 text, yobi08 text, yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
+
 -- ===== history columns and the oid trigger on every table =====
 CREATE SEQUENCE oid_seq;
 CREATE FUNCTION set_oid() RETURNS trigger LANGUAGE plpgsql AS
@@ -41,6 +81,106 @@ BEGIN
 END $$;
 
 -- ===== views and functions =====
+
+-- part 006
+-- 現地 耕種概要の一覧 (frmKousyuGen): live rows with the prefecture's name; each condition as its combo shows it,
+-- "code : item", and '' where none was chosen (stored '0').
+CREATE VIEW v_genchiKousyu AS
+SELECT g.ineCode, g.hyoGroup, g.nen, g.kenCode, t.kenMei AS kenmei, g.chimei,
+  CASE WHEN g.tahataCode = '0' THEN '' ELSE g.tahataCode || ' : ' || COALESCE(k1.item, '') END AS tahataCode,
+  CASE WHEN g.sakukiCode = '0' THEN '' ELSE g.sakukiCode || ' : ' || COALESCE(k2.item, '') END AS sakukiCode,
+  CASE WHEN g.byousyuCode = '0' THEN '' ELSE g.byousyuCode || ' : ' || COALESCE(k3.item, '') END AS byousyuCode,
+  CASE WHEN g.isyokuCode = '0' THEN '' ELSE g.isyokuCode || ' : ' || COALESCE(k4.item, '') END AS isyokuCode,
+  CASE WHEN g.sehi = '0' THEN '' ELSE g.sehi || ' : ' || COALESCE(k5.item, '') END AS sehi,
+  g.hasyubi, g.isyokubi, g.motogoeN, g.motogoeP, g.motogoeK, g.tsuihiN, g.tsuihiP, g.tsuihiK, g.taihi, g.gyoukan,
+  g.kabukan, g.kabusu, g.hitokabu, g.hanpukusu, g.ikumenseki, g.yobi01, g.yobi02, g.yobi03, g.yobi04, g.yobi05,
+  g.yobi06, g.yobi07, g.yobi08, g.yobi09, g.yobi10, g.bikou
+  FROM genchiKousyu g
+  LEFT JOIN todoufuken t ON t.kenCode = g.kenCode AND t.del_flag = false
+  LEFT JOIN kubun k1 ON k1.kubun = 'C021' AND k1.code = g.tahataCode AND k1.del_flag = false
+  LEFT JOIN kubun k2 ON k2.kubun = 'C022' AND k2.code = g.sakukiCode AND k2.del_flag = false
+  LEFT JOIN kubun k3 ON k3.kubun = 'C023' AND k3.code = g.byousyuCode AND k3.del_flag = false
+  LEFT JOIN kubun k4 ON k4.kubun = 'C024' AND k4.code = g.isyokuCode AND k4.del_flag = false
+  LEFT JOIN kubun k5 ON k5.kubun = 'C025' AND k5.code = g.sehi AND k5.del_flag = false
+ WHERE g.del_flag = false;
+
+-- 奨決データの抽出 (frmSyouketsuLoad, 0035): copies the line's 現地試験 year rows into syouketsu under the given
+-- group, a prefecture's rows under the line's 調査地 in that prefecture. An empty year, site or condition leaves it
+-- open; kousa lists the 試験種類 codes to take ("'1','2'"). Returns the number of rows copied.
+CREATE FUNCTION syouketsuIkou(p_ineCode text, p_hyoGroup text, p_nenST text, p_nenEN text, p_cyousachi text,
+  p_kousa text, p_tahata text, p_sakuki text, p_byousyu text, p_isyoku text, p_sehi text, p_updater integer,
+  p_session text) RETURNS integer LANGUAGE plpgsql AS $$
+DECLARE n integer;
+BEGIN
+  INSERT INTO syouketsu (ineCode, hyoGroup, nen, cyousachi, hikakuCode, tahataCode, sakukiCode, byousyuCode,
+    isyokuCode, sehi, mokuteki, shikenCode, syusuiki, seijyukuki, kancyou, hocyou, hosu, zenjyu, genmaiSyuryo,
+    genmaiSenryujyu, genmaiHinshitsu, toufukuteido, haimochi, hoimochi, shirahagare, shimahagare, gomahagare,
+    taireisei, taikansei, karabae, naedachi, syokishincyou, yuboudo, youtoCode, timestamp, updater, del_flag, session)
+  SELECT g.ineCode, p_hyoGroup, g.nen, c.cyousachi, g.hikakuCode, g.tahataCode, g.sakukiCode, g.byousyuCode,
+    g.isyokuCode, g.sehi, g.mokuteki, g.shikenCode, g.syusuiki, g.seijyukuki, g.kancyou, g.hocyou, g.hosu, g.zenjyu,
+    g.genmaiSyuryo, g.genmaiSenryujyu, g.genmaiHinshitsu, g.toufukuteido, g.haimochi, g.hoimochi, g.shirahagare,
+    g.shimahagare, g.gomahagare, g.taireisei, g.taikansei, g.karabae, g.naedachi, g.syokishincyou, g.yuboudo,
+    g.youtoCode, now(), p_updater, false, p_session
+    FROM genchi g JOIN cyousachi c ON c.ineCode = g.ineCode AND c.kenCode = g.kenCode AND c.del_flag = false
+   WHERE g.ineCode = p_ineCode AND g.del_flag = false AND g.nen NOT LIKE 'A%'
+     AND (p_nenST = '' OR g.nen >= p_nenST) AND (p_nenEN = '' OR g.nen <= p_nenEN)
+     AND (p_cyousachi = '' OR c.cyousachi = p_cyousachi)
+     AND g.shikenCode = ANY (string_to_array(replace(p_kousa, '''', ''), ','))
+     AND (p_tahata = '' OR g.tahataCode = p_tahata) AND (p_sakuki = '' OR g.sakukiCode = p_sakuki)
+     AND (p_byousyu = '' OR g.byousyuCode = p_byousyu) AND (p_isyoku = '' OR g.isyokuCode = p_isyoku)
+     AND (p_sehi = '' OR g.sehi = p_sehi);
+  GET DIAGNOSTICS n = ROW_COUNT;
+  RETURN n;
+END $$;
+
+-- 奨決データの抽出 (0036): the same for the 現地 耕種概要 rows into syouketsuKousyu (they have no 試験種類).
+CREATE FUNCTION syouketsuKousyuIkou(p_ineCode text, p_hyoGroup text, p_nenST text, p_nenEN text, p_cyousachi text,
+  p_kousa text, p_tahata text, p_sakuki text, p_byousyu text, p_isyoku text, p_sehi text, p_updater integer,
+  p_session text) RETURNS integer LANGUAGE plpgsql AS $$
+DECLARE n integer;
+BEGIN
+  INSERT INTO syouketsuKousyu (ineCode, hyoGroup, nen, cyousachi, tahataCode, sakukiCode, byousyuCode, isyokuCode,
+    sehi, hasyubi, isyokubi, motogoeN, motogoeP, motogoeK, tsuihiN, tsuihiP, tsuihiK, taihi, gyoukan, kabukan,
+    kabusu, hitokabu, hanpukusu, ikumenseki, yobi01, yobi02, yobi03, yobi04, yobi05, yobi06, yobi07, yobi08,
+    yobi09, yobi10, bikou, timestamp, updater, del_flag, session)
+  SELECT g.ineCode, p_hyoGroup, g.nen, c.cyousachi, g.tahataCode, g.sakukiCode, g.byousyuCode, g.isyokuCode,
+    g.sehi, g.hasyubi, g.isyokubi, g.motogoeN, g.motogoeP, g.motogoeK, g.tsuihiN, g.tsuihiP, g.tsuihiK, g.taihi,
+    g.gyoukan, g.kabukan, g.kabusu, g.hitokabu, g.hanpukusu, g.ikumenseki, g.yobi01, g.yobi02, g.yobi03, g.yobi04,
+    g.yobi05, g.yobi06, g.yobi07, g.yobi08, g.yobi09, g.yobi10, g.bikou, now(), p_updater, false, p_session
+    FROM genchiKousyu g JOIN cyousachi c ON c.ineCode = g.ineCode AND c.kenCode = g.kenCode AND c.del_flag = false
+   WHERE g.ineCode = p_ineCode AND g.del_flag = false AND g.nen NOT LIKE 'A%'
+     AND (p_nenST = '' OR g.nen >= p_nenST) AND (p_nenEN = '' OR g.nen <= p_nenEN)
+     AND (p_cyousachi = '' OR c.cyousachi = p_cyousachi)
+     AND (p_tahata = '' OR g.tahataCode = p_tahata) AND (p_sakuki = '' OR g.sakukiCode = p_sakuki)
+     AND (p_byousyu = '' OR g.byousyuCode = p_byousyu) AND (p_isyoku = '' OR g.isyokuCode = p_isyoku)
+     AND (p_sehi = '' OR g.sehi = p_sehi);
+  GET DIAGNOSTICS n = ROW_COUNT;
+  RETURN n;
+END $$;
+
+-- also part 005
+-- Days of the year for MMDD dates (in 2000, a leap year, as checkDate counts) and back, for averaging dates; and
+-- TO_NUMBER of a score text ('' gives NULL).
+CREATE FUNCTION getNisu(mmdd text) RETURNS integer LANGUAGE sql IMMUTABLE AS
+  $$ SELECT EXTRACT(DOY FROM TO_DATE('2000' || NULLIF(mmdd, ''), 'YYYYMMDD'))::integer $$;
+CREATE FUNCTION setNisu(nisu numeric) RETURNS text LANGUAGE sql IMMUTABLE AS
+  $$ SELECT TO_CHAR(DATE '1999-12-31' + ROUND(nisu)::integer, 'MMDD') $$;
+CREATE FUNCTION to_number(text) RETURNS numeric LANGUAGE sql IMMUTABLE AS
+  $$ SELECT NULLIF(TRIM($1), '')::numeric $$;
+
+-- The unit forms (frmKousyuGenTani, frmSyouketsuTani) take their lists and defaults from the template rows
+-- ('00000000', '00'); these unit codes are what the templates name.
+INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('T001', '01', 'cm', 1), ('T001', '02', 'mm', 2),
+  ('T002', '01', 'kg/a', 1), ('T002', '02', 'g', 2), ('T003', '01', 'm2', 1), ('T003', '02', 'a', 2),
+  ('T005', '01', '数値', 1), ('T005', '02', '文字', 2), ('T999', '01', '本', 1), ('C003', 'F026', '程度', 1);
+INSERT INTO genchiKousyuTani (ineCode, hyoGroup, motogoeN, motogoeP, motogoeK, tsuihiN, tsuihiP, tsuihiK, taihi,
+  gyoukan, kabukan, kabusu, hitokabu, ikumenseki)
+  VALUES ('00000000', '00', '01', '01', '01', '01', '01', '01', '01', '01', '01', '01', '01', '01');
+INSERT INTO syouketsuTani (ineCode, hyoGroup, kancyou, hocyou, hosu, zenjyu, genmaiSyuryo, genmaiSenryujyu,
+  genmaiHinshitsu, toufukuteido, haimochi, hoimochi, shirahagare, shimahagare, gomahagare, taireisei, taikansei,
+  karabae)
+  VALUES ('00000000', '00', '01', '01', '01', '01', '01', '02', 'F026', 'F026', 'F026', 'F026', 'F026', 'F026',
+  'F026', 'F026', 'F026', 'F026');
 
 -- ===== first administrator (README: user 1, password admin) =====
 INSERT INTO ineuser (userid, passwd, shimei, syozoku1, syozoku2, kanriCode) VALUES (1, 'admin', '管理者', '', '', '0');

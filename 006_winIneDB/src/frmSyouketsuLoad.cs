@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using winIneDBSystem;
 
 namespace winIneDB
 {
@@ -677,12 +676,12 @@ namespace winIneDB
                 SQL = SQL + "       MIN(mokuteki) AS mokuteki, MAX(shikenCode) AS shikenCode,";
                 SQL = SQL + "       setNisu(AVG(getNisu(syusuiki))) AS syusuiki,";
                 SQL = SQL + "       setNisu(AVG(getNisu(seijyukuki))) AS seijyukuki,";
-                SQL = SQL + "       TO_CHAR(AVG(kancyou), '9999.9') AS kancyou,";
-                SQL = SQL + "       TO_CHAR(AVG(hocyou), '9999.9') AS hocyou,";
-                SQL = SQL + "       TO_CHAR(AVG(hosu), '9999.9') AS hosu,";
-                SQL = SQL + "       TO_CHAR(AVG(zenjyu), '9999.9') AS zenjyu,";
-                SQL = SQL + "       TO_CHAR(AVG(genmaiSyuryo), '9999.9') AS genmaiSyuryo,";
-                SQL = SQL + "       TO_CHAR(AVG(genmaiSenryujyu), '9999.9') AS genmaiSenryujyu,";
+                SQL = SQL + "       TO_CHAR(AVG(kancyou), '9999.9')::numeric AS kancyou,";
+                SQL = SQL + "       TO_CHAR(AVG(hocyou), '9999.9')::numeric AS hocyou,";
+                SQL = SQL + "       TO_CHAR(AVG(hosu), '9999.9')::numeric AS hosu,";
+                SQL = SQL + "       TO_CHAR(AVG(zenjyu), '9999.9')::numeric AS zenjyu,";
+                SQL = SQL + "       TO_CHAR(AVG(genmaiSyuryo), '9999.9')::numeric AS genmaiSyuryo,";
+                SQL = SQL + "       TO_CHAR(AVG(genmaiSenryujyu), '9999.9')::numeric AS genmaiSenryujyu,";
                 SQL = SQL + "       TRIM(TO_CHAR(AVG(TO_NUMBER(genmaiHinshitsu)), '9.9')) AS genmaiHinshitsu,";
                 SQL = SQL + "       TRIM(TO_CHAR(AVG(TO_NUMBER(toufukuteido)), '9.9')) AS toufukuteido,";
                 SQL = SQL + "       TRIM(TO_CHAR(AVG(TO_NUMBER(haimochi)), '9.9')) AS haimochi,";

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.Odbc;
-using Tools;
 
 namespace winIneDB
 {
@@ -1252,8 +1251,8 @@ namespace winIneDB
 
 			// 削除SQL
 			this.SQL  = "DELETE FROM syouketsuTani";
-			// The delete has no del_flag condition, so every row of this group goes, flagged ones
-			// too. The insert below then writes the single current row.
+			// PgConnect.Execute(SQL, true) only marks the group's live row with del_flag. The insert
+			// below then writes the single current row.
 			this.SQL += " WHERE ineCode  = '"+sqlText(this.ineConfig.ineCode)+"'";
 			this.SQL += "   AND hyoGroup = '"+sqlText(this.hyoGrp)+"'";
 
