@@ -1558,7 +1558,7 @@ namespace winIneDB
 			// names are read again.
 			frmTyoseiTani_f.ShowDialog();
 			// 予備項目を表示する
-			this.setTani();
+			if (this.setTani()) this.setIchiran();
 		}
 		#endregion
 		#region 単位を取得し予備項目を設定する Touple
@@ -1577,7 +1577,7 @@ namespace winIneDB
 			yobiCel = new int[10];
 			// Resets the grid to its fixed columns before the named spare items are appended
 			// again. Without this, each call would keep adding columns.
-			flxIchiran.Cols.Count = 25;
+			flxIchiran.Cols.Count = 26;
 			// 単位登録の有無を確認する
 			SQL  = "SELECT ineCode";
 			SQL += "  FROM genchiKousyuTani";
@@ -1928,8 +1928,7 @@ namespace winIneDB
 				if (Old_isyokuCode.Equals("")) Old_isyokuCode = "0";
 				if (Old_sehi.Equals("")) Old_sehi = "0";
 				// An update is this delete followed by the insert below, so the insert has to
-				// write every column. The row is removed outright rather than marked with
-				// del_flag.
+				// write every column. PgConnect.Execute only marks the row with del_flag.
 				SQL  = "DELETE ";
 				SQL += "  FROM genchiKousyu";
 				SQL  = SQL + " WHERE ineCode     = '" + ineConfig.ineCode + "'";
@@ -2323,11 +2322,11 @@ namespace winIneDB
 		/// </remarks>
 		private void btDelete_Click(object sender, System.EventArgs e) 
 		{
-			string Get_Tahata = isCheck.getCode(flxIchiran[flxIchiran.Row,  5].ToString());
-			string Get_Sakuki = isCheck.getCode(flxIchiran[flxIchiran.Row,  6].ToString());
-			string Get_Byosyu = isCheck.getCode(flxIchiran[flxIchiran.Row,  7].ToString());
-			string Get_Isyoku = isCheck.getCode(flxIchiran[flxIchiran.Row,  8].ToString());
-			string Get_Sehi   = isCheck.getCode(flxIchiran[flxIchiran.Row,  9].ToString());
+			string Get_Tahata = isCheck.getCode(flxIchiran[flxRow,  5].ToString());
+			string Get_Sakuki = isCheck.getCode(flxIchiran[flxRow,  6].ToString());
+			string Get_Byosyu = isCheck.getCode(flxIchiran[flxRow,  7].ToString());
+			string Get_Isyoku = isCheck.getCode(flxIchiran[flxRow,  8].ToString());
+			string Get_Sehi   = isCheck.getCode(flxIchiran[flxRow,  9].ToString());
 			if (Get_Tahata.Equals("")) Get_Tahata = "0";
 			if (Get_Sakuki.Equals("")) Get_Sakuki = "0";
 			if (Get_Byosyu.Equals("")) Get_Byosyu = "0";
@@ -2349,8 +2348,8 @@ namespace winIneDB
 			SQL  = SQL + "   AND byousyuCode = '" + Get_Byosyu + "'";
 			SQL  = SQL + "   AND isyokuCode  = '" + Get_Isyoku + "'";
 			SQL  = SQL + "   AND sehi        = '" + Get_Sehi + "'";
-			// Removes the row outright rather than setting del_flag. The list is reloaded and the
-			// form cleared whatever the statement returns.
+			// PgConnect.Execute marks the row with del_flag and keeps a history copy. The list is
+			// reloaded and the form cleared whatever the statement returns.
 			sqlCount = oraCn.Execute(SQL);
 			setIchiran();
 			setDataClear();
