@@ -22,6 +22,21 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
+			// part 006: 現地 耕種概要; 奨決の抽出と単位は表グループを選んでから; 形質コード一覧は選んだ形質を表示し、次回の初期選択にする
+			addForm("現地調査　耕種概要", () => new frmKousyuGen(oraCn, ineConfig));
+			addForm("奨決データの抽出（成績）", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0035", "01"); t.ShowDialog(this); return new frmSyouketsuLoad(oraCn, ineConfig, t.getHyoGroup(), "0035"); });
+			addForm("奨決データの抽出（耕種）", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0036", "01"); t.ShowDialog(this); return new frmSyouketsuLoad(oraCn, ineConfig, t.getHyoGroup(), "0036"); });
+			addForm("奨決　単位設定", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0035", "01"); t.ShowDialog(this); return new frmSyouketsuTani(oraCn, ineConfig, t.getHyoGroup()); });
+			string[] keishitsu = null;
+			Label lblKeishitsu = new Label();
+			lblKeishitsu.AutoSize = true;
+			addForm("形質コード一覧", () =>
+			{
+				frmKeishitsu f = new frmKeishitsu(oraCn, ineConfig, new ineKubun(oraCn).getCode(ineKubun.keishitsuCode) ?? new string[2, 0], keishitsu);
+				f.FormClosed += delegate { keishitsu = f.ichiran; lblKeishitsu.Text = f.keishitsu; };
+				return f;
+			});
+			pnlMenu.Controls.Add(lblKeishitsu);
 		}
 
 		private void InitializeComponent()
