@@ -70,6 +70,33 @@ CREATE TABLE syouketsuTani (ineCode text, hyoGroup text, kancyou text, hocyou te
   yobi04 text, yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text, yobi07 text,
   yobimei08 text, yobi08 text, yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
 
+-- part 009b
+CREATE TABLE taicyusei (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text, syusuiki text,
+  teido text, shisu numeric, shisuhikakuCode text, kabuRitsu numeric, hantei text, yobi01 text, yobi02 text,
+  yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text, yobi10 text, bikou text);
+CREATE TABLE taibyousei (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text, syusuiki text,
+  teido text, shisu numeric, shisuhikakuCode text, kabuRitsu numeric, hantei text, yobi01 text, yobi02 text,
+  yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text, yobi10 text, bikou text);
+CREATE TABLE hohatsugasei (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text,
+  syusuiki text, teido text, shisu numeric, shisuhikakuCode text, hantei text, hatsugaritsu1 numeric,
+  hatsugaritsu2 numeric, hatsugaritsu3 numeric, hatsugaritsu4 numeric, hatsugaritsu5 numeric, yobi01 text,
+  yobi02 text, yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text,
+  yobi10 text, bikou text);
+CREATE TABLE taicyuseitani (ineCode text, hyoGroup text, taicyuCode text, teido text, hantei text,
+  yobimei01 text, yobi01 text, yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text, yobi04 text,
+  yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text, yobi07 text, yobimei08 text, yobi08 text,
+  yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
+CREATE TABLE taibyouseitani (ineCode text, hyoGroup text, taibyouCode text, teido text, hantei text,
+  yobimei01 text, yobi01 text, yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text, yobi04 text,
+  yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text, yobi07 text, yobimei08 text, yobi08 text,
+  yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
+-- seijyukugo1..5: days after maturity of the five sprouting rates ('' = rate not taken).
+CREATE TABLE hohatsugaseiTani (ineCode text, hyoGroup text, teido text, hantei text, seijyukugo1 text,
+  seijyukugo2 text, seijyukugo3 text, seijyukugo4 text, seijyukugo5 text,
+  yobimei01 text, yobi01 text, yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text, yobi04 text,
+  yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text, yobi07 text, yobimei08 text, yobi08 text,
+  yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
+
 -- ===== history columns and the oid trigger on every table =====
 CREATE SEQUENCE oid_seq;
 CREATE FUNCTION set_oid() RETURNS trigger LANGUAGE plpgsql AS
@@ -185,6 +212,73 @@ INSERT INTO syouketsuTani (ineCode, hyoGroup, kancyou, hocyou, hosu, zenjyu, gen
   karabae)
   VALUES ('00000000', '00', '01', '01', '01', '01', '01', '02', 'F026', 'F026', 'F026', 'F026', 'F026', 'F026',
   'F026', 'F026', 'F026', 'F026');
+
+-- part 009b
+-- The lists of 耐虫性 (0018), 耐病性 (0017) and 穂発芽性 (0019): live rows with the site's prefecture and name, the
+-- variety names (hinsyumei, else chihouCode), the variety's place in the table's sort list (title.sortGroup, '01'
+-- when none) and the judgement's name from the kubun that the group's units name.
+CREATE VIEW v_taicyusei AS
+SELECT t.ineCode, t.hyoGroup, t.ikuseiNen, h.sortNo, t.cyousachi, c.kenMei AS kenmei, c.cyousachiMei AS cyousachimei,
+  t.hikakuCode, COALESCE(NULLIF(i.hinsyumei, ''), i.chihouCode) AS hinsyumei, t.shisuhikakuCode,
+  COALESCE(NULLIF(s.hinsyumei, ''), s.chihouCode) AS shisuHinsyumei, t.teido, COALESCE(k.item, t.hantei) AS hantei,
+  t.syusuiki, t.shisu, t.kabuRitsu, t.yobi01, t.yobi02, t.yobi03, t.yobi04, t.yobi05, t.yobi06, t.yobi07, t.yobi08,
+  t.yobi09, t.yobi10, t.bikou
+  FROM taicyusei t
+  LEFT JOIN cyousachi c ON c.ineCode = t.ineCode AND c.cyousachi = t.cyousachi AND c.del_flag = false
+  LEFT JOIN ineMaster i ON i.ineCode = t.hikakuCode AND i.del_flag = false
+  LEFT JOIN ineMaster s ON s.ineCode = t.shisuhikakuCode AND s.del_flag = false
+  LEFT JOIN title l ON l.ineCode = t.ineCode AND l.hyoCode = '0018' AND l.hyoGroup = t.hyoGroup AND l.del_flag = false
+  LEFT JOIN sortHinsyu h ON h.ineCode = t.ineCode AND h.hikakuCode = t.hikakuCode
+    AND h.hyoGroup = COALESCE(NULLIF(l.sortGroup, ''), '01') AND h.del_flag = false
+  LEFT JOIN taicyuseitani u ON u.ineCode = t.ineCode AND u.hyoGroup = t.hyoGroup AND u.del_flag = false
+  LEFT JOIN kubun k ON k.kubun = u.hantei AND k.code = t.hantei AND k.del_flag = false
+ WHERE t.del_flag = false;
+CREATE VIEW v_taibyousei AS
+SELECT t.ineCode, t.hyoGroup, t.ikuseiNen, h.sortNo, t.cyousachi, c.kenMei AS kenmei, c.cyousachiMei AS cyousachimei,
+  t.hikakuCode, COALESCE(NULLIF(i.hinsyumei, ''), i.chihouCode) AS hinsyumei, t.shisuhikakuCode,
+  COALESCE(NULLIF(s.hinsyumei, ''), s.chihouCode) AS shisuHinsyumei, t.teido, COALESCE(k.item, t.hantei) AS hantei,
+  t.syusuiki, t.shisu, t.kabuRitsu, t.yobi01, t.yobi02, t.yobi03, t.yobi04, t.yobi05, t.yobi06, t.yobi07, t.yobi08,
+  t.yobi09, t.yobi10, t.bikou
+  FROM taibyousei t
+  LEFT JOIN cyousachi c ON c.ineCode = t.ineCode AND c.cyousachi = t.cyousachi AND c.del_flag = false
+  LEFT JOIN ineMaster i ON i.ineCode = t.hikakuCode AND i.del_flag = false
+  LEFT JOIN ineMaster s ON s.ineCode = t.shisuhikakuCode AND s.del_flag = false
+  LEFT JOIN title l ON l.ineCode = t.ineCode AND l.hyoCode = '0017' AND l.hyoGroup = t.hyoGroup AND l.del_flag = false
+  LEFT JOIN sortHinsyu h ON h.ineCode = t.ineCode AND h.hikakuCode = t.hikakuCode
+    AND h.hyoGroup = COALESCE(NULLIF(l.sortGroup, ''), '01') AND h.del_flag = false
+  LEFT JOIN taibyouseitani u ON u.ineCode = t.ineCode AND u.hyoGroup = t.hyoGroup AND u.del_flag = false
+  LEFT JOIN kubun k ON k.kubun = u.hantei AND k.code = t.hantei AND k.del_flag = false
+ WHERE t.del_flag = false;
+CREATE VIEW v_hohatsugasei AS
+SELECT t.ineCode, t.hyoGroup, t.ikuseiNen, h.sortNo, t.cyousachi, c.kenMei AS kenmei, c.cyousachiMei AS cyousachimei,
+  t.hikakuCode, COALESCE(NULLIF(i.hinsyumei, ''), i.chihouCode) AS hinsyumei, t.shisuhikakuCode,
+  COALESCE(NULLIF(s.hinsyumei, ''), s.chihouCode) AS shisuHinsyumei, t.teido, COALESCE(k.item, t.hantei) AS hantei,
+  t.syusuiki, t.shisu, t.hatsugaritsu1, t.hatsugaritsu2, t.hatsugaritsu3, t.hatsugaritsu4, t.hatsugaritsu5,
+  t.yobi01, t.yobi02, t.yobi03, t.yobi04, t.yobi05, t.yobi06, t.yobi07, t.yobi08, t.yobi09, t.yobi10, t.bikou
+  FROM hohatsugasei t
+  LEFT JOIN cyousachi c ON c.ineCode = t.ineCode AND c.cyousachi = t.cyousachi AND c.del_flag = false
+  LEFT JOIN ineMaster i ON i.ineCode = t.hikakuCode AND i.del_flag = false
+  LEFT JOIN ineMaster s ON s.ineCode = t.shisuhikakuCode AND s.del_flag = false
+  LEFT JOIN title l ON l.ineCode = t.ineCode AND l.hyoCode = '0019' AND l.hyoGroup = t.hyoGroup AND l.del_flag = false
+  LEFT JOIN sortHinsyu h ON h.ineCode = t.ineCode AND h.hikakuCode = t.hikakuCode
+    AND h.hyoGroup = COALESCE(NULLIF(l.sortGroup, ''), '01') AND h.del_flag = false
+  LEFT JOIN hohatsugaseiTani u ON u.ineCode = t.ineCode AND u.hyoGroup = t.hyoGroup AND u.del_flag = false
+  LEFT JOIN kubun k ON k.kubun = u.hantei AND k.code = t.hantei AND k.del_flag = false
+ WHERE t.del_flag = false;
+
+-- The three tables' names (Excel sheet names) and table pairs (frmTitle's group delete); the first category of
+-- 耐虫性 (C010) and 耐病性 (C008), which the forms choose by default; and the default units rows ('00000000', '00')
+-- that the unit dialogs start from: 程度 and 判定 on the resistance scale F026.
+INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2)
+  SELECT k, c, i, n, t1, t2 FROM (VALUES ('C005', '0017', '耐病性検定試験', 17, 'taibyousei', 'taibyouseitani'),
+    ('C005', '0018', '耐虫性検定試験', 18, 'taicyusei', 'taicyuseitani'),
+    ('C005', '0019', '穂発芽性検定試験', 19, 'hohatsugasei', 'hohatsugaseiTani'),
+    ('C010', '0001', 'トビイロウンカ', 1, NULL, NULL), ('C008', '0001', '縞葉枯病', 1, NULL, NULL)) AS v (k, c, i, n, t1, t2)
+  WHERE NOT EXISTS (SELECT 1 FROM kubun WHERE kubun = v.k AND code = v.c);
+INSERT INTO taicyuseitani (ineCode, hyoGroup, taicyuCode, teido, hantei) VALUES ('00000000', '00', '0001', 'F026', 'F026');
+INSERT INTO taibyouseitani (ineCode, hyoGroup, taibyouCode, teido, hantei)
+  VALUES ('00000000', '00', '0001', 'F026', 'F026');
+INSERT INTO hohatsugaseiTani (ineCode, hyoGroup, teido, hantei) VALUES ('00000000', '00', 'F026', 'F026');
 
 -- ===== first administrator (README: user 1, password admin) =====
 INSERT INTO ineuser (userid, passwd, shimei, syozoku1, syozoku2, kanriCode) VALUES (1, 'admin', '管理者', '', '', '0');

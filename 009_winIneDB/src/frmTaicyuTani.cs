@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.Odbc;
 using System.Windows.Forms;
 
-using winApp;
-using winIneDBSystem;
 
 namespace winIneDB {
     public partial class frmTaicyuTani : usFrmBase {
@@ -152,9 +150,9 @@ namespace winIneDB {
                 return;
             }
             // The group's row is replaced rather than updated, so the delete must run before the
-            // insert or the group ends up with two rows. The delete ignores del_flag, so flagged
-            // rows for the group are removed too. Zero deleted rows is normal on a first save;
-            // only a negative count stops here.
+            // insert or the group ends up with two rows. The delete only flags the group's live row
+            // (del_flag = true). Zero deleted rows is normal on a first save; only a negative count
+            // stops here.
             SQL = "DELETE FROM taicyuseitani";
             SQL += " WHERE ineCode    = '" + sqlText(ineConfig.ineCode) + "'";
             SQL += "   AND hyoGroup   = '" + sqlText(hyoGrp) + "'";
