@@ -43,6 +43,10 @@ namespace winIneDB
 				return f;
 			});
 			pnlMenu.Controls.Add(lblKeishitsu);
+			// part 009b: 耐虫性・耐病性・穂発芽性の検定試験（単位設定は各画面から）
+			addForm("耐虫性検定試験", () => new frmTaicyu(oraCn, ineConfig));
+			addForm("耐病性検定試験", () => new frmTaibyou(oraCn, ineConfig));
+			addForm("穂発芽性検定試験", () => new frmHatsuga(oraCn, ineConfig));
 		}
 
 		private void InitializeComponent()

@@ -793,8 +793,8 @@ namespace winIneDB
 			// DELETE
 			//
 			SQL  = "DELETE FROM taibyouseitani";
-			// Saving replaces the group's data. Every row for this ineCode and hyoGrp is deleted,
-			// whatever its del_flag, and then one new row is inserted.
+			// Saving replaces the group's data. The live row for this ineCode and hyoGrp is flagged
+			// deleted (del_flag = true), and then one new row is inserted.
 			SQL += " WHERE ineCode     = '"+ escapeLiteral(ineConfig.ineCode) +"'";
             SQL += "   AND hyoGroup    = '" + escapeLiteral(hyoGrp) + "'";
 
