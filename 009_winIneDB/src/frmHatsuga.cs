@@ -1512,7 +1512,7 @@ public class frmHatsuga : winIneDB.usFrmSubBase {
 		lblHeikin.Text       = "";
 		txtTeido.Text        = "";
 		txtShisu.Text        = "";
-		cboShisuHin.Text     = "";
+		cboShisuHin.hinsyu   = "";
 		cboHantei.Text       = "";
 
 		txtSyusui.Text       = "";
@@ -1567,8 +1567,6 @@ public class frmHatsuga : winIneDB.usFrmSubBase {
 
 			flxIchiran.Rows.Add();
 			i++;
-
-			cboCyousa.setCode(MyDR["cyousachi"].ToString());
 
 			flxIchiran[i, 0] = MyDR["ikuseiNen"].ToString();
 			flxIchiran[i, 1] = MyDR["hikakuCode"].ToString();

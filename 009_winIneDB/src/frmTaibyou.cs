@@ -1503,7 +1503,7 @@ namespace winIneDB
             txtSyusui.Text = "";
             txtTeido.Text = "";
             txtShisu.Text = "";
-            cboShisuHin.Text = "";
+            cboShisuHin.hinsyu = "";
             txtRitsu.Text = "";
             cboHantei.Text = "";
             lblImochi.Text = "";

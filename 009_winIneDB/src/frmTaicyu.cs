@@ -1244,6 +1244,7 @@ namespace winIneDB {
         this.SQL += "   AND cyousachi   = '" + escSql( this.cboCyousa.getCode() ) + "'";
         this.SQL += "   AND ikuseiNen   = '" + escSql( ikuseiNen ) + "'";
         this.SQL += "   AND hikakuCode  = '" + escSql( this.cboHinsyu.ineCode ) + "'";
+        this.SQL += "   AND del_flag = false";
         this.sqlRet = oraCn.Select( this.SQL );
         if( !sqlRet ) return;
         if( this.oraCn.DR.HasRows ) {
@@ -1419,7 +1420,7 @@ namespace winIneDB {
       txtSyusui.Text = "";
       txtTeido.Text = "";
       txtShisu.Text = "";
-      cboShisuHin.Text = "";
+      cboShisuHin.hinsyu = "";
       txtRitsu.Text = "";
       cboHantei.Text = "";
       txtYobi1.Text = "";
