@@ -22,6 +22,25 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
+			// part 001a
+			addForm("文書入力", () => new frmBunsyo(oraCn, ineConfig));
+			addForm("品種特性表示", () => new frmHinsyuTokusei(oraCn, ineConfig));
+			addForm("依頼箇所数", () => new frmIraisu(oraCn, ineConfig));
+			addForm("ファイル添付", () => new frmFileTemp(oraCn, ineConfig));
+			usComboBox cboJyukuki = new usComboBox();
+			cboJyukuki.setItem(oraCn, "SELECT jyukukiCode, chiiki || '(' || chihou || ')' FROM jyukuki WHERE del_flag = false ORDER BY jyukukiCode");
+			addForm("品種登録特性(24)", () =>
+			{
+				Form f = new frmTourokuTokusei24(oraCn, ineConfig, cboJyukuki.getCode());
+				if (cboJyukuki.getCode() == "") { errMsg("寒暖熟期を選択して下さい。"); f.Dispose(); }
+				return f;
+			});
+			pnlMenu.Controls.Add(cboJyukuki);
+			Button btNewChihou = new Button();	// 新しい系統を作るので系統の選択は要らない
+			btNewChihou.Size = new System.Drawing.Size(196, 28);
+			btNewChihou.Text = "新品種登録";
+			btNewChihou.Click += delegate { new frmNewChihou(oraCn, ineConfig).ShowDialog(this); };
+			pnlMenu.Controls.Add(btNewChihou);
 		}
 
 		private void InitializeComponent()
