@@ -252,6 +252,7 @@ namespace winIneDB
 					this.btNew.Enabled = false;
 					this.btHenkou.Enabled = false;
 					this.btUpdate.Enabled = false;
+					this.btDelete.Enabled = false;
 					break;
 			}
 
@@ -412,7 +413,7 @@ namespace winIneDB
 			this.lblTitle.Text = this.flxIchiran[this.flxIchiran.Row, 2].ToString();
 			this.txtBunsyo.Text = this.flxIchiran[this.flxIchiran.Row, 3].ToString();
 			this.txtBunsyo.Enabled = true;
-			this.btHenkou.Enabled = true;
+			this.btHenkou.Enabled = this.btUpdate.Enabled;
 
 			this.txtBunsyo.inputFlg = false;
 			this.currentRow = this.flxIchiran.Selection.r1;

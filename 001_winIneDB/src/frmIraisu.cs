@@ -148,6 +148,7 @@ namespace winIneDB
 			this.cboIraiKubun.Size = new System.Drawing.Size(240, 24);
 			this.cboIraiKubun.SQL = null;
 			this.cboIraiKubun.TabIndex = 1;
+			this.cboIraiKubun.cbo.SelectionChangeCommitted += new System.EventHandler(this.cboIraiKubun_SelectedIndexChanged);
 			// 
 			// btNew
 			// 

@@ -1,0 +1,321 @@
+using System;
+using System.Data.Odbc;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using winIneDB;
+using Xunit;
+
+namespace winIneDB.Tests
+{
+	// Part 001a: 文書入力, 品種特性表示, 依頼箇所数, 新品種登録, ファイル添付, 品種登録特性(24).
+	public class Part001aTests
+	{
+		static T Ctl<T>(object f, string name)
+		{
+			return TestDb.Field<T>(f, name);
+		}
+
+		static void Click(object f, string button)
+		{
+			Ctl<Button>(f, button).PerformClick();
+		}
+
+		// A protected event method (OnDoubleClick, OnValidating, …) as Windows Forms raises it for the user.
+		static void Raise(Control c, string method, EventArgs e)
+		{
+			Type t = c.GetType();
+			MethodInfo m = null;
+			while (m == null) { m = t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { e.GetType() }, null); t = t.BaseType; }
+			m.Invoke(c, new object[] { e });
+		}
+
+		// The user double-clicks a grid cell.
+		static void DoubleClick(C1FlexGrid grid, int row, int col)
+		{
+			grid.Select(row, col);
+			Raise(grid, "OnDoubleClick", EventArgs.Empty);
+		}
+
+		// The user picks the item of this code from the list.
+		static void Pick(usComboBox cbo, string code)
+		{
+			cbo.cbo.SelectedIndex = cbo.cbo.FindString(code + " ");
+			Assert.Equal(code, cbo.getCode());
+			Raise(cbo.cbo, "OnSelectionChangeCommitted", EventArgs.Empty);
+		}
+
+		// A modal dialog the form opens: when it shows, act on it as the user would (the caller waits in ShowDialog).
+		static void WhenShown<T>(Action<T> act) where T : Form
+		{
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f is T && f.Visible)
+					{
+						timer.Stop();
+						act((T)f);
+						return;
+					}
+				}
+			};
+			timer.Start();
+		}
+
+		static int GridRow(C1FlexGrid grid, int col, string value)
+		{
+			for (int r = 0; r < grid.Rows.Count; r++)
+			{
+				if (("" + grid[r, col]) == value) return r;
+			}
+			return -1;
+		}
+
+		static string Scalar(PgConnect oraCn, string sql)
+		{
+			oraCn.Select(sql);
+			string v = oraCn.DR.Read() ? oraCn.DR[0].ToString() : null;
+			oraCn.Close();
+			return v;
+		}
+
+		static string Last()
+		{
+			return TestDb.Messages.Count == 0 ? "" : TestDb.Messages[TestDb.Messages.Count - 1];
+		}
+
+		static void Kubun(PgConnect oraCn, string kubun, string code, string item, int sortNo = 0)
+		{
+			Assert.Equal(1, oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('" + kubun + "', '" + code + "', '" + item + "', " + sortNo + ")"));
+		}
+
+		// ---------------------------------------------------------------- 文書入力
+
+		[Fact]
+		public void BunsyoLoadsBlocksEditsTextAndRenamesTitle()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			string u = TestDb.Unique();
+			ineConfig.ineCode = "BU" + u;
+			string code = "B0" + u;
+			Kubun(oraCn, "C002", code, "文書" + u);
+
+			frmBunsyo f = new frmBunsyo(oraCn, ineConfig);
+			f.Show();
+			// Load made the line's blank block and lists it under the kubun name.
+			Assert.Equal("0", Scalar(oraCn, "SELECT COUNT(*) FROM bunsyo WHERE ineCode = '" + ineConfig.ineCode + "' AND bunsyoCode = '" + code + "' AND bunsyo IS NOT NULL"));
+			C1FlexGrid grid = Ctl<C1FlexGrid>(f, "flxIchiran");
+			int r = GridRow(grid, 1, code);
+			Assert.True(r >= 0);
+			Assert.Equal("文書" + u, grid[r, 2]);
+
+			DoubleClick(grid, r, 2);
+			usTextMulti txt = Ctl<usTextMulti>(f, "txtBunsyo");
+			Assert.True(txt.Enabled);
+			txt.txt.Text = "育成の経過\n二行目";
+			Assert.True(txt.inputFlg);
+			Click(f, "btUpdate");
+			Assert.Contains("更新が完了しました", Last());
+			Assert.Equal("育成の経過\n二行目", Scalar(oraCn, "SELECT bunsyo FROM bunsyo WHERE ineCode = '" + ineConfig.ineCode + "' AND bunsyoCode = '" + code + "' AND del_flag = false"));
+			Assert.False(txt.inputFlg);
+
+			// 文書タイトル変更: the input box, then the list shows the line's own title instead of the kubun name.
+			DoubleClick(grid, r, 2);
+			WhenShown<usFrmInput>(d => { Ctl<usTextJpn>(d, "txtInput").Text = "新しい題" + u; Click(d, "btOK"); });
+			Click(f, "btHenkou");
+			Assert.Equal("新しい題" + u, Ctl<Label>(f, "lblTitle").Text);
+			Assert.Equal("新しい題" + u, Scalar(oraCn, "SELECT title FROM title WHERE ineCode = '" + ineConfig.ineCode + "' AND hyoCode = '" + code + "' AND hyoGroup = '1' AND del_flag = false"));
+			f.Close();
+
+			f = new frmBunsyo(oraCn, ineConfig);
+			f.Show();
+			grid = Ctl<C1FlexGrid>(f, "flxIchiran");
+			r = GridRow(grid, 1, code);
+			Assert.Equal("新しい題" + u, grid[r, 2]);
+			Assert.Equal("育成の経過\n二行目", grid[r, 3]);
+			f.Close();
+		}
+
+		[Fact]
+		public void BunsyoAddsBlockChosenInBunsyoNewAndDeletesIt()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			string u = TestDb.Unique();
+			ineConfig.ineCode = "BN" + u;
+			string code = "B0" + u;
+			Kubun(oraCn, "C002", code, "追加文書" + u);
+
+			frmBunsyo f = new frmBunsyo(oraCn, ineConfig);
+			f.Show();
+			C1FlexGrid grid = Ctl<C1FlexGrid>(f, "flxIchiran");
+			int rows = grid.Rows.Count;
+			// 文書追加: the user chooses the block in frmBunsyoNew (double-click on its row).
+			WhenShown<frmBunsyoNew>(d =>
+			{
+				C1FlexGrid list = Ctl<C1FlexGrid>(d, "flxIchiran");
+				DoubleClick(list, GridRow(list, 0, code), 1);
+			});
+			Click(f, "btNew");
+			Assert.Equal(rows + 1, grid.Rows.Count);
+			Assert.Equal("2", Scalar(oraCn, "SELECT MAX(bunsyoNo) FROM bunsyo WHERE ineCode = '" + ineConfig.ineCode + "' AND bunsyoCode = '" + code + "' AND del_flag = false"));
+
+			// 削除 of the new block (bunsyoNo 2): the first one stays.
+			int r = -1;
+			for (int i = 0; i < grid.Rows.Count; i++) if (("" + grid[i, 1]) == code && ("" + grid[i, 0]) == "2") r = i;
+			DoubleClick(grid, r, 2);
+			Click(f, "btDelete");
+			Assert.Contains("文書を削除しました", Last());
+			Assert.Equal(rows, grid.Rows.Count);
+			Assert.Equal("1", Scalar(oraCn, "SELECT string_agg(bunsyoNo::text, ',') FROM bunsyo WHERE ineCode = '" + ineConfig.ineCode + "' AND bunsyoCode = '" + code + "' AND del_flag = false"));
+			f.Close();
+		}
+
+		[Fact]
+		public void BunsyoIsViewOnlyForEntryUsers()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig, "2");
+			string u = TestDb.Unique();
+			ineConfig.ineCode = "BV" + u;
+			frmBunsyo f = new frmBunsyo(oraCn, ineConfig);
+			f.Show();
+			C1FlexGrid grid = Ctl<C1FlexGrid>(f, "flxIchiran");
+			DoubleClick(grid, GridRow(grid, 1, "B001"), 2);
+			Assert.False(Ctl<Button>(f, "btUpdate").Enabled);
+			Assert.False(Ctl<Button>(f, "btDelete").Enabled);
+			Assert.False(Ctl<Button>(f, "btHenkou").Enabled);
+			Assert.False(Ctl<Button>(f, "btNew").Enabled);
+			f.Close();
+		}
+
+		// ---------------------------------------------------------------- 品種特性表示
+
+		[Fact]
+		public void HinsyuTokuseiNeedsSiteAndUseThenSavesUpdatesAndDeletes()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			string u = TestDb.Unique();
+			ineConfig.ineCode = "HT" + u;
+			Kubun(oraCn, "F023", "S" + u, "早" + u);
+			Kubun(oraCn, "F026", "T" + u, "強" + u);
+
+			frmHinsyuTokusei f = new frmHinsyuTokusei(oraCn, ineConfig);
+			f.Show();
+			Assert.False(Ctl<Button>(f, "btDelete").Enabled);
+			Click(f, "btInsert");
+			Assert.Contains("「 栽培適地 」は必須項目になっています", Last());
+			Ctl<usTextMulti>(f, "txtSaibaiTekichi").txt.Text = "関東以西";
+			Click(f, "btInsert");
+			Assert.Contains("「 用途 」は必須項目になっています", Last());
+			Assert.Null(Scalar(oraCn, "SELECT ineCode FROM hinsyuTokusei WHERE ineCode = '" + ineConfig.ineCode + "'"));
+
+			Ctl<usTextMulti>(f, "txtYouto").txt.Text = "主食用";
+			Pick(Ctl<usComboBox>(f, "cboSouban"), "S" + u);
+			Pick(Ctl<usComboBox>(f, "cboImochi"), "T" + u);
+			Ctl<usTextMulti>(f, "txtBikou").txt.Text = "it's";
+			Click(f, "btInsert");
+			Assert.Contains("データの登録完了しました", Last());
+			Assert.True(Ctl<Button>(f, "btDelete").Enabled);
+			f.Close();
+
+			f = new frmHinsyuTokusei(oraCn, ineConfig);
+			f.Show();
+			Assert.Equal("S" + u, Ctl<usComboBox>(f, "cboSouban").getCode());
+			Assert.Equal("T" + u, Ctl<usComboBox>(f, "cboImochi").getCode());
+			Assert.Equal("", Ctl<usComboBox>(f, "cboTairei").getCode());
+			Assert.Equal("it's", Ctl<usTextMulti>(f, "txtBikou").Text);
+			Ctl<usTextMulti>(f, "txtYouto").txt.Text = "酒米";
+			Click(f, "btInsert");
+			Assert.Equal("1", Scalar(oraCn, "SELECT COUNT(*) FROM hinsyuTokusei WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
+			Assert.Equal("酒米", Scalar(oraCn, "SELECT youto FROM hinsyuTokusei WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
+
+			Click(f, "btDelete");
+			Assert.True(f.IsDisposed || !f.Visible);
+			Assert.Equal("0", Scalar(oraCn, "SELECT COUNT(*) FROM hinsyuTokusei WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
+		}
+
+		// ---------------------------------------------------------------- 依頼箇所数
+
+		// The cell of a kubun's 配布数 row under the column of that generation.
+		static void IraiCell(C1FlexGrid grid, string kubun, string sedai, out int row, out int col)
+		{
+			row = GridRow(grid, 2, kubun);
+			col = -1;
+			for (int c = 3; c < grid.Cols.Count; c++) if (("" + grid[1, c]) == sedai) col = c;
+		}
+
+		[Fact]
+		public void IraisuAddsEditsAndDeletesCountsAndNumbersGenerationsPerKubun()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			string u = TestDb.Unique();
+			ineConfig.ineCode = "IR" + u;
+			string a = "A" + u, b = "B" + u;
+			Kubun(oraCn, "C015", a, "区分A" + u);
+			Kubun(oraCn, "C015", b, "区分B" + u);
+
+			frmIraisu f = new frmIraisu(oraCn, ineConfig);
+			f.Show();
+			usComboBox kubun = Ctl<usComboBox>(f, "cboIraiKubun");
+			usTextNumber sedaiNo = Ctl<usTextNumber>(f, "txtSedaiNo");
+			usTextYYYY nen = Ctl<usTextYYYY>(f, "txtShiken");
+			usTextJpn sedai = Ctl<usTextJpn>(f, "txtSedai");
+			usTextNumber kasyo = Ctl<usTextNumber>(f, "txtIraikasyosu");
+			Assert.Equal("1", kubun.getCode());
+			Pick(kubun, a);
+			Assert.Equal("1", sedaiNo.Text);
+
+			Click(f, "btInsert");
+			Assert.Contains("年次を入力してください", Last());
+			nen.Text = "2020";
+			sedai.Text = "F3";
+			kasyo.Text = "12";
+			Click(f, "btInsert");
+			// The next generation is proposed.
+			Assert.Equal("2", sedaiNo.Text);
+			Assert.Equal("2021", nen.Text);
+			Assert.Equal("F4", sedai.Text);
+			kasyo.Text = "7";
+			Click(f, "btInsert");
+			Assert.Equal("2", Scalar(oraCn, "SELECT COUNT(*) FROM iraikasyo WHERE ineCode = '" + ineConfig.ineCode + "' AND kenteiCode = '" + a + "' AND del_flag = false"));
+
+			// Another 試験調査区分 numbers its generations from 1; back to the first, the next is 3.
+			Pick(kubun, b);
+			Assert.Equal("1", sedaiNo.Text);
+			Pick(kubun, a);
+			Assert.Equal("3", sedaiNo.Text);
+
+			C1FlexGrid grid = Ctl<C1FlexGrid>(f, "flxIchiran");
+			int r, c;
+			IraiCell(grid, a, "F4", out r, out c);
+			Assert.Equal("7", grid[r, c]);
+			IraiCell(grid, a, "F3", out r, out c);
+			Assert.Equal("12", grid[r, c]);
+
+			// Edit: the cell's row comes into the inputs (区分 locked), a new count replaces the old row.
+			DoubleClick(grid, r, c);
+			Assert.False(kubun.Enabled);
+			Assert.Equal("1", sedaiNo.Text);
+			Assert.Equal("12", kasyo.Text);
+			kasyo.Text = "15";
+			Click(f, "btInsert");
+			IraiCell(grid, a, "F3", out r, out c);
+			Assert.Equal("15", grid[r, c]);
+			Assert.Equal("15", Scalar(oraCn, "SELECT string_agg(iraikasyosu::text, ',') FROM iraikasyo WHERE ineCode = '" + ineConfig.ineCode + "' AND kenteiCode = '" + a + "' AND sedaiNo = 1 AND del_flag = false"));
+
+			DoubleClick(grid, r, c);
+			Click(f, "btDelete");
+			Assert.Equal("2", Scalar(oraCn, "SELECT string_agg(sedaiNo::text, ',') FROM iraikasyo WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
+			IraiCell(grid, a, "F3", out r, out c);
+			Assert.Equal(-1, c);
+			f.Close();
+		}
+	}
+}
