@@ -292,13 +292,13 @@ namespace winIneDB
             SQL += "   AND i.del_flag = false";
             SQL += " ORDER BY t.idenshiCode";
 
+            //初期化
+            lblImochi.Text = "";
+
             //SQL実行
             sqlRet = oraCn.Select(SQL);
             if ((sqlRet == false) || (!oraCn.DR.HasRows))
                 return;
-
-            //初期化
-            lblImochi.Text = "";
 
             //表示
             while (oraCn.DR.Read())

@@ -317,5 +317,119 @@ namespace winIneDB.Tests
 			Assert.Equal(-1, c);
 			f.Close();
 		}
+
+		// ---------------------------------------------------------------- 品種登録特性(24)
+
+		const string Lists24 = "F001 F020 F046 F047 F048 F055 F057 F059 F060 F062 F066 F067 F068 F070 F074 F075 F077 F078 F079 F080 F081 F082 F086 F087 F091 F092 F093 F094 F097 F098 F102 F103 F104 F105 F106 F107 F108 F109 F110 F111 F112 F113 F114 F115 F116 F117 F118 F119 F120";
+
+		static string Keishitsu(int n)
+		{
+			return "keishitsu" + n.ToString("00");
+		}
+
+		// The user ticks these genes in frmImochi and saves.
+		static void ChooseGenes(frmImochi d, params string[] codes)
+		{
+			ListBox lst = Ctl<ListBox>(d, "libImochi");
+			lst.ClearSelected();
+			foreach (string code in codes) lst.SetSelected(lst.FindString(code + " "), true);
+			Click(d, "btInsert");
+		}
+
+		[Fact]
+		public void TourokuTokusei24SavesTheTraitsAndBlastGenesOfTheRegionAndDeletesThem()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			string u = TestDb.Unique();
+			ineConfig.ineCode = "TT" + u;
+			string region = "J" + u, x = "X" + u, y = "Y" + u;
+			Assert.Equal(1, oraCn.Execute("INSERT INTO jyukuki (jyukukiCode, chiiki, chihou) VALUES ('" + region + "', '東北" + u + "', '寒冷地')"));
+			// Two choices in every list the traits use.
+			Assert.Equal(98, oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) SELECT k, c, '階級' || c, 0 FROM unnest(string_to_array('"
+				+ Lists24 + "', ' ')) k, unnest(ARRAY['" + x + "', '" + y + "']) c"));
+			Assert.Equal(1, oraCn.Execute("INSERT INTO imochi (idenshiCode, idenshimei) VALUES ('G" + u + "1', 'Pia" + u + "')"));
+			Assert.Equal(1, oraCn.Execute("INSERT INTO imochi (idenshiCode, idenshimei) VALUES ('G" + u + "2', 'Pik" + u + "')"));
+
+			frmTourokuTokusei24 f = new frmTourokuTokusei24(oraCn, ineConfig, region);
+			f.Show();
+			Assert.Equal("東北" + u + " (寒冷地)", Ctl<Label>(f, "lblKandan").Text);
+			Assert.False(Ctl<Button>(f, "btDelete").Enabled);
+			Assert.Equal("", Ctl<Label>(f, "lblImochi").Text);
+			for (int n = 1; n <= 96; n++)
+			{
+				if (n == 73) continue;
+				Pick(Ctl<usComboBox>(f, "cboKeishitsu" + n.ToString("00")), n % 2 == 0 ? x : y);
+			}
+			Ctl<usTextMulti>(f, "txtBikou").txt.Text = "備考'" + u;
+			Click(f, "btInsert");
+			Assert.Contains("データの登録完了しました", Last());
+
+			// 遺伝子選択: frmImochi saves the genes, the label names them.
+			WhenShown<frmImochi>(d => ChooseGenes(d, "G" + u + "1", "G" + u + "2"));
+			Click(f, "btSuitei");
+			Assert.Equal("Pia" + u + ", Pik" + u, Ctl<Label>(f, "lblImochi").Text);
+			f.Close();
+
+			oraCn.Select("SELECT * FROM tourokuTokusei24 WHERE ineCode = '" + ineConfig.ineCode + "' AND jyukukiCode = '" + region + "' AND del_flag = false");
+			Assert.True(oraCn.DR.Read());
+			for (int n = 1; n <= 96; n++)
+			{
+				if (n != 73) Assert.Equal(n % 2 == 0 ? x : y, oraCn.DR[Keishitsu(n)].ToString());
+			}
+			Assert.Equal("備考'" + u, oraCn.DR["bikou"].ToString());
+			Assert.False(oraCn.DR.Read());
+			oraCn.Close();
+
+			// Opened again: the saved values; one changed and saved again updates the row.
+			f = new frmTourokuTokusei24(oraCn, ineConfig, region);
+			f.Show();
+			Assert.Equal(y, Ctl<usComboBox>(f, "cboKeishitsu01").getCode());
+			Assert.Equal(x, Ctl<usComboBox>(f, "cboKeishitsu74").getCode());
+			Assert.Equal(y, Ctl<usComboBox>(f, "cboKeishitsu75").getCode());
+			Assert.Equal("Pia" + u + ", Pik" + u, Ctl<Label>(f, "lblImochi").Text);
+			Pick(Ctl<usComboBox>(f, "cboKeishitsu96"), y);
+			Click(f, "btInsert");
+			Assert.Equal(y, Scalar(oraCn, "SELECT string_agg(keishitsu96, ',') FROM tourokuTokusei24 WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
+
+			// All genes taken off: the label empties.
+			WhenShown<frmImochi>(d => ChooseGenes(d));
+			Click(f, "btSuitei");
+			Assert.Equal("", Ctl<Label>(f, "lblImochi").Text);
+
+			Assert.True(Ctl<Button>(f, "btDelete").Enabled);
+			Click(f, "btDelete");
+			Assert.Contains("データの削除が完了しました", Last());
+			Assert.True(f.IsDisposed || !f.Visible);
+			Assert.Equal("0", Scalar(oraCn, "SELECT COUNT(*) FROM tourokuTokusei24 WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
+		}
+
+		[Fact]
+		public void MenuOpensTourokuTokusei24ForTheChosenRegionOnly()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			string u = TestDb.Unique();
+			ineConfig.ineCode = "TM" + u;
+			Assert.Equal(1, oraCn.Execute("INSERT INTO jyukuki (jyukukiCode, chiiki, chihou) VALUES ('M" + u + "', '北陸" + u + "', '温暖地')"));
+			frmMenu menu = new frmMenu(oraCn, ineConfig);
+			menu.Show();
+			Button bt = null;
+			usComboBox cbo = null;
+			foreach (Control c in menu.pnlMenu.Controls)
+			{
+				if (c.Text == "品種登録特性(24)") bt = (Button)c;
+				if (c is usComboBox) cbo = (usComboBox)c;
+			}
+			bt.PerformClick();
+			Assert.Contains("寒暖熟期を選択して下さい", Last());
+
+			string kandan = null;
+			cbo.cbo.SelectedIndex = cbo.cbo.FindString("M" + u + " ");
+			WhenShown<frmTourokuTokusei24>(d => { kandan = Ctl<Label>(d, "lblKandan").Text; d.Close(); });
+			bt.PerformClick();
+			Assert.Equal("北陸" + u + " (温暖地)", kandan);
+			menu.Close();
+		}
 	}
 }
