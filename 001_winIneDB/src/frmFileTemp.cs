@@ -402,6 +402,7 @@ namespace winIneDB
 				// チェック
 				if (lblFileName.Text.Equals(""))
 				{
+					oraCn.Rollback();			// ロールバック
 					errMsg("登録するファイルを選択して下さい。");
 					return;
 				}
@@ -410,7 +411,7 @@ namespace winIneDB
 				{
 					System.IO.FileInfo fileInfo = new System.IO.FileInfo(lblFileName.Text);
 					dataSize = fileInfo.Length.ToString();
-					fileName = lblFileName.Text.Substring(lblFileName.Text.LastIndexOf("\\") + 1);
+					fileName = fileInfo.Name;
 					extName = fileInfo.Extension;
 					extName = extName.ToLower();
 				}
@@ -428,7 +429,10 @@ namespace winIneDB
 					SQL += "   AND del_flag = false";
 
 					if (!oraCn.Select(SQL))
+					{
+						oraCn.Rollback();			// ロールバック
 						return;
+					}
 
 					oraCn.DR.Read();
 					pictureNo = (oraCn.DR.GetInt32(0) + 1).ToString();
@@ -625,7 +629,7 @@ namespace winIneDB
 				try
 				{
 					path = Dlg.FileName.Substring(0, Dlg.FileName.LastIndexOf("\\"));
-					Microsoft.Win32.Registry.CurrentUser.CreateSubKey(pathKey).SetValue("Picture", path);
+					Microsoft.Win32.Registry.CurrentUser.CreateSubKey(pathKey).SetValue("fileTemp", path);
 				}
 				catch
 				{

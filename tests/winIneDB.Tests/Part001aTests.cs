@@ -65,6 +65,25 @@ namespace winIneDB.Tests
 			timer.Start();
 		}
 
+		// The open/save file dialog (Mono's FileDialog form): the user types the full path and presses Open/Save.
+		static void WhenFileDialog(string path)
+		{
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f.GetType().Name != "DialogForm" || !f.Visible) continue;
+					timer.Stop();
+					object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+					((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+					return;
+				}
+			};
+			timer.Start();
+		}
+
 		static int GridRow(C1FlexGrid grid, int col, string value)
 		{
 			for (int r = 0; r < grid.Rows.Count; r++)
@@ -430,6 +449,134 @@ namespace winIneDB.Tests
 			bt.PerformClick();
 			Assert.Equal("北陸" + u + " (温暖地)", kandan);
 			menu.Close();
+		}
+
+		// ---------------------------------------------------------------- 新品種登録
+
+		[Fact]
+		public void NewChihouCreatesALineRefusesADuplicateAndDeletesItOnlyWhenUnused()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			string u = TestDb.Unique();
+			string meisyo = "試" + u, keitou = "";
+			for (int n = int.Parse(u), i = 0; i < 3; i++, n /= 26) keitou += (char)('A' + n % 26);
+			Assert.Equal(1, oraCn.Execute("INSERT INTO chihouKeitou (meisyo, keitou, shikenchi) VALUES ('" + meisyo + "', '" + keitou + "', 'S" + u + "')"));
+
+			frmNewChihou f = new frmNewChihou(oraCn, ineConfig);
+			f.Show();
+			Click(f, "btInsert");
+			Assert.Contains("地方系統を選択してください", Last());
+
+			Pick(Ctl<usComboBox>(f, "cboKeitou"), meisyo);
+			usTextJpn chihou = Ctl<usTextJpn>(f, "txtChihou");
+			Assert.Equal(meisyo + "1号", chihou.Text);
+			Assert.Equal(keitou, Ctl<Label>(f, "lblIneCode").Text);
+			string ineCode = keitou + Ctl<usTextBox>(f, "txtIneNumber").Text;
+			Click(f, "btInsert");
+			Assert.Equal(meisyo + "1号", Scalar(oraCn, "SELECT chihouCode FROM ineMaster WHERE ineCode = '" + ineCode + "' AND suirikuCode = '2' AND uruchiCode = '2' AND hyoujiNen = '999999' AND del_flag = false"));
+			Assert.Equal("S" + u, Scalar(oraCn, "SELECT ikuseichi FROM ikuseichi WHERE ineCode = '" + ineCode + "' AND ikuseiNo = 1 AND del_flag = false"));
+			// The next number is proposed.
+			Assert.Equal(meisyo + "2号", chihou.Text);
+
+			chihou.Text = meisyo + "1号";
+			Click(f, "btInsert");
+			Assert.Contains("入力した地方番号は既に存在しています", Last());
+			Assert.Equal("1", Scalar(oraCn, "SELECT COUNT(*) FROM ineMaster WHERE chihouCode = '" + meisyo + "1号' AND del_flag = false"));
+
+			// 削除: the line typed by its number, refused while a cross refers to it.
+			usTextHinsyu hinsyu = Ctl<usTextHinsyu>(f, "txtHinsyu");
+			hinsyu.Text = meisyo + "1号";
+			Raise(hinsyu.txt, "OnValidating", new System.ComponentModel.CancelEventArgs());
+			Assert.Equal(ineCode, hinsyu.hinsyu);
+			Assert.Equal(1, oraCn.Execute("INSERT INTO kouhai (ineCode, ineOyaNo) VALUES ('" + ineCode + "', 'X" + u + "')"));
+			Click(f, "btDelete");
+			Assert.Contains("交配情報が設定されているため削除できません", Last());
+			Assert.Equal(1, oraCn.Execute("DELETE FROM kouhai WHERE ineCode = '" + ineCode + "'"));
+			Click(f, "btDelete");
+			Assert.Contains("を削除しました", Last());
+			Assert.Equal("0", Scalar(oraCn, "SELECT COUNT(*) FROM ineMaster WHERE ineCode = '" + ineCode + "' AND del_flag = false"));
+			Assert.Equal("0", Scalar(oraCn, "SELECT COUNT(*) FROM ikuseichi WHERE ineCode = '" + ineCode + "' AND del_flag = false"));
+			f.Close();
+		}
+
+		// ---------------------------------------------------------------- ファイル添付
+
+		[Fact]
+		public void FileTempAttachesReplacesSavesAndDeletesFilesOnTheServer()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			string u = TestDb.Unique();
+			ineConfig.ineCode = "ft" + u;
+			string local = Path.Combine(Path.GetTempPath(), "ft" + u);
+			Directory.CreateDirectory(local);
+			File.WriteAllText(Path.Combine(local, "report.pdf"), "pdf " + u);
+			File.WriteAllText(Path.Combine(local, "memo.doc"), "doc " + u);
+			string remote = PgConnect.getPicturePath() + "FT" + u + "/";
+
+			frmFileTemp f = new frmFileTemp(oraCn, ineConfig);
+			f.Show();
+			Click(f, "btInsert");
+			Assert.Contains("登録するファイルを選択して下さい", Last());
+
+			// ﾌｧｲﾙ参照, then 登録.
+			WhenFileDialog(Path.Combine(local, "report.pdf"));
+			Click(f, "btFileSet");
+			Assert.Equal(Path.Combine(local, "report.pdf"), Ctl<Label>(f, "lblFileName").Text);
+			Ctl<usTextJpn>(f, "txtBikou").Text = "報告書";
+			Click(f, "btInsert");
+			Assert.Equal("report.pdf B1 報告書 " + ("pdf " + u).Length, Scalar(oraCn, "SELECT fileName || ' ' || fileType || ' ' || title || ' ' || dataSize FROM picture WHERE ineCode = '" + ineConfig.ineCode + "' AND pictureNo = 1 AND del_flag = false"));
+			Assert.Equal("pdf " + u, File.ReadAllText(remote + "report.pdf"));
+			C1FlexGrid grid = Ctl<C1FlexGrid>(f, "flxIchiran");
+			Assert.Equal("report.pdf", grid[1, 1]);
+			Assert.Equal("報告書", grid[1, 2]);
+
+			// Another file replaces it: the row is updated, the old file goes from the server.
+			DoubleClick(grid, 1, 1);
+			Assert.Equal("1", Ctl<Label>(f, "lblNo").Text);
+			WhenFileDialog(Path.Combine(local, "memo.doc"));
+			Click(f, "btFileSet");
+			Click(f, "btInsert");
+			Assert.Equal("memo.doc B2 報告書", Scalar(oraCn, "SELECT fileName || ' ' || fileType || ' ' || title FROM picture WHERE ineCode = '" + ineConfig.ineCode + "' AND pictureNo = 1 AND del_flag = false"));
+			Assert.False(File.Exists(remote + "report.pdf"));
+			Assert.Equal("doc " + u, File.ReadAllText(remote + "memo.doc"));
+
+			// ﾌｧｲﾙ保存: the server's file back to disk.
+			string saved = Path.Combine(local, "saved.doc");
+			grid.Select(1, 1);
+			WhenFileDialog(saved);
+			Click(f, "btFileSave");
+			Assert.Equal("doc " + u, File.ReadAllText(saved));
+
+			// 削除: the row and the server's file.
+			DoubleClick(grid, 1, 1);
+			Click(f, "btDelete");
+			Assert.Equal("0", Scalar(oraCn, "SELECT COUNT(*) FROM picture WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
+			Assert.False(File.Exists(remote + "memo.doc"));
+			Assert.Equal(1, grid.Rows.Count);
+			f.Close();
+			Directory.Delete(local, true);
+		}
+
+		[Fact]
+		public void FileTempWithoutAFileLeavesNoTransactionOpen()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			string u = TestDb.Unique();
+			ineConfig.ineCode = "FN" + u;
+			frmFileTemp f = new frmFileTemp(oraCn, ineConfig);
+			f.Show();
+			Click(f, "btInsert");
+			Assert.Contains("登録するファイルを選択して下さい", Last());
+			f.Close();
+
+			// What the session writes next (another form, say) is committed: a second connection sees it.
+			Kubun(oraCn, "Z99", "N" + u, "after");
+			PgConnect other = new PgConnect();
+			Assert.Equal("after", Scalar(other, "SELECT item FROM kubun WHERE kubun = 'Z99' AND code = 'N" + u + "'"));
+			other.DisConnect();
 		}
 	}
 }
