@@ -275,11 +275,15 @@ namespace winIneDB
 			// 
 			// label1
 			// 
+			this.label1.BackColor = System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(0)), ((byte)(192)));
+			this.label1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.label1.Font = new System.Drawing.Font("ＭＳ ゴシック", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+			this.label1.ForeColor = System.Drawing.Color.Yellow;
 			this.label1.Location = new System.Drawing.Point(4, 440);
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(180, 24);
 			this.label1.Text = "いもち病抵抗性遺伝子";
-			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lblImochi
 			// 
@@ -300,11 +304,15 @@ namespace winIneDB
 			// 
 			// label2
 			// 
+			this.label2.BackColor = System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(0)), ((byte)(192)));
+			this.label2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.label2.Font = new System.Drawing.Font("ＭＳ ゴシック", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+			this.label2.ForeColor = System.Drawing.Color.Yellow;
 			this.label2.Location = new System.Drawing.Point(4, 472);
 			this.label2.Name = "label2";
 			this.label2.Size = new System.Drawing.Size(180, 24);
 			this.label2.Text = "備　考";
-			this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// txtBikou
 			// 
@@ -366,14 +374,18 @@ namespace winIneDB
 			int x = 4 + (index % 2) * 364;
 			int y = 8 + (index / 2) * 28;
 			System.Windows.Forms.Label lbl = new System.Windows.Forms.Label();
+			lbl.BackColor = System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(0)), ((byte)(192)));
+			lbl.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			lbl.Font = new System.Drawing.Font("ＭＳ ゴシック", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+			lbl.ForeColor = System.Drawing.Color.Yellow;
 			lbl.Location = new System.Drawing.Point(x, y);
 			lbl.Name = "lblKeishitsu" + no.ToString("00");
-			lbl.Size = new System.Drawing.Size(132, 20);
+			lbl.Size = new System.Drawing.Size(132, 24);
 			lbl.Text = "keishitsu" + no.ToString("00");
-			lbl.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			lbl.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			usComboBox cbo = new usComboBox();
 			cbo.LeaveCheck = true;
-			cbo.Location = new System.Drawing.Point(x + 136, y - 2);
+			cbo.Location = new System.Drawing.Point(x + 136, y);
 			cbo.Name = "cboKeishitsu" + no.ToString("00");
 			cbo.Size = new System.Drawing.Size(212, 24);
 			cbo.SQL = null;
