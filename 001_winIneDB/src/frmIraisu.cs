@@ -455,7 +455,7 @@ namespace winIneDB
 	    setIchiran();
 
 	    cboIraiKubun.Enabled = true;
-	    txtSedaiNo.Text = "" + (Convert.ToInt32(txtSedaiNo.Text) + 1);
+	    cboIraiKubun_SelectedIndexChanged(null, null);   // 世代番号は MAX+1（更新後も）
 	    txtShiken.Text  = "" + (Convert.ToInt32(txtShiken.Text) + 1);
 	    if (isCheck.getNumber(txtSedai.Text).Equals(""))
 	    {

@@ -1,5 +1,4 @@
 using System;
-using System.Data.Odbc;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -106,9 +105,9 @@ namespace winIneDB.Tests
 			return TestDb.Messages.Count == 0 ? "" : TestDb.Messages[TestDb.Messages.Count - 1];
 		}
 
-		static void Kubun(PgConnect oraCn, string kubun, string code, string item, int sortNo = 0)
+		static void Kubun(PgConnect oraCn, string kubun, string code, string item)
 		{
-			Assert.Equal(1, oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('" + kubun + "', '" + code + "', '" + item + "', " + sortNo + ")"));
+			Assert.Equal(1, oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('" + kubun + "', '" + code + "', '" + item + "', 0)"));
 		}
 
 		// ---------------------------------------------------------------- 文書入力
@@ -126,7 +125,7 @@ namespace winIneDB.Tests
 			frmBunsyo f = new frmBunsyo(oraCn, ineConfig);
 			f.Show();
 			// Load made the line's blank block and lists it under the kubun name.
-			Assert.Equal("0", Scalar(oraCn, "SELECT COUNT(*) FROM bunsyo WHERE ineCode = '" + ineConfig.ineCode + "' AND bunsyoCode = '" + code + "' AND bunsyo IS NOT NULL"));
+			Assert.Equal("1", Scalar(oraCn, "SELECT COUNT(*) FROM bunsyo WHERE ineCode = '" + ineConfig.ineCode + "' AND bunsyoCode = '" + code + "' AND bunsyoNo = 1 AND bunsyo IS NULL AND del_flag = false"));
 			C1FlexGrid grid = Ctl<C1FlexGrid>(f, "flxIchiran");
 			int r = GridRow(grid, 1, code);
 			Assert.True(r >= 0);
@@ -201,10 +200,12 @@ namespace winIneDB.Tests
 			PgConnect oraCn = TestDb.Connect(out ineConfig, "2");
 			string u = TestDb.Unique();
 			ineConfig.ineCode = "BV" + u;
+			Kubun(oraCn, "C002", "B0" + u, "文書" + u);
 			frmBunsyo f = new frmBunsyo(oraCn, ineConfig);
 			f.Show();
 			C1FlexGrid grid = Ctl<C1FlexGrid>(f, "flxIchiran");
-			DoubleClick(grid, GridRow(grid, 1, "B001"), 2);
+			DoubleClick(grid, GridRow(grid, 1, "B0" + u), 2);
+			Assert.True(Ctl<usTextMulti>(f, "txtBunsyo").Enabled);
 			Assert.False(Ctl<Button>(f, "btUpdate").Enabled);
 			Assert.False(Ctl<Button>(f, "btDelete").Enabled);
 			Assert.False(Ctl<Button>(f, "btHenkou").Enabled);
@@ -327,6 +328,7 @@ namespace winIneDB.Tests
 			Click(f, "btInsert");
 			IraiCell(grid, a, "F3", out r, out c);
 			Assert.Equal("15", grid[r, c]);
+			Assert.Equal("3", sedaiNo.Text);
 			Assert.Equal("15", Scalar(oraCn, "SELECT string_agg(iraikasyosu::text, ',') FROM iraikasyo WHERE ineCode = '" + ineConfig.ineCode + "' AND kenteiCode = '" + a + "' AND sedaiNo = 1 AND del_flag = false"));
 
 			DoubleClick(grid, r, c);
@@ -434,12 +436,8 @@ namespace winIneDB.Tests
 			frmMenu menu = new frmMenu(oraCn, ineConfig);
 			menu.Show();
 			Button bt = null;
-			usComboBox cbo = null;
-			foreach (Control c in menu.pnlMenu.Controls)
-			{
-				if (c.Text == "品種登録特性(24)") bt = (Button)c;
-				if (c is usComboBox) cbo = (usComboBox)c;
-			}
+			foreach (Control c in menu.pnlMenu.Controls) if (c.Text == "品種登録特性(24)") bt = (Button)c;
+			usComboBox cbo = (usComboBox)menu.pnlMenu.Controls[menu.pnlMenu.Controls.IndexOf(bt) + 1];
 			bt.PerformClick();
 			Assert.Contains("寒暖熟期を選択して下さい", Last());
 
@@ -465,12 +463,13 @@ namespace winIneDB.Tests
 
 			frmNewChihou f = new frmNewChihou(oraCn, ineConfig);
 			f.Show();
-			Click(f, "btInsert");
-			Assert.Contains("地方系統を選択してください", Last());
-
 			Pick(Ctl<usComboBox>(f, "cboKeitou"), meisyo);
 			usTextJpn chihou = Ctl<usTextJpn>(f, "txtChihou");
 			Assert.Equal(meisyo + "1号", chihou.Text);
+			chihou.Text = "";
+			Click(f, "btInsert");
+			Assert.Contains("地方番号を入力してください", Last());
+			chihou.Text = meisyo + "1号";
 			Assert.Equal(keitou, Ctl<Label>(f, "lblIneCode").Text);
 			string ineCode = keitou + Ctl<usTextBox>(f, "txtIneNumber").Text;
 			Click(f, "btInsert");
