@@ -22,6 +22,12 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
+			// part 001b
+			addForm("特性一覧表", () => new frmTokusei(oraCn, ineConfig));
+			addForm("選抜経過", () => new frmSedai(oraCn, ineConfig));
+			addForm("農林番号登録", () => new frmNourin(oraCn, ineConfig));
+			addForm("表示順の指定", () => new frmNarabikae(oraCn, ineConfig));
+			addForm("画像データの登録", () => new frmPictureList(oraCn, ineConfig));
 		}
 
 		private void InitializeComponent()
