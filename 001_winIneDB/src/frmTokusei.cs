@@ -606,11 +606,12 @@ namespace winIneDB
             SQL += "  FROM tokuseiTani";
             SQL += " WHERE ineCode = '00000000'";
             SQL += "   AND del_flag = false";
-            sqlRet = oraCn.Select(SQL);
+            sqlRet = oraCn.Select1(SQL);
             // Standard row for ineCode '00000000'. Its columns are the default kubun categories
             // used where this line's own unit row leaves one empty. The fallbacks further down
-            // read from this reader after two more queries, so it is kept in its own variable.
-            OdbcDataReader drHyoujun = oraCn.DR;
+            // read from this reader after the next query, so it is read through DR1, which that
+            // query (through DR) leaves open.
+            OdbcDataReader drHyoujun = oraCn.DR1;
             drHyoujun.Read();
             if (!sqlRet) return;
 
@@ -782,7 +783,7 @@ namespace winIneDB
                     flxIchiran.Rows.Add();
                     flxIchiran[++row, 0] = yobimei;
                     // yobimeiFlg[i] marks that slot i got a label row. The column loop writes data
-                    // only for marked slots.
+                    // only for marked slots, each into the next of these rows.
                     yobimeiFlg[0] = true;
                 }
                 yobimei = oraCn.DR["yobimei02"].ToString();
@@ -983,34 +984,25 @@ namespace winIneDB
                 flxIchiran[row++, col] = isCheck.getFormatNumber(dr["tanpaku"].ToString(), "0.0");
                 flxIchiran[row++, col] = isCheck.getFormatNumber(dr["amirosu"].ToString(), "0.0");
                 if (yobimeiFlg[0])
-                    flxIchiran[row, col] = dr["yobi01"].ToString();
-                row ++;
+                    flxIchiran[row++, col] = dr["yobi01"].ToString();
                 if (yobimeiFlg[1])
-                    flxIchiran[row, col] = dr["yobi02"].ToString();
-                row++;
+                    flxIchiran[row++, col] = dr["yobi02"].ToString();
                 if (yobimeiFlg[2])
-                    flxIchiran[row, col] = dr["yobi03"].ToString();
-                row++;
+                    flxIchiran[row++, col] = dr["yobi03"].ToString();
                 if (yobimeiFlg[3])
-                    flxIchiran[row, col] = dr["yobi04"].ToString();
-                row++;
+                    flxIchiran[row++, col] = dr["yobi04"].ToString();
                 if (yobimeiFlg[4])
-                    flxIchiran[row, col] = dr["yobi05"].ToString();
-                row++;
+                    flxIchiran[row++, col] = dr["yobi05"].ToString();
                 if (yobimeiFlg[5])
-                    flxIchiran[row, col] = dr["yobi06"].ToString();
-                row++;
+                    flxIchiran[row++, col] = dr["yobi06"].ToString();
                 if (yobimeiFlg[6])
-                    flxIchiran[row, col] = dr["yobi07"].ToString();
-                row++;
+                    flxIchiran[row++, col] = dr["yobi07"].ToString();
                 if (yobimeiFlg[7])
-                    flxIchiran[row, col] = dr["yobi08"].ToString();
-                row++;
+                    flxIchiran[row++, col] = dr["yobi08"].ToString();
                 if (yobimeiFlg[8])
-                    flxIchiran[row, col] = dr["yobi09"].ToString();
-                row++;
+                    flxIchiran[row++, col] = dr["yobi09"].ToString();
                 if (yobimeiFlg[9])
-                    flxIchiran[row, col] = dr["yobi10"].ToString();
+                    flxIchiran[row++, col] = dr["yobi10"].ToString();
                 col ++;
             }
             // Reselects the column kept by setUpdate, btInsert_Click or btDelete_Click. With no
@@ -1036,10 +1028,10 @@ namespace winIneDB
         private void btInsert_Click(object sender, EventArgs e)
         {
             frmTokuseiInput frm1;
-            // With existing columns the new entry starts from the selected column's keys. With
-            // none it starts from group "01" and an empty site and variety. The call differs from
-            // setUpdate only in the last argument, true here and false there.
-            if (flxIchiran.Cols.Count > 1)
+            // With a data column selected the new entry starts from its keys. Otherwise (none,
+            // or the label column) it starts from group "01" and an empty site and variety. The
+            // call differs from setUpdate only in the last argument, true here and false there.
+            if (flxIchiran.Col >= 1)
             {
                 frm1 = new frmTokuseiInput(oraCn, ineConfig, (string)flxIchiran[1, flxIchiran.Col],
                                                             ((string)flxIchiran[2, flxIchiran.Col]).Trim(), (string)flxIchiran[3, flxIchiran.Col], true);
@@ -1063,6 +1055,8 @@ namespace winIneDB
         }
         private void btDelete_Click(object sender, EventArgs e)
         {
+            // As in setUpdate, nothing is deleted while the label column is selected.
+            if (flxIchiran.Col < 1) return;
             DialogResult result = MessageBox.Show("選択した列を削除しますか？", "確認",
                                                    MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.No) return;
