@@ -636,8 +636,9 @@ namespace winIneDB
 			this.rbSenbatsu.Enabled = true;
 
 			// 次の世代番号、年次、世代の取得
-			//   世代番号
-			this.txtSedaiNo.Text = Convert.ToString(Convert.ToInt32(this.txtSedaiNo.Text) + 1);
+			//   世代番号（区分の最大＋１、更新の後も空いている番号）
+			if (this.rbSaisyoku.Checked) this.rbSaisyoku_CheckedChanged(this, e);
+			else                         this.rbSenbatsu_CheckedChanged(this, e);
 			//   年次
 			this.txtShiken.Text  = Convert.ToString(Convert.ToInt32(this.txtShiken.Text) + 1);
 			//   世代
