@@ -189,7 +189,6 @@ namespace winIneDB
 			// 
 			// btDelete
 			// 
-			this.btDelete.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btDelete.Location = new System.Drawing.Point(76, 172);
 			this.btDelete.Name = "btDelete";
 			this.btDelete.Size = new System.Drawing.Size(84, 28);
