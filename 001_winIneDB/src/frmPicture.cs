@@ -1134,9 +1134,9 @@ namespace winIneDB
 			byte[] buff;
 			string local_file;
 			
-			// The transaction covers the row write and the upload. It is rolled back when no row
-			// is affected or the upload fails, and committed only after the upload and the removal
-			// of the old file.
+			// The transaction covers the row write and the upload. It is rolled back when the
+			// number or the file cannot be read, when no row is affected or the upload fails, and
+			// committed only after the upload and the removal of the old file.
 			oraCn.Transaction();
 
 			if (txtFileName.Text.Equals("")) 
@@ -1150,6 +1150,7 @@ namespace winIneDB
 				SQL += "   AND del_flag = false";
 				if (!oraCn.Select(SQL)) 
 				{
+					oraCn.Rollback();
 					return;
 				}
 
@@ -1192,6 +1193,7 @@ namespace winIneDB
 					catch (Exception er)
 					{
                         base.errMsg("画像ファイル取得時にエラーが発生しました。\n" + er.ToString());
+						oraCn.Rollback();
 						return;
 					}
 				} 
