@@ -117,12 +117,10 @@ CREATE FUNCTION getkouhai(text) RETURNS text LANGUAGE sql STABLE AS $$
   SELECT string_agg(COALESCE(NULLIF(m.hinsyumei, ''), m.chihouCode, k.ineOyaNo), '/' ORDER BY k.kouhaiNo)
     FROM kouhai k LEFT JOIN ineMaster m ON m.ineCode = k.ineOyaNo AND m.del_flag = false
    WHERE k.ineCode = $1 AND k.del_flag = false $$;
--- frmSaiyoken preselects the third area unit (T003); frmTokusei and its dialogs fall back to the categories of the
--- standard row '00000000' of tokuseiTani; the yield ratio is taken against the standard variety, code '1' of C004.
-INSERT INTO kubun (kubun, code, item, sortNo)
-  SELECT k, c, i, n FROM (VALUES ('T003', '01', 'm2', 1), ('T003', '02', 'a', 2), ('T003', '03', 'ha', 3),
-    ('C004', '1', '標準', 1)) AS v (k, c, i, n)
-  WHERE NOT EXISTS (SELECT 1 FROM kubun WHERE kubun = v.k AND code = v.c);
+-- frmSaiyoken preselects the third area unit (T003; part 006 adds the first two); frmTokusei and its dialogs fall
+-- back to the categories of the standard row '00000000' of tokuseiTani; the yield ratio is taken against the
+-- standard variety, code '1' of C004.
+INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('T003', '03', 'ha', 3), ('C004', '1', '標準', 1);
 INSERT INTO tokuseiTani (ineCode) VALUES ('00000000');
 -- part 006
 -- 現地 耕種概要の一覧 (frmKousyuGen): live rows with the prefecture's name; each condition as its combo shows it,
