@@ -26,6 +26,15 @@ CREATE TABLE tourokuTokusei24Imochi (ineCode text, idenshiCode text);
 CREATE TABLE ikuseichi (ineCode text, ikuseiNo integer, ikuseichi text, hyoujiNen text);
 CREATE TABLE bunsyo (ineCode text, hyoCode text, hyoGroup text, bunsyoCode text, bunsyoNo integer, bunsyo text);
 
+-- part 003
+CREATE TABLE koteido (ineCode text, hyoGroup text, hikakuCode text, keitouNo text, syusuiHajime text, syusuiki text,
+  syusuiSoroi text, kancyou numeric, hocyou numeric, hosu numeric, senbatsuCode text, yobi01 text, yobi02 text,
+  yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text, yobi10 text, bikou text);
+CREATE TABLE koteidoTani (ineCode text, kancyou text, hocyou text, hosu text, yobimei01 text, yobi01 text,
+  yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text, yobi04 text, yobimei05 text, yobi05 text,
+  yobimei06 text, yobi06 text, yobimei07 text, yobi07 text, yobimei08 text, yobi08 text, yobimei09 text, yobi09 text,
+  yobimei10 text, yobi10 text);
+
 -- ===== history columns and the oid trigger on every table =====
 CREATE SEQUENCE oid_seq;
 CREATE FUNCTION set_oid() RETURNS trigger LANGUAGE plpgsql AS
@@ -41,6 +50,15 @@ BEGIN
 END $$;
 
 -- ===== views and functions =====
+
+-- part 003
+-- 固定度: the table's name (sheet names of the Excel export) and its table pair for frmTitle, the length (T001) and
+-- other (T999) unit lists of frmKoteidoTani and the default units row '00000000' it starts from.
+INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2)
+  SELECT k, c, i, n, t1, t2 FROM (VALUES ('C005', '0023', '固定度', 23, 'koteido', 'koteidoTani'),
+    ('T001', '1', 'cm', 1, NULL, NULL), ('T999', '1', '本', 1, NULL, NULL)) AS v (k, c, i, n, t1, t2)
+  WHERE NOT EXISTS (SELECT 1 FROM kubun WHERE kubun = v.k AND code = v.c);
+INSERT INTO koteidoTani (ineCode, kancyou, hocyou, hosu) VALUES ('00000000', '1', '1', '1');
 
 -- ===== first administrator (README: user 1, password admin) =====
 INSERT INTO ineuser (userid, passwd, shimei, syozoku1, syozoku2, kanriCode) VALUES (1, 'admin', '管理者', '', '', '0');

@@ -22,6 +22,7 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
+			addForm("固定度", () => new frmKoteido(oraCn, ineConfig));
 		}
 
 		private void InitializeComponent()
