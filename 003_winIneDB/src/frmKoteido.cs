@@ -988,7 +988,11 @@ namespace winIneDB
         {   
             frmKoteidoTani frmKoteidoTani = new frmKoteidoTani(this.oraCn, this.ineConfig);
             frmKoteidoTani.ShowDialog();
-            setTani();
+            // The columns are rebuilt, so the rows are read again into them.
+            if (setTani())
+            {
+                setIchiran();
+            }
         }
 
         /// <summary>
@@ -1581,8 +1585,8 @@ namespace winIneDB
             {
                 return;
             }
-            // The key comes from the form fields, not from the grid row. Unlike the list queries,
-            // the row is removed outright rather than flagged by del_flag.
+            // The key comes from the form fields, not from the grid row. PgConnect.Execute flags
+            // the row by del_flag and keeps a history copy.
             SQL = "DELETE FROM koteido";
             SQL = SQL + " WHERE ineCode    = '" + ineConfig.ineCode + "'";
             SQL = SQL + "   AND hyoGroup   = '" + hyoGroup + "'";
