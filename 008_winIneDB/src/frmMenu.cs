@@ -23,6 +23,27 @@ namespace winIneDB
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
 			addForm("固定度", () => new frmKoteido(oraCn, ineConfig));
+			// part 001 frmMaster: マスタメンテナンスは系統を選ばずに開く（空のデータベースでも）
+			Button btMaster = new Button();
+			btMaster.Size = new System.Drawing.Size(196, 28);
+			btMaster.Text = "マスタメンテナンス";
+			btMaster.Click += delegate { new frmMaster(oraCn, ineConfig).ShowDialog(this); };
+			pnlMenu.Controls.Add(btMaster);
+			// part 006: 現地 耕種概要; 奨決の抽出と単位は表グループを選んでから; 形質コード一覧は選んだ形質を表示し、次回の初期選択にする
+			addForm("現地調査　耕種概要", () => new frmKousyuGen(oraCn, ineConfig));
+			addForm("奨決データの抽出（成績）", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0035", "01"); t.ShowDialog(this); return new frmSyouketsuLoad(oraCn, ineConfig, t.getHyoGroup(), "0035"); });
+			addForm("奨決データの抽出（耕種）", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0036", "01"); t.ShowDialog(this); return new frmSyouketsuLoad(oraCn, ineConfig, t.getHyoGroup(), "0036"); });
+			addForm("奨決　単位設定", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0035", "01"); t.ShowDialog(this); return new frmSyouketsuTani(oraCn, ineConfig, t.getHyoGroup()); });
+			string[] keishitsu = null;
+			Label lblKeishitsu = new Label();
+			lblKeishitsu.AutoSize = true;
+			addForm("形質コード一覧", () =>
+			{
+				frmKeishitsu f = new frmKeishitsu(oraCn, ineConfig, new ineKubun(oraCn).getCode(ineKubun.keishitsuCode) ?? new string[2, 0], keishitsu);
+				f.FormClosed += delegate { keishitsu = f.ichiran; lblKeishitsu.Text = f.keishitsu; };
+				return f;
+			});
+			pnlMenu.Controls.Add(lblKeishitsu);
 		}
 
 		private void InitializeComponent()
