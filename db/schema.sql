@@ -95,13 +95,11 @@ END $$;
 -- ===== views and functions =====
 
 -- part 003
--- 固定度: the table's name (sheet names of the Excel export) and its table pair for frmTitle, the length (T001) and
--- other (T999) unit lists of frmKoteidoTani and the default units row '00000000' it starts from.
-INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2)
-  SELECT k, c, i, n, t1, t2 FROM (VALUES ('C005', '0023', '固定度', 23, 'koteido', 'koteidoTani'),
-    ('T001', '1', 'cm', 1, NULL, NULL), ('T999', '1', '本', 1, NULL, NULL)) AS v (k, c, i, n, t1, t2)
-  WHERE NOT EXISTS (SELECT 1 FROM kubun WHERE kubun = v.k AND code = v.c);
-INSERT INTO koteidoTani (ineCode, kancyou, hocyou, hosu) VALUES ('00000000', '1', '1', '1');
+-- 固定度: the table's name (sheet names of the Excel export) and its table pair for frmTitle; the default units row
+-- '00000000' that frmKoteidoTani starts from (unit codes T001 '01' cm, T999 '01' 本).
+INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2) VALUES ('C005', '0023', '固定度', 23, 'koteido', 'koteidoTani');
+INSERT INTO koteidoTani (ineCode, kancyou, hocyou, hosu) VALUES ('00000000', '01', '01', '01');
+
 -- part 006
 -- 現地 耕種概要の一覧 (frmKousyuGen): live rows with the prefecture's name; each condition as its combo shows it,
 -- "code : item", and '' where none was chosen (stored '0').

@@ -25,7 +25,7 @@ namespace winIneDB.Tests
 			foreach (string v in new[] { "A", "B" })
 				oraCn.Execute("INSERT INTO ineMaster (ineCode, chihouCode, hinsyumei) VALUES ('" + v + u + "', '奥" + v + u + "', '品種" + v + u + "')");
 			if (tani)
-				oraCn.Execute("INSERT INTO koteidoTani (ineCode, kancyou, hocyou, hosu, yobimei01, yobimei02) VALUES ('" + ineConfig.ineCode + "', '1', '1', '1', '草丈', '')");
+				oraCn.Execute("INSERT INTO koteidoTani (ineCode, kancyou, hocyou, hosu, yobimei01, yobimei02) VALUES ('" + ineConfig.ineCode + "', '01', '01', '01', '草丈', '')");
 			frmKoteido f = new frmKoteido(oraCn, ineConfig);
 			f.Show();
 			return f;
@@ -93,7 +93,7 @@ namespace winIneDB.Tests
 		{
 			onDialog<frmKoteidoTani>(d =>
 			{
-				Assert.Equal("1 : cm", F<usComboBox>(d, "cboKancyo").Text);
+				Assert.Equal("01 : cm", F<usComboBox>(d, "cboKancyo").Text);
 				F<usTextJpn>(d, "txtYobi1").Text = "草丈";
 				F<Button>(d, "btUpdate").PerformClick();
 			});
@@ -101,7 +101,7 @@ namespace winIneDB.Tests
 			Assert.False(f.IsDisposed);
 			oraCn.Select("SELECT kancyou, hosu, yobimei01 FROM koteidoTani WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false");
 			Assert.True(oraCn.DR.Read());
-			Assert.Equal("1,1,草丈", oraCn.DR["kancyou"] + "," + oraCn.DR["hosu"] + "," + oraCn.DR["yobimei01"]);
+			Assert.Equal("01,01,草丈", oraCn.DR["kancyou"] + "," + oraCn.DR["hosu"] + "," + oraCn.DR["yobimei01"]);
 			oraCn.Close();
 			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(12, flx.Cols.Count);
