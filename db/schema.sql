@@ -51,6 +51,14 @@ CREATE TABLE picture (ineCode text, pictureNo integer, fileName text, fileType t
   Width integer, Height integer, pictureData bytea, tourokubi timestamp); -- also part 001a
 CREATE TABLE kouhai (ineCode text, ineOyaNo text, kouhaiNo integer, kouhaiCode text, hyoujiCode text, sedai text,
   kaisu integer, bikou text, bikouFlg text); -- also part 004
+-- part 003
+CREATE TABLE koteido (ineCode text, hyoGroup text, hikakuCode text, keitouNo text, syusuiHajime text, syusuiki text,
+  syusuiSoroi text, kancyou numeric, hocyou numeric, hosu numeric, senbatsuCode text, yobi01 text, yobi02 text,
+  yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text, yobi10 text, bikou text);
+CREATE TABLE koteidoTani (ineCode text, kancyou text, hocyou text, hosu text, yobimei01 text, yobi01 text,
+  yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text, yobi04 text, yobimei05 text, yobi05 text,
+  yobimei06 text, yobi06 text, yobimei07 text, yobi07 text, yobimei08 text, yobi08 text, yobimei09 text, yobi09 text,
+  yobimei10 text, yobi10 text);
 -- part 001 frmMaster
 CREATE TABLE chihouKeitou (keitou text, meisyo text, shikenchi text);
 ALTER TABLE shikenchi ADD COLUMN IF NOT EXISTS shikenchiMei text, ADD COLUMN IF NOT EXISTS kenCode text,
@@ -122,6 +130,12 @@ CREATE FUNCTION getkouhai(text) RETURNS text LANGUAGE sql STABLE AS $$
 -- standard variety, code '1' of C004.
 INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('T003', '03', 'ha', 3), ('C004', '1', '標準', 1);
 INSERT INTO tokuseiTani (ineCode) VALUES ('00000000');
+-- part 003
+-- 固定度: the table's name (sheet names of the Excel export) and its table pair for frmTitle; the default units row
+-- '00000000' that frmKoteidoTani starts from (unit codes T001 '01' cm, T999 '01' 本).
+INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2) VALUES ('C005', '0023', '固定度', 23, 'koteido', 'koteidoTani');
+INSERT INTO koteidoTani (ineCode, kancyou, hocyou, hosu) VALUES ('00000000', '01', '01', '01');
+
 -- part 006
 -- 現地 耕種概要の一覧 (frmKousyuGen): live rows with the prefecture's name; each condition as its combo shows it,
 -- "code : item", and '' where none was chosen (stored '0').

@@ -28,6 +28,7 @@ namespace winIneDB
 			addForm("農林番号登録", () => new frmNourin(oraCn, ineConfig));
 			addForm("表示順の指定", () => new frmNarabikae(oraCn, ineConfig));
 			addForm("画像データの登録", () => new frmPictureList(oraCn, ineConfig));
+			addForm("固定度", () => new frmKoteido(oraCn, ineConfig));
 			// part 001 frmMaster: マスタメンテナンスは系統を選ばずに開く（空のデータベースでも）
 			Button btMaster = new Button();
 			btMaster.Size = new System.Drawing.Size(196, 28);
