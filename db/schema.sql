@@ -69,6 +69,13 @@ CREATE TABLE syouketsuTani (ineCode text, hyoGroup text, kancyou text, hocyou te
   yobimei01 text, yobi01 text, yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text,
   yobi04 text, yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text, yobi07 text,
   yobimei08 text, yobi08 text, yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
+-- part 007
+CREATE TABLE seibun (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text, tanpaku numeric,
+  tanpakuHensa numeric, amirosu numeric, amirosuHensa numeric, yobi01 text, yobi02 text, yobi03 text, yobi04 text,
+  yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text, yobi10 text, bikou text);
+CREATE TABLE seibunTani (ineCode text, hyoGroup text, yobimei01 text, yobi01 text, yobimei02 text, yobi02 text,
+  yobimei03 text, yobi03 text, yobimei04 text, yobi04 text, yobimei05 text, yobi05 text, yobimei06 text, yobi06 text,
+  yobimei07 text, yobi07 text, yobimei08 text, yobi08 text, yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
 
 -- ===== history columns and the oid trigger on every table =====
 CREATE SEQUENCE oid_seq;
@@ -185,6 +192,24 @@ INSERT INTO syouketsuTani (ineCode, hyoGroup, kancyou, hocyou, hosu, zenjyu, gen
   karabae)
   VALUES ('00000000', '00', '01', '01', '01', '01', '01', '02', 'F026', 'F026', 'F026', 'F026', 'F026', 'F026',
   'F026', 'F026', 'F026', 'F026');
+
+-- part 007
+-- 成分調査の一覧 (frmSeibun): live rows with sortNo of the variety in the table's display order (title.sortGroup,
+-- '01' when empty), the site's names, and the variety name (chihouCode when it has none).
+CREATE VIEW v_seibun AS
+SELECT s.*, h.sortNo, c.kenMei AS kenmei, c.cyousachiMei AS cyousachimei,
+       CASE i.hinsyumei WHEN '' THEN i.chihouCode ELSE COALESCE(i.hinsyumei, i.chihouCode) END AS hinsyumei
+  FROM seibun s
+  LEFT JOIN title t ON t.ineCode = s.ineCode AND t.hyoCode = '0015' AND t.hyoGroup = s.hyoGroup AND t.del_flag = false
+  LEFT JOIN sortHinsyu h ON h.ineCode = s.ineCode AND h.hikakuCode = s.hikakuCode AND h.del_flag = false
+   AND h.hyoGroup = CASE t.sortGroup WHEN '' THEN '01' ELSE COALESCE(t.sortGroup, '01') END
+  LEFT JOIN cyousachi c ON c.ineCode = s.ineCode AND c.cyousachi = s.cyousachi AND c.del_flag = false
+  LEFT JOIN ineMaster i ON i.ineCode = s.hikakuCode AND i.del_flag = false
+ WHERE s.del_flag = false;
+-- 表区分 0015 (the Excel sheets' name; frmTitle's 削除 clears temp1/temp2 for a group) and the template row that
+-- frmSeibunTani takes its unit lists from (no default units).
+INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2) VALUES ('C005', '0015', '成分調査', 15, 'seibun', 'seibunTani');
+INSERT INTO seibunTani (ineCode, hyoGroup) VALUES ('00000000', '00');
 
 -- ===== first administrator (README: user 1, password admin) =====
 INSERT INTO ineuser (userid, passwd, shimei, syozoku1, syozoku2, kanriCode) VALUES (1, 'admin', '管理者', '', '', '0');

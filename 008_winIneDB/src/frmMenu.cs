@@ -43,6 +43,8 @@ namespace winIneDB
 				return f;
 			});
 			pnlMenu.Controls.Add(lblKeishitsu);
+			// part 007: 成分調査（表グループは画面の「表の切替」で選ぶ）
+			addForm("成分調査", () => new frmSeibun(oraCn, ineConfig));
 		}
 
 		private void InitializeComponent()
