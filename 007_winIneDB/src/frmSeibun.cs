@@ -850,7 +850,9 @@ namespace winIneDB
 			frmSeibunTani fst = new frmSeibunTani(oraCn, ineConfig, hyoGroup);
 			fst.ShowDialog();
 			//	項目の表示制御
-			setTani();
+			if(setTani() == true) {
+				setIchiran();
+			}
 		}
 
 
@@ -1075,8 +1077,8 @@ namespace winIneDB
 				if(ret == DialogResult.No) {
 					return;
 				}
-				// An update removes the row with this key and inserts it again. This DELETE has no
-				// del_flag condition.
+				// An update removes the row with this key and inserts it again. PgConnect.Execute
+				// only marks the live row with del_flag.
 				SQL  = "DELETE FROM seibun";
 				SQL += " WHERE ineCode    = '" + sqlEsc(ineConfig.ineCode) + "'";
 				SQL += "   AND hyoGroup   = '" + sqlEsc(hyoGroup) + "'";
@@ -1222,6 +1224,7 @@ namespace winIneDB
 				flxIchiran[i, flxIchiran.Cols.Count - 1] = oraCn.DR["bikou"].ToString();
 			}
 			flxIchiran.Select(0, 0);
+			flxKakusu();
 		}
 
 		private void flxIchiran_DoubleClick(object sender, System.EventArgs e)

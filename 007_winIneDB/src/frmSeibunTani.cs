@@ -150,8 +150,8 @@ namespace winIneDB
         {
             //テーブルを消去し新規登録
             SQL = "DELETE FROM seibunTani";
-            // The delete matches on ineCode and hyoGroup only, so it also removes a row flagged as
-            // deleted. That keeps the insert below from adding a second row for the same key.
+            // PgConnect.Execute marks the live row of this key with del_flag, so after the insert
+            // below the key has one live row.
             SQL += " WHERE ineCode  = '" + Quote(ineConfig.ineCode) + "'";
             SQL += "   AND hyoGroup = '" + Quote(hyoGrp) + "'";
             sqlCount = oraCn.Execute(SQL, true);
