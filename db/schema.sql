@@ -48,15 +48,9 @@ CREATE TABLE tourokuTokusei24 (ineCode text, jyukukiCode text,
   keishitsu80 text, keishitsu81 text, keishitsu82 text, keishitsu83 text, keishitsu84 text, keishitsu85 text,
   keishitsu86 text, keishitsu87 text, keishitsu88 text, keishitsu89 text, keishitsu90 text, keishitsu91 text,
   keishitsu92 text, keishitsu93 text, keishitsu94 text, keishitsu95 text, keishitsu96 text, bikou text);
--- part 001a: tables that other forms maintain too (picture: frmPicture; chihouKeitou: frmMaster) and tables that
--- frmNewChihou only reads to refuse deleting a line still in use. IF NOT EXISTS: the part that writes such a table
--- defines it in full; its definition must come before these lines (or replace them).
-CREATE TABLE IF NOT EXISTS picture (ineCode text, pictureNo integer, fileName text, fileType text, title text,
-  dataSize integer, Width integer, Height integer, pictureData bytea, tourokubi timestamp);
-CREATE TABLE IF NOT EXISTS chihouKeitou (meisyo text, keitou text, shikenchi text);
+-- part 001a: tables that frmNewChihou only reads to refuse deleting a line still in use. IF NOT EXISTS: the part
+-- that writes such a table defines it in full; its definition must come before these lines (or replace them).
 CREATE TABLE IF NOT EXISTS fukyuMenseki (ineCode text);
-CREATE TABLE IF NOT EXISTS kouhai (ineCode text, ineOyaNo text);
-CREATE TABLE IF NOT EXISTS tokusei (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS kansatsu (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS seiiku (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS syukakubutsu (ineCode text, hikakuCode text);
@@ -65,7 +59,6 @@ CREATE TABLE IF NOT EXISTS genmaiRyukei (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS genmaiRyukou (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS tousei (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS syokumi (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS seibun (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS teikouImochi (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS taibyousei (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS taicyusei (ineCode text, hikakuCode text);
@@ -74,9 +67,6 @@ CREATE TABLE IF NOT EXISTS taireisei (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS taikansei (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS kouonToujyukusei (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS tekiouShiken (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS koteido (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS syouketsu (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS genchi (ineCode text, hikakuCode text);
 -- part 001b
 CREATE TABLE tokusei (ineCode text, hyoGroup text, cyousachi text, cyousaBikou text, kaishiNen text, syuryoNen text,
   shikenBikou text, hikakuCode text, hikakuBikou text, hyoujyunCode text, soubansei text, kusagata text,

@@ -27,8 +27,10 @@ namespace winIneDB
 			addForm("品種特性表示", () => new frmHinsyuTokusei(oraCn, ineConfig));
 			addForm("依頼箇所数", () => new frmIraisu(oraCn, ineConfig));
 			addForm("ファイル添付", () => new frmFileTemp(oraCn, ineConfig));
+			string sqlJyukuki = "SELECT jyukukiCode, chiiki || '(' || chihou || ')' FROM jyukuki WHERE del_flag = false ORDER BY jyukukiCode";
 			usComboBox cboJyukuki = new usComboBox();
-			cboJyukuki.setItem(oraCn, "SELECT jyukukiCode, chiiki || '(' || chihou || ')' FROM jyukuki WHERE del_flag = false ORDER BY jyukukiCode");
+			cboJyukuki.setItem(oraCn, sqlJyukuki);
+			cboJyukuki.cbo.DropDown += delegate { cboJyukuki.setItem(oraCn, sqlJyukuki, cboJyukuki.getCode()); };	// マスタで追加した寒暖熟期も選べる
 			addForm("品種登録特性(24)", () =>
 			{
 				Form f = new frmTourokuTokusei24(oraCn, ineConfig, cboJyukuki.getCode());

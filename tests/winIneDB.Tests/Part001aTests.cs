@@ -432,9 +432,10 @@ namespace winIneDB.Tests
 			PgConnect oraCn = TestDb.Connect(out ineConfig);
 			string u = TestDb.Unique();
 			ineConfig.ineCode = "TM" + u;
-			Assert.Equal(1, oraCn.Execute("INSERT INTO jyukuki (jyukukiCode, chiiki, chihou) VALUES ('M" + u + "', '北陸" + u + "', '温暖地')"));
 			frmMenu menu = new frmMenu(oraCn, ineConfig);
 			menu.Show();
+			// A region added (in マスタメンテナンス, say) while the menu is open is listed when the list drops down.
+			Assert.Equal(1, oraCn.Execute("INSERT INTO jyukuki (jyukukiCode, chiiki, chihou) VALUES ('M" + u + "', '北陸" + u + "', '温暖地')"));
 			Button bt = null;
 			foreach (Control c in menu.pnlMenu.Controls) if (c.Text == "品種登録特性(24)") bt = (Button)c;
 			usComboBox cbo = (usComboBox)menu.pnlMenu.Controls[menu.pnlMenu.Controls.IndexOf(bt) + 1];
@@ -442,6 +443,7 @@ namespace winIneDB.Tests
 			Assert.Contains("寒暖熟期を選択して下さい", Last());
 
 			string kandan = null;
+			Raise(cbo.cbo, "OnDropDown", EventArgs.Empty);
 			cbo.cbo.SelectedIndex = cbo.cbo.FindString("M" + u + " ");
 			WhenShown<frmTourokuTokusei24>(d => { kandan = Ctl<Label>(d, "lblKandan").Text; d.Close(); });
 			bt.PerformClick();
