@@ -225,5 +225,137 @@ namespace winIneDB
                 ((Excel.Range)ws.Cells[++row, 1]).Value2 = oraCn.DR3["bunsyo"].ToString();
             }
         }
+
+        //------------------------------------------------------------
+        // ●セルの文字列（空は ""）
+        //------------------------------------------------------------
+        protected String getCellText(Excel.Worksheet ws, int row, int col)
+        {
+            return Convert.ToString(((Excel.Range)ws.Cells[row, col]).Value2).Trim();
+        }
+
+        //------------------------------------------------------------
+        // ●表示の年次を育成年次に戻す（editIkuseiNen の逆。"平均1"→"A001"、年はそのまま）
+        //------------------------------------------------------------
+        protected String getIkuseiNen(String nen)
+        {
+            if (nen.StartsWith("平均") && isCheck.isInt(nen.Substring(2))) return "A" + Convert.ToInt32(nen.Substring(2)).ToString("000");
+            return nen;
+        }
+
+        //------------------------------------------------------------
+        // ●数値のセル（"" と "-" は ""）。数値でなければ例外
+        //------------------------------------------------------------
+        protected String getSuuchi(String atai, String meisyo)
+        {
+            decimal d;
+            if (atai.Equals("") || atai.Equals("-")) return "";
+            if (!decimal.TryParse(atai, out d)) throw new Exception(meisyo + "「" + atai + "」が数値ではありません。");
+            return d.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        //------------------------------------------------------------
+        // ●区分の名称（"(g)" のような括弧付きも可）からコードを得る。名称が空なら ""、一覧に無ければ例外
+        //------------------------------------------------------------
+        protected String getKubunCode(String kubun, String item)
+        {
+            if (item.StartsWith("(") && item.EndsWith(")")) item = item.Substring(1, item.Length - 2);
+            if (item.Equals("")) return "";
+            SQL = "SELECT code FROM kubun WHERE kubun = ? AND item = ? AND del_flag = false ORDER BY sortNo";
+            if (!oraCn.Select3(SQL, new PgParameter("kubun", OdbcType.VarChar, kubun, ParameterDirection.Input),
+                                    new PgParameter("item", OdbcType.VarChar, item, ParameterDirection.Input)))
+                throw new Exception("SQLでエラーが発生しました。");
+            if (!oraCn.DR3.Read()) throw new Exception("「" + item + "」は一覧にありません。");
+            return oraCn.DR3["code"].ToString();
+        }
+
+        //------------------------------------------------------------
+        // ●表グループのデータ行のキー（調査地、育成年次、品種コード、品種名）をビューから読む
+        //------------------------------------------------------------
+        protected List<String[]> getKeyList(String view, String hyoGroup)
+        {
+            List<String[]> keys = new List<String[]>();
+            SQL = "SELECT cyousachi, ikuseiNen, hikakuCode, hinsyumei FROM " + view;
+            SQL += " WHERE ineCode = ? AND hyoGroup = ?";
+            SQL += " ORDER BY sortNo, hinsyumei, ikuseiNen, cyousachi";
+            if (!oraCn.Select3(SQL, new PgParameter("ineCode", OdbcType.VarChar, ineConfig.ineCode, ParameterDirection.Input),
+                                    new PgParameter("hyoGroup", OdbcType.VarChar, hyoGroup, ParameterDirection.Input)))
+                throw new Exception("SQLでエラーが発生しました。");
+            while (oraCn.DR3.Read())
+            {
+                keys.Add(new String[] { oraCn.DR3["cyousachi"].ToString(), oraCn.DR3["ikuseiNen"].ToString(),
+                                        oraCn.DR3["hikakuCode"].ToString(), oraCn.DR3["hinsyumei"].ToString() });
+            }
+            return keys;
+        }
+
+        //------------------------------------------------------------
+        // ●シートの１行（品種名と表示の年次）に当たるデータの WHERE 句。使ったキーは一覧から外す。
+        //   シートにはキーが無いので、同じ品種名と年次の行を出力の順に当てる。無ければ例外
+        //------------------------------------------------------------
+        protected String getKeyWhere(List<String[]> keys, String hyoGroup, String hinsyumei, String nen, int row)
+        {
+            String ikuseiNen = getIkuseiNen(nen);
+            for (int i = 0; i < keys.Count; i++)
+            {
+                if (keys[i][3].Equals(hinsyumei) && keys[i][1].Equals(ikuseiNen))
+                {
+                    String where = " WHERE ineCode    = '" + escapeSqlValue(ineConfig.ineCode) + "'";
+                    where += "   AND hyoGroup   = '" + escapeSqlValue(hyoGroup) + "'";
+                    where += "   AND cyousachi  = '" + escapeSqlValue(keys[i][0]) + "'";
+                    where += "   AND ikuseiNen  = '" + escapeSqlValue(keys[i][1]) + "'";
+                    where += "   AND hikakuCode = '" + escapeSqlValue(keys[i][2]) + "'";
+                    keys.RemoveAt(i);
+                    return where;
+                }
+            }
+            throw new Exception(row + "行目の「" + hinsyumei + "　" + nen + "」はデータベースにありません。");
+        }
+
+        //------------------------------------------------------------
+        // ●タイトルの行（調査地　タイトル）からタイトルを登録する。調査地はデータ行があるときだけ付いている
+        //------------------------------------------------------------
+        protected void setTitleLoad(String hyoGroup, String text, bool cyousachi)
+        {
+            if (cyousachi && text.IndexOf('　') >= 0) text = text.Substring(text.IndexOf('　') + 1);
+            String where = " WHERE ineCode  = '" + escapeSqlValue(ineConfig.ineCode) + "'";
+            where += "   AND hyoCode  = '" + escapeSqlValue(hyoCode) + "'";
+            where += "   AND hyoGroup = '" + escapeSqlValue(hyoGroup) + "'";
+            int count = oraCn.Execute("UPDATE title SET title = '" + escapeSqlValue(text) + "'" + where);
+            if (count == 0)
+            {
+                count = oraCn.Execute("INSERT INTO title (ineCode, hyoCode, hyoGroup, title, sortGroup) VALUES ('"
+                    + escapeSqlValue(ineConfig.ineCode) + "', '" + escapeSqlValue(hyoCode) + "', '" + escapeSqlValue(hyoGroup) + "', '" + escapeSqlValue(text) + "', '01')");
+            }
+            if (count < 1) throw new Exception("タイトルを登録できませんでした。");
+        }
+
+        //------------------------------------------------------------
+        // ●表の下の注釈（見出しと文章の組、setCyusyakuAdd の形）を読んで、表グループの注釈を置き換える
+        //   row：表の最後の行の次の行
+        //------------------------------------------------------------
+        protected void getCyusyakuLoad(Excel.Worksheet ws, String hyoGroup, int row)
+        {
+            // 表との間の空行を飛ばす
+            for (int i = 0; i < 3 && getCellText(ws, row, 1).Equals(""); i++) row++;
+
+            SQL = "DELETE FROM bunsyo";
+            SQL += " WHERE ineCode    = '" + escapeSqlValue(ineConfig.ineCode) + "'";
+            SQL += "   AND hyoCode    = '" + escapeSqlValue(hyoCode) + "'";
+            SQL += "   AND hyoGroup   = '" + escapeSqlValue(hyoGroup) + "'";
+            SQL += "   AND bunSyocode LIKE 'B1%'";
+            if (oraCn.Execute(SQL, true) < 0) throw new Exception("注釈を削除できませんでした。");
+            for (int no = 1; !getCellText(ws, row, 1).Equals(""); no++, row += 2)
+            {
+                SQL = "INSERT INTO bunsyo (ineCode, hyoCode, hyoGroup, bunsyoCode, bunsyoNo, bunsyo)";
+                SQL += "    VALUES ('" + escapeSqlValue(ineConfig.ineCode) + "',";
+                SQL += "            '" + escapeSqlValue(hyoCode) + "',";
+                SQL += "            '" + escapeSqlValue(hyoGroup) + "',";
+                SQL += "            '" + escapeSqlValue(getKubunCode(ineKubun.bunsyoCode, getCellText(ws, row, 1))) + "',";
+                SQL += "             " + no + ",";
+                SQL += "            '" + escapeSqlValue(getCellText(ws, row + 1, 1)) + "')";
+                if (oraCn.Execute(SQL) < 1) throw new Exception("注釈を登録できませんでした。");
+            }
+        }
     }
 }

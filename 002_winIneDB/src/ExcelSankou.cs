@@ -741,7 +741,7 @@ namespace winIneDB
         //------------------------------------------------------------
         // ●SQLの文字列リテラル用に値を変換する
         //------------------------------------------------------------
-        private static String escapeSqlValue(object value)
+        protected static String escapeSqlValue(object value)
         {
             // A single quote is doubled so the value stays inside one SQL string literal, so a'b
             // becomes a''b. A null value gives an empty string.
