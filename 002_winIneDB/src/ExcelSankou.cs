@@ -253,6 +253,8 @@ namespace winIneDB
             while (oraCn.DR.Read())
             {
                 j++;
+                // 空の値が前の行の値にならないように初期化
+                for (i = 0; i < 12; i++) dataValue[i] = "";
 
                 // The place is rebuilt for every row. After the loop it holds the last row's
                 // value, which goes into the title.
