@@ -5,7 +5,6 @@ namespace winIneDB
     using System.Data.Odbc;
     using System.Drawing;
     using System.Windows.Forms;
-    using winIneDBSystem;
 
     /// <summary>
     /// Entry screen for table seiiku. A record is keyed by ineCode, hyoGroup, survey site,
@@ -431,9 +430,9 @@ namespace winIneDB
                 this.SQL += string.Concat(new object[] { "                '", sqlText(this.txtSeijyuku.Text), "'," });
                 // Numeric columns go through COALESCE_NULL unquoted; every other value is quoted
                 // after sqlText. The VALUES order must match the column list above.
-                this.SQL = this.SQL + "                " + this.isCheck.COALESCE_NULL(this.txtkancyo.Text) + ",";
-                this.SQL = this.SQL + "                " + this.isCheck.COALESCE_NULL(this.txtHocyo.Text) + ",";
-                this.SQL = this.SQL + "                " + this.isCheck.COALESCE_NULL(this.txtHosu.Text) + ",";
+                this.SQL = this.SQL + "                " + isCheck.COALESCE_NULL(this.txtkancyo.Text) + ",";
+                this.SQL = this.SQL + "                " + isCheck.COALESCE_NULL(this.txtHocyo.Text) + ",";
+                this.SQL = this.SQL + "                " + isCheck.COALESCE_NULL(this.txtHosu.Text) + ",";
                 this.SQL = this.SQL + "                '" + sqlText(this.cboTaito.getCode()) + "',";
                 this.SQL = this.SQL + "                '" + sqlText(this.cboDatsuryu.getCode()) + "',";
                 this.SQL = this.SQL + "                '" + sqlText(this.cboHaimochi.getCode()) + "',";
@@ -443,7 +442,7 @@ namespace winIneDB
                 this.SQL = this.SQL + "                '" + sqlText(this.cboInewaika.getCode()) + "',";
                 this.SQL = this.SQL + "                '" + sqlText(this.cboMongare.getCode()) + "',";
                 this.SQL = this.SQL + "                '" + sqlText(this.cboGoma.getCode()) + "',";
-                this.SQL = this.SQL + "                " + this.isCheck.COALESCE_NULL(this.txtWaremomi.Text) + ",";
+                this.SQL = this.SQL + "                " + isCheck.COALESCE_NULL(this.txtWaremomi.Text) + ",";
                 this.SQL = this.SQL + "                '" + sqlText(this.txtYobi1.Text) + "',";
                 this.SQL = this.SQL + "                '" + sqlText(this.txtYobi2.Text) + "',";
                 this.SQL = this.SQL + "                '" + sqlText(this.txtYobi3.Text) + "',";
@@ -572,19 +571,19 @@ namespace winIneDB
                     this.txtSyusui.Text = this.oraCn.DR["syusuiki"].ToString();
                     this.txtSeijyuku.Text = this.oraCn.DR["seijyukuki"].ToString();
                     this.lblToujyuku.Text = this.setToujyuku(this.oraCn.DR["syusuiki"].ToString(), this.oraCn.DR["seijyukuki"].ToString()).ToString();
-                    this.txtkancyo.Text = this.isCheck.getFormatNumber(this.oraCn.DR["kancyou"].ToString(), "0.0");
-                    this.txtHocyo.Text = this.isCheck.getFormatNumber(this.oraCn.DR["hocyou"].ToString(), "0.0");
-                    this.txtHosu.Text = this.isCheck.getFormatNumber(this.oraCn.DR["hosu"].ToString(), "###0");
-                    this.cboTaito.setCode(this.isCheck.getFormatNumber(this.oraCn.DR["toufukuteido"].ToString(), "0.0"));
-                    this.cboDatsuryu.setCode(this.isCheck.getFormatNumber(this.oraCn.DR["datsuryusei"].ToString(), "0.0"));
-                    this.cboHaimochi.setCode(this.isCheck.getFormatNumber(this.oraCn.DR["haimochi"].ToString(), "0.0"));
-                    this.cboHoimochi.setCode(this.isCheck.getFormatNumber(this.oraCn.DR["hoimochi"].ToString(), "0.0"));
-                    this.cboShira.setCode(this.isCheck.getFormatNumber(this.oraCn.DR["shirahagare"].ToString(), "0.0"));
-                    this.cboShima.setCode(this.isCheck.getFormatNumber(this.oraCn.DR["shimahagare"].ToString(), "0.0"));
-                    this.cboInewaika.setCode(this.isCheck.getFormatNumber(this.oraCn.DR["inewaika"].ToString(), "0.0"));
-                    this.cboMongare.setCode(this.isCheck.getFormatNumber(this.oraCn.DR["mongare"].ToString(), "0.0"));
-                    this.cboGoma.setCode(this.isCheck.getFormatNumber(this.oraCn.DR["gomahagare"].ToString(), "0.0"));
-                    this.txtWaremomi.Text = this.isCheck.getFormatNumber(this.oraCn.DR["waremomiBuai"].ToString(), "0.0");
+                    this.txtkancyo.Text = isCheck.getFormatNumber(this.oraCn.DR["kancyou"].ToString(), "0.0");
+                    this.txtHocyo.Text = isCheck.getFormatNumber(this.oraCn.DR["hocyou"].ToString(), "0.0");
+                    this.txtHosu.Text = isCheck.getFormatNumber(this.oraCn.DR["hosu"].ToString(), "###0");
+                    this.cboTaito.setCode(isCheck.getFormatNumber(this.oraCn.DR["toufukuteido"].ToString(), "0.0"));
+                    this.cboDatsuryu.setCode(isCheck.getFormatNumber(this.oraCn.DR["datsuryusei"].ToString(), "0.0"));
+                    this.cboHaimochi.setCode(isCheck.getFormatNumber(this.oraCn.DR["haimochi"].ToString(), "0.0"));
+                    this.cboHoimochi.setCode(isCheck.getFormatNumber(this.oraCn.DR["hoimochi"].ToString(), "0.0"));
+                    this.cboShira.setCode(isCheck.getFormatNumber(this.oraCn.DR["shirahagare"].ToString(), "0.0"));
+                    this.cboShima.setCode(isCheck.getFormatNumber(this.oraCn.DR["shimahagare"].ToString(), "0.0"));
+                    this.cboInewaika.setCode(isCheck.getFormatNumber(this.oraCn.DR["inewaika"].ToString(), "0.0"));
+                    this.cboMongare.setCode(isCheck.getFormatNumber(this.oraCn.DR["mongare"].ToString(), "0.0"));
+                    this.cboGoma.setCode(isCheck.getFormatNumber(this.oraCn.DR["gomahagare"].ToString(), "0.0"));
+                    this.txtWaremomi.Text = isCheck.getFormatNumber(this.oraCn.DR["waremomiBuai"].ToString(), "0.0");
                 }
             }
         }
@@ -1736,19 +1735,19 @@ namespace winIneDB
                     this.txtSyusui.Text = this.oraCn.DR["syusuiki"].ToString();
                     this.txtSeijyuku.Text = this.oraCn.DR["seijyukuki"].ToString();
                     this.lblToujyuku.Text = this.setToujyuku(this.oraCn.DR["syusuiki"].ToString(), this.oraCn.DR["seijyukuki"].ToString()).ToString();
-                    this.txtkancyo.Text = this.isCheck.getFormatNumber(this.oraCn.DR["kancyou"].ToString(), "0.0");
-                    this.txtHocyo.Text = this.isCheck.getFormatNumber(this.oraCn.DR["hocyou"].ToString(), "0.0");
-                    this.txtHosu.Text = this.isCheck.getFormatNumber(this.oraCn.DR["hosu"].ToString(), "###0");
-                    this.cboTaito.Text = this.isCheck.getFormatNumber(this.oraCn.DR["toufukuteido"].ToString(), "0.0");
-                    this.cboDatsuryu.Text = this.isCheck.getFormatNumber(this.oraCn.DR["datsuryusei"].ToString(), "0.0");
-                    this.cboHaimochi.Text = this.isCheck.getFormatNumber(this.oraCn.DR["haimochi"].ToString(), "0.0");
-                    this.cboHoimochi.Text = this.isCheck.getFormatNumber(this.oraCn.DR["hoimochi"].ToString(), "0.0");
-                    this.cboShira.Text = this.isCheck.getFormatNumber(this.oraCn.DR["shirahagare"].ToString(), "0.0");
-                    this.cboShima.Text = this.isCheck.getFormatNumber(this.oraCn.DR["shimahagare"].ToString(), "0.0");
-                    this.cboInewaika.Text = this.isCheck.getFormatNumber(this.oraCn.DR["inewaika"].ToString(), "0.0");
-                    this.cboMongare.Text = this.isCheck.getFormatNumber(this.oraCn.DR["mongare"].ToString(), "0.0");
-                    this.cboGoma.Text = this.isCheck.getFormatNumber(this.oraCn.DR["gomahagare"].ToString(), "0.0");
-                    this.txtWaremomi.Text = this.isCheck.getFormatNumber(this.oraCn.DR["waremomiBuai"].ToString(), "0.0");
+                    this.txtkancyo.Text = isCheck.getFormatNumber(this.oraCn.DR["kancyou"].ToString(), "0.0");
+                    this.txtHocyo.Text = isCheck.getFormatNumber(this.oraCn.DR["hocyou"].ToString(), "0.0");
+                    this.txtHosu.Text = isCheck.getFormatNumber(this.oraCn.DR["hosu"].ToString(), "###0");
+                    this.cboTaito.Text = isCheck.getFormatNumber(this.oraCn.DR["toufukuteido"].ToString(), "0.0");
+                    this.cboDatsuryu.Text = isCheck.getFormatNumber(this.oraCn.DR["datsuryusei"].ToString(), "0.0");
+                    this.cboHaimochi.Text = isCheck.getFormatNumber(this.oraCn.DR["haimochi"].ToString(), "0.0");
+                    this.cboHoimochi.Text = isCheck.getFormatNumber(this.oraCn.DR["hoimochi"].ToString(), "0.0");
+                    this.cboShira.Text = isCheck.getFormatNumber(this.oraCn.DR["shirahagare"].ToString(), "0.0");
+                    this.cboShima.Text = isCheck.getFormatNumber(this.oraCn.DR["shimahagare"].ToString(), "0.0");
+                    this.cboInewaika.Text = isCheck.getFormatNumber(this.oraCn.DR["inewaika"].ToString(), "0.0");
+                    this.cboMongare.Text = isCheck.getFormatNumber(this.oraCn.DR["mongare"].ToString(), "0.0");
+                    this.cboGoma.Text = isCheck.getFormatNumber(this.oraCn.DR["gomahagare"].ToString(), "0.0");
+                    this.txtWaremomi.Text = isCheck.getFormatNumber(this.oraCn.DR["waremomiBuai"].ToString(), "0.0");
                     this.txtYobi1.Text = this.oraCn.DR["yobi01"].ToString();
                     this.txtYobi2.Text = this.oraCn.DR["yobi02"].ToString();
                     this.txtYobi3.Text = this.oraCn.DR["yobi03"].ToString();
@@ -1860,7 +1859,7 @@ namespace winIneDB
                     this.flxIchiran[num, 3] = this.oraCn.DR["sortNo"].ToString();
                     this.flxIchiran[num, 4] = this.oraCn.DR["kenmei"].ToString() + " " + this.oraCn.DR["cyousachimei"].ToString();
                     this.flxIchiran[num, 5] = this.oraCn.DR["hinsyumei"].ToString();
-                    this.flxIchiran[num, 6] = this.checkDate.setDateAvg(this.oraCn.DR["ikuseiNen"].ToString());
+                    this.flxIchiran[num, 6] = checkDate.setDateAvg(this.oraCn.DR["ikuseiNen"].ToString());
                     this.flxIchiran[num, 7] = this.oraCn.DR["tahataCode"].ToString();
                     this.flxIchiran[num, 8] = this.oraCn.DR["sakukiCode"].ToString();
                     this.flxIchiran[num, 9] = this.oraCn.DR["byousyuCode"].ToString();
@@ -1877,20 +1876,20 @@ namespace winIneDB
                     {
                         this.flxIchiran[num, 13] = str2.Substring(0, 2) + "/" + str2.Substring(2, 2);
                     }
-                    this.flxIchiran[num, 14] = this.checkDate.setToujyuku(str, str2).ToString();
-                    this.flxIchiran[num, 15] = this.isCheck.getFormatNumber(this.oraCn.DR["kancyou"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x10] = this.isCheck.getFormatNumber(this.oraCn.DR["hocyou"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x11] = this.isCheck.getFormatNumber(this.oraCn.DR["hosu"].ToString(), "###0");
-                    this.flxIchiran[num, 0x12] = this.isCheck.getFormatNumber(this.oraCn.DR["toufukuteido"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x13] = this.isCheck.getFormatNumber(this.oraCn.DR["datsuryusei"].ToString(), "0.0");
-                    this.flxIchiran[num, 20] = this.isCheck.getFormatNumber(this.oraCn.DR["haimochi"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x15] = this.isCheck.getFormatNumber(this.oraCn.DR["hoimochi"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x16] = this.isCheck.getFormatNumber(this.oraCn.DR["shirahagare"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x17] = this.isCheck.getFormatNumber(this.oraCn.DR["shimahagare"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x18] = this.isCheck.getFormatNumber(this.oraCn.DR["inewaika"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x19] = this.isCheck.getFormatNumber(this.oraCn.DR["mongare"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x1a] = this.isCheck.getFormatNumber(this.oraCn.DR["gomahagare"].ToString(), "0.0");
-                    this.flxIchiran[num, 0x1b] = this.isCheck.getFormatNumber(this.oraCn.DR["waremomiBuai"].ToString(), "0.0");
+                    this.flxIchiran[num, 14] = checkDate.setToujyuku(str, str2).ToString();
+                    this.flxIchiran[num, 15] = isCheck.getFormatNumber(this.oraCn.DR["kancyou"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x10] = isCheck.getFormatNumber(this.oraCn.DR["hocyou"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x11] = isCheck.getFormatNumber(this.oraCn.DR["hosu"].ToString(), "###0");
+                    this.flxIchiran[num, 0x12] = isCheck.getFormatNumber(this.oraCn.DR["toufukuteido"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x13] = isCheck.getFormatNumber(this.oraCn.DR["datsuryusei"].ToString(), "0.0");
+                    this.flxIchiran[num, 20] = isCheck.getFormatNumber(this.oraCn.DR["haimochi"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x15] = isCheck.getFormatNumber(this.oraCn.DR["hoimochi"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x16] = isCheck.getFormatNumber(this.oraCn.DR["shirahagare"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x17] = isCheck.getFormatNumber(this.oraCn.DR["shimahagare"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x18] = isCheck.getFormatNumber(this.oraCn.DR["inewaika"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x19] = isCheck.getFormatNumber(this.oraCn.DR["mongare"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x1a] = isCheck.getFormatNumber(this.oraCn.DR["gomahagare"].ToString(), "0.0");
+                    this.flxIchiran[num, 0x1b] = isCheck.getFormatNumber(this.oraCn.DR["waremomiBuai"].ToString(), "0.0");
                     // A zero slot means that extra item has no column, because column 0 is a key
                     // column and is never a target.
                     if (this.yobiCel[0] != 0)
@@ -1964,7 +1963,7 @@ namespace winIneDB
                 this.flxIchiran[0, this.flxIchiran.Cols.Count - 2] = lblYobi.Text;
                 // The slot number comes from the label's Name, not from the order of the calls, so
                 // the lblYobiN names decide which yobiCel entry is filled.
-                int num = Convert.ToInt32(this.isCheck.getNumber(lblYobi.Name));
+                int num = Convert.ToInt32(isCheck.getNumber(lblYobi.Name));
                 // Each extra item takes the column that was last before the add, and the newly
                 // added column stays last for remarks. With 29 base columns and two named items,
                 // they land in 28 and 29 and remarks in 30. yobiCel is zero-based: lblYobi3 fills
@@ -1993,7 +1992,7 @@ namespace winIneDB
         /// </summary>
         private string setToujyuku(string syusui, string seijyuku)
         {
-            int num = this.checkDate.setToujyuku(syusui, seijyuku);
+            int num = checkDate.setToujyuku(syusui, seijyuku);
             // A result of 0 shows only the caption, with no day count. For example, 45 gives 登熟日数
             // 45日.
             if (num == 0)

@@ -22,6 +22,9 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
+			// part 005
+			addForm("生育調査成績", () => new frmSeiiku(oraCn, ineConfig));
+			addForm("収穫物調査成績", () => new frmSyukaku(oraCn, ineConfig));
 		}
 
 		private void InitializeComponent()
