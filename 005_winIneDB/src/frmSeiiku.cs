@@ -219,9 +219,12 @@ namespace winIneDB
         {
             frmSeiikuTani tani = new frmSeiikuTani(this.oraCn, this.ineConfig, this.hyoGroup);
             tani.ShowDialog();
-            // Only labels, combos and extra-item columns are refreshed here; the list rows are not
-            // reloaded. If no unit row remains, setTani closes the form.
-            this.setTani();
+            // setTani rebuilds the extra-item columns, so the list rows are loaded again under them.
+            // If no unit row remains, setTani closes the form.
+            if (this.setTani())
+            {
+                this.setIchiran();
+            }
         }
 
         private void btWebPreview_Click(object sender, EventArgs e)

@@ -1357,7 +1357,7 @@ namespace winIneDB
 		{
 			frmSyukakuTani frmTani = new frmSyukakuTani(oraCn, ineConfig, hyoGroup);
 			frmTani.ShowDialog();
-			setTani();	// データ取得
+			if(setTani()) setIchiran();	// データ取得
 		}
 		/// <summary>
 		/// 単位データの取得
@@ -1773,6 +1773,7 @@ namespace winIneDB
 				if(yobiCel[9] != 0) flxIchiran[i, yobiCel[9]] = dr["yobi10"].ToString();	// 予備項目10
 				flxIchiran[i, flxIchiran.Cols.Count - 1] = dr["bikou"].ToString();			// 備考
 			}
+			flxKakusu();	// 入力されていない項目を隠す
 			flxIchiran.Select(0, 0);
 		}
 		/// <summary>
