@@ -172,21 +172,12 @@ SELECT s.*, h.sortNo, c.kenMei AS kenmei, c.cyousachiMei AS cyousachimei,
 -- A kubun item by its list and code.
 CREATE FUNCTION kubunItem(text, text) RETURNS text LANGUAGE sql STABLE AS
   $$ SELECT item FROM kubun WHERE kubun = $1 AND code = $2 AND del_flag = false ORDER BY sortNo LIMIT 1 $$;
--- Units as the Excel sheet shows them: the weight names (T002), and each spare name with its unit, "名称(単位)".
+-- Units as the Excel sheet shows them: the weight units by name (T002); a spare name carries its unit, "名称(単位)".
 CREATE VIEW v_syukakubutsuTani AS
 SELECT ineCode, hyoGroup, kubunItem('T002', zenjyu) AS zenjyu, kubunItem('T002', seigenmaijyu) AS seigenmaijyu,
        kubunItem('T002', kuzumaijyu) AS kuzumaijyu, kubunItem('T002', warajyu) AS warajyu,
        kubunItem('T002', seimomijyu) AS seimomijyu, kubunItem('T002', genmaiSenryujyu) AS genmaiSenryujyu,
-       yobimei01 || COALESCE('(' || kubunItem('T005', yobi01) || ')', '') AS yobimei01,
-       yobimei02 || COALESCE('(' || kubunItem('T005', yobi02) || ')', '') AS yobimei02,
-       yobimei03 || COALESCE('(' || kubunItem('T005', yobi03) || ')', '') AS yobimei03,
-       yobimei04 || COALESCE('(' || kubunItem('T005', yobi04) || ')', '') AS yobimei04,
-       yobimei05 || COALESCE('(' || kubunItem('T005', yobi05) || ')', '') AS yobimei05,
-       yobimei06 || COALESCE('(' || kubunItem('T005', yobi06) || ')', '') AS yobimei06,
-       yobimei07 || COALESCE('(' || kubunItem('T005', yobi07) || ')', '') AS yobimei07,
-       yobimei08 || COALESCE('(' || kubunItem('T005', yobi08) || ')', '') AS yobimei08,
-       yobimei09 || COALESCE('(' || kubunItem('T005', yobi09) || ')', '') AS yobimei09,
-       yobimei10 || COALESCE('(' || kubunItem('T005', yobi10) || ')', '') AS yobimei10
+       yobimei01, yobimei02, yobimei03, yobimei04, yobimei05, yobimei06, yobimei07, yobimei08, yobimei09, yobimei10
   FROM syukakubutsuTani
  WHERE del_flag = false;
 -- Which items the Excel sheet shows ('0' hides): every fixed item and the remarks, and the named spare items.
@@ -207,24 +198,19 @@ SELECT ineCode, hyoGroup, '1' AS zenjyu, '1' AS seigenmaijyu, '1' AS dousaHirits
        CASE COALESCE(yobimei10, '') WHEN '' THEN '0' ELSE '1' END AS yobi10,
        '1' AS bikou, del_flag
   FROM syukakubutsuTani;
--- Heading and maturity dates (MMDD) as day numbers and back, so that frmSeiiku can average them.
-CREATE FUNCTION getNisu(text) RETURNS integer LANGUAGE sql IMMUTABLE AS
-  $$ SELECT CASE WHEN $1 ~ '^[0-9]{4}$' THEN to_date('2000' || $1, 'YYYYMMDD') - date '2000-01-01' END $$;
-CREATE FUNCTION setNisu(numeric) RETURNS text LANGUAGE sql IMMUTABLE AS
-  $$ SELECT to_char(date '2000-01-01' + round($1)::integer, 'MMDD') $$;
--- Units and kubun lists that the unit dialogs of frmSeiiku and frmSyukaku offer (template rows '00000000'/'00').
--- C005 (表区分): temp1/temp2 are the data and unit tables that frmTitle's 削除 clears for a group.
+-- The score list of the nine 程度 items (codes as frmSeiiku shows them, "0.0"), the tables' names and pairs for
+-- frmTitle (C005: temp1/temp2 are what its 削除 clears for a group), and the template rows ('00000000', '00') that
+-- the unit dialogs start from (main's unit codes: T001 '01' cm, T999 '01' 本, T002 '01' kg/a, '02' g).
 INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2) VALUES ('C005', '0007', '生育調査成績', 7, 'seiiku', 'seiikuTani'),
   ('C005', '0008', '収穫物調査成績', 8, 'syukakubutsu', 'syukakubutsuTani');
-INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('T001', '1', 'cm', 1), ('T001', '2', 'mm', 2), ('T002', '1', 'g', 1), ('T002', '2', 'kg/a', 2),
-  ('T005', '1', '%', 1), ('T005', '2', 'cm', 2), ('T005', '3', 'g', 3), ('T999', '1', '本/株', 1),
-  ('C003', 'S005', '0(無)～5(甚)', 1), ('S005', '0.0', '無', 0), ('S005', '1.0', '微', 1), ('S005', '2.0', '少', 2),
-  ('S005', '3.0', '中', 3), ('S005', '4.0', '多', 4), ('S005', '5.0', '甚', 5);
+INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('C003', 'S005', '0(無)～5(甚)', 2), ('S005', '0.0', '無', 0),
+  ('S005', '1.0', '微', 1), ('S005', '2.0', '少', 2), ('S005', '3.0', '中', 3), ('S005', '4.0', '多', 4), ('S005', '5.0', '甚', 5);
 INSERT INTO seiikuTani (ineCode, hyoGroup, kancyou, hocyou, hosu, toufukuteido, datsuryusei, haimochi, hoimochi,
   shirahagare, shimahagare, inewaika, mongare, gomahagare)
-  VALUES ('00000000', '00', '1', '1', '1', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005');
+  VALUES ('00000000', '00', '01', '01', '01', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005');
 INSERT INTO syukakubutsuTani (ineCode, hyoGroup, zenjyu, seigenmaijyu, kuzumaijyu, warajyu, seimomijyu, genmaiSenryujyu)
-  VALUES ('00000000', '00', '2', '2', '2', '2', '2', '1');
+  VALUES ('00000000', '00', '01', '01', '01', '01', '01', '02');
+
 -- part 001b
 -- the cross of a line: its parents' names (hinsyumei, else chihouCode) in kouhaiNo order, joined by '/' (also part 004)
 CREATE FUNCTION getkouhai(text) RETURNS text LANGUAGE sql STABLE AS $$

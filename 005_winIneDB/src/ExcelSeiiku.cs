@@ -41,11 +41,7 @@ namespace winIneDB
             SQL += "       kubunItem('C003', shirahagare) shirahagare, kubunItem('C003', shimahagare) shimahagare,";
             SQL += "       kubunItem('C003', inewaika) inewaika, kubunItem('C003', mongare) mongare,";
             SQL += "       kubunItem('C003', gomahagare) gomahagare,";
-            SQL += "       yobimei01, kubunItem('T005', yobi01) yobi01, yobimei02, kubunItem('T005', yobi02) yobi02,";
-            SQL += "       yobimei03, kubunItem('T005', yobi03) yobi03, yobimei04, kubunItem('T005', yobi04) yobi04,";
-            SQL += "       yobimei05, kubunItem('T005', yobi05) yobi05, yobimei06, kubunItem('T005', yobi06) yobi06,";
-            SQL += "       yobimei07, kubunItem('T005', yobi07) yobi07, yobimei08, kubunItem('T005', yobi08) yobi08,";
-            SQL += "       yobimei09, kubunItem('T005', yobi09) yobi09, yobimei10, kubunItem('T005', yobi10) yobi10";
+            SQL += "       yobimei01, yobimei02, yobimei03, yobimei04, yobimei05, yobimei06, yobimei07, yobimei08, yobimei09, yobimei10";
             SQL += "  FROM seiikuTani";
             SQL += " WHERE ineCode = ? AND hyoGroup = ? AND del_flag = false";
             if (!oraCn.Select3(SQL, new PgParameter("ineCode", OdbcType.VarChar, ineConfig.ineCode, ParameterDirection.Input),
@@ -59,11 +55,11 @@ namespace winIneDB
                 if (koumoku[i, 0] == "waremomiBuai") t = "%";
                 retsu.Add(new String[] { koumoku[i, 0], koumoku[i, 1], editTani(t) });
             }
+            // 予備項目名は「名称(単位)」
             for (int i = 1; tani && i <= 10; i++)
             {
-                String n = i.ToString("00");
-                if (oraCn.DR3["yobimei" + n].ToString() != "")
-                    retsu.Add(new String[] { "yobi" + n, oraCn.DR3["yobimei" + n].ToString(), editTani(oraCn.DR3["yobi" + n].ToString()) });
+                String yobimei = oraCn.DR3["yobimei" + i.ToString("00")].ToString();
+                if (yobimei != "") retsu.Add(new String[] { "yobi" + i.ToString("00"), yobiEdit(yobimei, 0), yobiEdit(yobimei, 1) });
             }
             retsu.Add(new String[] { "bikou", "備考", "" });
             return retsu;
@@ -187,10 +183,10 @@ namespace winIneDB
             for (int c = 0; c < retsu.Count; c++)
             {
                 String k = retsu[c][0];
-                String kubun = k.StartsWith("yobi") ? ineKubun.keishikiCode : (c < koumoku.GetLength(0) ? koumoku[c, 2] : "");
-                if (kubun == "") continue;
-                if (k.StartsWith("yobi")) tani += ", yobimei" + k.Substring(4) + " = '" + escapeSqlValue(getCellText(ws, 4, c + 3)) + "'";
-                tani += ", " + k + " = '" + escapeSqlValue(getKubunCode(kubun, getCellText(ws, 5, c + 3))) + "'";
+                if (k.StartsWith("yobi"))
+                    tani += ", yobimei" + k.Substring(4) + " = '" + escapeSqlValue(getCellText(ws, 4, c + 3) + getCellText(ws, 5, c + 3)) + "'";
+                else if (c < koumoku.GetLength(0) && koumoku[c, 2] != "")
+                    tani += ", " + k + " = '" + escapeSqlValue(getKubunCode(koumoku[c, 2], getCellText(ws, 5, c + 3))) + "'";
             }
             SQL = "UPDATE seiikuTani SET " + tani.Substring(2);
             SQL += " WHERE ineCode  = '" + escapeSqlValue(ineConfig.ineCode) + "'";

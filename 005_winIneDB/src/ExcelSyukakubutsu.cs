@@ -16,7 +16,7 @@ namespace winIneDB
         private static readonly String[] koumoku = { "zenjyu", "seigenmaijyu", "dousaHiritsu", "kuzumaijyu", "kuzumaiBuai",
             "warajyu", "waraBuai", "seimomijyu", "momisuriBuai", "genmaiSenryujyu", "nenjitsuBuai", "funenBuai",
             "yobi01", "yobi02", "yobi03", "yobi04", "yobi05", "yobi06", "yobi07", "yobi08", "yobi09", "yobi10", "bikou" };
-        // 単位（重さ）のある項目
+        // 単位（重さ、区分 T002）のある項目
         private static readonly String[] omosa = { "zenjyu", "seigenmaijyu", "kuzumaijyu", "warajyu", "seimomijyu", "genmaiSenryujyu" };
 
         public ExcelSyukakubutsu(PgConnect oraCn, ineConfigData ineConfig, String hyoCode)
@@ -80,8 +80,8 @@ namespace winIneDB
                 }
                 else if (retsu[c].StartsWith("yobi"))
                 {
-                    tani += ", yobimei" + retsu[c].Substring(4) + " = '" + escapeSqlValue(getCellText(ws, 4, c + 3)) + "'";
-                    tani += ", " + retsu[c] + " = '" + escapeSqlValue(getKubunCode(ineKubun.keishikiCode, getCellText(ws, 5, c + 3))) + "'";
+                    // 予備項目名は「名称(単位)」
+                    tani += ", yobimei" + retsu[c].Substring(4) + " = '" + escapeSqlValue(getCellText(ws, 4, c + 3) + getCellText(ws, 5, c + 3)) + "'";
                 }
             }
             if (tani != "")

@@ -40,7 +40,7 @@ namespace winIneDB.Tests
 				Assert.Equal("全重", ws.Cells[4, 3].Text);
 				Assert.Equal("(kg/a)", ws.Cells[5, 3].Text);
 				Assert.Equal("予備A", ws.Cells[4, 15].Text);
-				Assert.Equal("(%)", ws.Cells[5, 15].Text);
+				Assert.Equal("", ws.Cells[5, 15].Text);
 				// name, year, total weight, brown rice weight, its ratio to the standard of the same year
 				Assert.Equal(new[] { l.nameA, "2020", "50.0", "40.0", "100" }, Row(ws, 6));
 				Assert.Equal(new[] { "", "2021", "-", "42.0", "100" }, Row(ws, 7));
@@ -70,6 +70,7 @@ namespace winIneDB.Tests
 				ws.Cells[7, 3].Value = "48";
 				ws.Cells[5, 3].Value = "(g)";
 				ws.Cells[4, 15].Value = "予備B";
+				ws.Cells[5, 15].Value = "(本)";
 				ws.Cells[3, 1].Value = "県" + l.u + " " + l.siteName + "　新表題";
 				ws.Cells[11, 1].Value = "少肥栽培";
 				p.Save();
@@ -84,8 +85,8 @@ namespace winIneDB.Tests
 			Assert.Equal("48", L.Value(oraCn, "SELECT zenjyu" + key + "'" + l.hinsyuA + "' AND ikuseiNen = '2021'"));
 			Assert.Equal("50.0", L.Value(oraCn, "SELECT zenjyu" + key + "'" + l.hinsyuA + "' AND ikuseiNen = '2020'"));
 			string tani = " FROM syukakubutsuTani WHERE ineCode = '" + l.ineCode + "' AND hyoGroup = '01' AND del_flag = false";
-			Assert.Equal("1", L.Value(oraCn, "SELECT zenjyu" + tani));
-			Assert.Equal("予備B", L.Value(oraCn, "SELECT yobimei01" + tani));
+			Assert.Equal("02", L.Value(oraCn, "SELECT zenjyu" + tani));
+			Assert.Equal("予備B(本)", L.Value(oraCn, "SELECT yobimei01" + tani));
 			Assert.Equal("新表題", L.Value(oraCn, "SELECT title FROM title WHERE ineCode = '" + l.ineCode + "' AND hyoCode = '0008' AND del_flag = false"));
 			Assert.Equal("少肥栽培", L.Value(oraCn, "SELECT bunsyo FROM bunsyo WHERE ineCode = '" + l.ineCode + "' AND bunsyoCode = 'B1" + l.u + "' AND del_flag = false"));
 			File.Delete(file);

@@ -39,15 +39,15 @@ namespace winIneDB.Tests
 			return l;
 		}
 
-		// The group's units: the template's choices and one spare item 予備A (%).
+		// The group's units: the template's choices and one spare item 予備A (a number).
 		internal static void AddTani(PgConnect oraCn, Line l, string hyoCode, string hyoGroup)
 		{
 			if (hyoCode == "0007")
 				Exec(oraCn, "INSERT INTO seiikuTani (ineCode, hyoGroup, kancyou, hocyou, hosu, toufukuteido, datsuryusei, haimochi, hoimochi, shirahagare, shimahagare, inewaika, mongare, gomahagare, yobimei01, yobi01)"
-					+ " VALUES ('" + l.ineCode + "', '" + hyoGroup + "', '1', '1', '1', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', '予備A', '1')");
+					+ " VALUES ('" + l.ineCode + "', '" + hyoGroup + "', '01', '01', '01', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', 'S005', '予備A', '01')");
 			else
 				Exec(oraCn, "INSERT INTO syukakubutsuTani (ineCode, hyoGroup, zenjyu, seigenmaijyu, kuzumaijyu, warajyu, seimomijyu, genmaiSenryujyu, yobimei01, yobi01)"
-					+ " VALUES ('" + l.ineCode + "', '" + hyoGroup + "', '2', '2', '2', '2', '2', '1', '予備A', '1')");
+					+ " VALUES ('" + l.ineCode + "', '" + hyoGroup + "', '01', '01', '01', '01', '01', '02', '予備A', '01')");
 		}
 
 		internal static void Exec(PgConnect oraCn, string sql)
@@ -82,9 +82,9 @@ namespace winIneDB.Tests
 			C1FlexGrid flx = Ctl<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(row, 6);
 			if (enter)
-				typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(flx, new object[] { new KeyEventArgs(Keys.Return) });
+				TestDb.Raise(flx, "OnKeyDown", new KeyEventArgs(Keys.Return));
 			else
-				typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(flx, new object[] { EventArgs.Empty });
+				TestDb.Raise(flx, "OnDoubleClick", EventArgs.Empty);
 		}
 
 		// Runs act on the dialog of type T as soon as the form under test opens it (ShowDialog), then lets it close.
@@ -256,7 +256,7 @@ namespace winIneDB.Tests
 			{
 				Assert.Equal("予備A", Ctl<usTextJpn>(d, "txtYobi1").Text);
 				Ctl<usTextJpn>(d, "txtYobi2").Text = "追加" + l.u;
-				Ctl<usComboBox>(d, "cboZenjyu").setCode("1");
+				Ctl<usComboBox>(d, "cboZenjyu").setCode("02");
 				Ctl<Button>(d, "btUpdate").PerformClick();
 			});
 			Ctl<Button>(f, "btTani").PerformClick();
@@ -277,14 +277,14 @@ namespace winIneDB.Tests
 			Messages();
 			frmSyukakuTani d = new frmSyukakuTani(oraCn, ineConfig, "02");
 			d.Show();
-			Assert.Equal("2", Ctl<usComboBox>(d, "cboZenjyu").getCode());
+			Assert.Equal("01", Ctl<usComboBox>(d, "cboZenjyu").getCode());
 			Ctl<usComboBox>(d, "cboZenjyu").Text = "";
 			Ctl<Button>(d, "btUpdate").PerformClick();
 			Assert.Contains("全重が設定されていません。", Messages());
 			Ctl<Button>(d, "btReSet").PerformClick();
-			Assert.Equal("2", Ctl<usComboBox>(d, "cboZenjyu").getCode());
+			Assert.Equal("01", Ctl<usComboBox>(d, "cboZenjyu").getCode());
 			Ctl<Button>(d, "btUpdate").PerformClick();
-			Assert.Equal("2", Value(oraCn, "SELECT zenjyu FROM syukakubutsuTani WHERE ineCode = '" + l.ineCode + "' AND hyoGroup = '02' AND del_flag = false"));
+			Assert.Equal("01", Value(oraCn, "SELECT zenjyu FROM syukakubutsuTani WHERE ineCode = '" + l.ineCode + "' AND hyoGroup = '02' AND del_flag = false"));
 			d.Close();
 		}
 
@@ -388,7 +388,7 @@ namespace winIneDB.Tests
 			{
 				Assert.Equal("予備A", Ctl<usTextJpn[]>(d, "txtYobi")[0].Text);
 				Ctl<usTextJpn[]>(d, "txtYobi")[1].Text = "追加" + l.u;
-				Ctl<usComboBox>(d, "cboKancyo").setCode("2");
+				Ctl<usComboBox>(d, "cboKancyo").setCode("02");
 				Ctl<Button>(d, "btUpdate").PerformClick();
 			});
 			Ctl<Button>(f, "btTani").PerformClick();
@@ -539,17 +539,25 @@ namespace winIneDB.Tests
 		{
 			PgConnect oraCn; Line l; ineConfigData ineConfig;
 			Form f = OpenForm(hyoCode, out oraCn, out l, out ineConfig);
-			// No browser here: with a folder as the web home the address is a path, and Process.Start runs what it names.
-			string home = Path.Combine(Path.GetTempPath(), "p005web" + l.u);
-			string page = home + "/cgi-bin/ine.cgi?action=" + action + "&ineCode=" + l.ineCode;
-			Directory.CreateDirectory(home + "/cgi-bin");
-			File.WriteAllText(page, "#!/bin/sh\necho \"$0\" > " + home + "/opened\n");
-			System.Diagnostics.Process.Start("sh", "-c 'chmod +x " + home + "/cgi-bin/*'").WaitForExit();
-			ineConfig.ine_web_home = home;
-			Ctl<Button>(f, "btWebPreview").PerformClick();
-			for (int i = 0; i < 50 && !File.Exists(home + "/opened"); i++) System.Threading.Thread.Sleep(100);
-			Assert.Equal(page, File.ReadAllText(home + "/opened").Trim());
-			Directory.Delete(home, true);
+			// The desktop's opener, xdg-open, is a script here that notes the address.
+			string dir = Path.Combine(Path.GetTempPath(), "p005web" + l.u);
+			string log = Path.Combine(dir, "url");
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$@\" > " + log + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+			try
+			{
+				Ctl<Button>(f, "btWebPreview").PerformClick();
+				for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+				Assert.Equal(ineConfig.ine_web_home + "/cgi-bin/ine.cgi?action=" + action + "&ineCode=" + l.ineCode, File.ReadAllText(log).Trim());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+				Directory.Delete(dir, true);
+			}
 			f.Close();
 		}
 
