@@ -153,8 +153,8 @@ namespace winIneDB
             this.msgRet = MessageBox.Show("データの削除をします。よろしいですか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (this.msgRet != DialogResult.No)
             {
-                // The WHERE clause has no del_flag condition, so this removes every matching row,
-                // including flagged ones.
+                // PgConnect.Execute turns this DELETE into setting del_flag on the live rows (kept as
+                // history).
                 this.SQL = "DELETE FROM seiiku";
                 this.SQL += string.Concat(new object[] { " WHERE ineCode     = '", this.ineConfig.ineCode, "'" });
                 this.SQL += string.Concat(new object[] { "   AND hyoGroup    = '", this.hyoGroup, "'" });
@@ -392,8 +392,7 @@ namespace winIneDB
                     }
                     // An update is carried out as a delete of the old key followed by the insert
                     // below. The old key is taken from the hidden grid columns 0-2, not from the
-                    // controls. This delete has no del_flag condition, so it also removes flagged
-                    // rows with that key.
+                    // controls. PgConnect.Execute only sets del_flag on the live rows with that key.
                     this.SQL = "DELETE ";
                     this.SQL += "  FROM seiiku";
                     this.SQL += string.Concat(new object[] { " WHERE ineCode     = '", this.ineConfig.ineCode, "'" });
