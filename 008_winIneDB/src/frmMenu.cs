@@ -43,6 +43,9 @@ namespace winIneDB
 			btNewChihou.Text = "新品種登録";
 			btNewChihou.Click += delegate { new frmNewChihou(oraCn, ineConfig).ShowDialog(this); };
 			pnlMenu.Controls.Add(btNewChihou);
+			// part 005
+			addForm("生育調査成績", () => new frmSeiiku(oraCn, ineConfig));
+			addForm("収穫物調査成績", () => new frmSyukaku(oraCn, ineConfig));
 			// part 001b
 			addForm("特性一覧表", () => new frmTokusei(oraCn, ineConfig));
 			addForm("選抜経過", () => new frmSedai(oraCn, ineConfig));
