@@ -244,7 +244,15 @@ namespace winIneDB
                 + "/cgi-bin/ine.cgi?action="
                 + tokusei + "&ineCode=" + ineCode;
 
-            System.Diagnostics.Process.Start(s);
+            try
+            {
+                System.Diagnostics.Process.Start(s);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // Mono 6.8 finds xdg-open for an address but then gives up, so the address goes to it directly.
+                System.Diagnostics.Process.Start("xdg-open", s);
+            }
 
         }
 
