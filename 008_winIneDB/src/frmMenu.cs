@@ -22,6 +22,10 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
+			// part 009a
+			addForm("白葉枯病抵抗性", () => new frmShirahagare(oraCn, ineConfig));
+			addForm("いもち病抵抗性推定遺伝子", () => new frmTeikouIdenshi(oraCn, ineConfig));
+			addForm("耐冷性検定試験 単位設定", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0020", "01"); t.ShowDialog(this); return new frmTaireiTani(oraCn, ineConfig, t.getHyoGroup()); });
 		}
 
 		private void InitializeComponent()
