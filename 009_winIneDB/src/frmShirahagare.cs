@@ -855,6 +855,7 @@ namespace winIneDB {
 					btInsert.Enabled  = false;
 					btNew.Enabled     = false;
 					btCyusyaku.Enabled = false;
+					btExcelIn.Enabled  = false;
 					break;
 			}
 			// 品種コンボボックス初期化
@@ -919,7 +920,7 @@ namespace winIneDB {
 			frmShirahagareTani frm = new frmShirahagareTani(this.oraCn, this.ineConfig, hyoGroup);
 			frm.ShowDialog();
 			
-			setTani();
+			if (setTani()) setIchiran();
 		}
 		//==========================================
 		// 単位・予備項目の設定
@@ -1146,7 +1147,7 @@ namespace winIneDB {
 			chkHeikin.Checked  = false;
 			lblHeikin.Text     = "";
 			cboKinKabu.Text    = "";
-			cboHinsyu.Text     = "";
+			cboHinsyu.hinsyu   = "";
 			txtTeido.Text      = "";
 			cboHantei.Text     = "";
 			txtYobi1.Text      = "";

@@ -41,7 +41,8 @@ namespace winIneDB
 			//
 			InitializeComponent();
             this.hikakuCode = hikakuCode;
-            // Starts empty so a dialog closed without saving reports no group.
+            // Starts empty; setIchiran puts the stored group here, so a dialog closed without
+            // saving reports the group as it stands.
             this.teikou     = "";
         }
 
@@ -174,6 +175,7 @@ namespace winIneDB
             if( oraCn.DR.Read() == true )
             {
                 cboKinKabu.setCode( oraCn.DR["teikouHinsyu"].ToString() );
+                this.teikou = oraCn.DR["teikouHinsyu"].ToString();
             }
             else
             {
@@ -243,8 +245,8 @@ namespace winIneDB
                 return;
             }
 
-            // teikou changes only after a successful write, which lets the caller tell a saved
-            // change from a plain close.
+            // teikou changes only after a successful write, so a failed write leaves the caller
+            // with the group read on open.
             this.teikou = cboKinKabu.getCode();
 
             this.Close();

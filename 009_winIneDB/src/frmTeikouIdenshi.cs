@@ -559,6 +559,8 @@ namespace winIneDB
 					btGyoTuika.Enabled	= false;
 					btInsert.Enabled	= false;
 					btCyusyaku.Enabled	= false;
+					btExcelIn.Enabled	= false;
+					btSuitei.Enabled	= false;
 					break;
 			}
 
@@ -693,6 +695,7 @@ namespace winIneDB
 
 			if(!setKinkabu(ref kinCode, false))
 			{
+				flxIchiran.Cols.Remove(flxIchiran.Cols.Count-2);
 				return;
 			}
 
@@ -788,7 +791,7 @@ namespace winIneDB
 			}
 
 			//接種菌株紐付けのデータ挿入
-			if (race.Equals("999")) //レースが不明の場合
+			if (txtRace.Text.Trim().Equals("999")) //レースが不明の場合
 			{
 				//既存菌株レースの削除
 				SQL  = "DELETE FROM raceHosoku";
@@ -1486,6 +1489,7 @@ namespace winIneDB
 
 			//表示用一覧のクリア
 			flxIchiran.Rows.Count = 3;
+			inputFlg = false;
 			int listCols = flxIchiran.Cols.Count-2;
 			for (i = listCols; i > 6; i--)
 			{
@@ -1529,8 +1533,7 @@ namespace winIneDB
 					flxIchiran[i, 0] = dr["cyousachi"].ToString();
 					flxIchiran[i, 1] = dr["ikuseiNen"].ToString();
 					flxIchiran[i, 2] = dr["hikakuCode"].ToString();
-					flxIchiran[i, 3] = dr["kenmei"].ToString() + " " +
-						wcls.getIkuseichi(ineConfig.ineCode, dr["cyousachi"].ToString());
+					flxIchiran[i, 3] = wcls.getIkuseichi(ineConfig.ineCode, dr["cyousachi"].ToString());
 					flxIchiran[i, 4] = checkDate.setDateAvg(dr["ikuseiNen"].ToString());
 					flxIchiran[i, 5] = wcls.getHinmei(dr["hikakuCode"].ToString());
 					flxIchiran[i, 6] = getSuiteiImochi(dr["hikakuCode"].ToString());
@@ -1677,7 +1680,7 @@ namespace winIneDB
 				for (var j = 7; j < flxIchiran.Cols.Count; j++)
 				{
 					Boolean kakusu = false;
-					for (var i = 1; i < flxIchiran.Rows.Count; i++)
+					for (var i = 3; i < flxIchiran.Rows.Count; i++)
 					{
 						if (flxIchiran[i, j] != null)
 						{
