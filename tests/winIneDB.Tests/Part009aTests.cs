@@ -705,6 +705,22 @@ namespace winIneDB.Tests
 		}
 
 		[Fact]
+		public void StrainWhoseRaceIsNotOctalAddsNoColumn()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = Start(out ineConfig);
+			string g = "t9y" + Genes(oraCn), kin = TestDb.Unique(8).TrimStart('0');
+			oraCn.Execute("INSERT INTO imochi (idenshiCode, idenshimei, race, \"BIT\") VALUES ('" + g + "', 'Pi" + g + "', 9, '0')");
+			oraCn.Execute("INSERT INTO kinKabu (kinCode, kinMeisyo) VALUES (" + kin + ", '菌株" + kin + "')");
+			oraCn.Execute("INSERT INTO kinIdenshi (ineCode, kinCode, idenshiCode) VALUES ('00000000', " + kin + ", '" + g + "')");
+			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
+			ChooseStrain(f, "菌株" + kin);
+			Click(f, "btColSet");
+			Assert.Contains("0～777.7の範囲内の8進数で入力してください", Msgs);
+			Assert.Equal(8, F<C1FlexGrid>(f, "flxIchiran").Cols.Count);
+		}
+
+		[Fact]
 		public void TeikouIdenshiAddsRowsTakesReactionsAndSaves()
 		{
 			ineConfigData ineConfig;
