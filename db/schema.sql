@@ -185,13 +185,14 @@ SELECT t.ineCode, t.hyoGroup, t.ikuseiNen, t.cyousachi, c.kenMei AS kenmei, t.hi
   LEFT JOIN kinKabu k ON k.kinCode = t.kinCode AND k.del_flag = false
  WHERE t.del_flag = false;
 -- table names (sheet names of the Excel files; frmTitle deletes a group's rows from temp1/temp2),
--- the severity and verdict items of the unit screens (C003: a kubun whose codes are the values), the verdict
--- scale F026, the bacterial leaf blight resistance groups F028, and the default units ('00000000', '00')
+-- the severity item C008 of the unit screens (C003: a kubun whose codes are the values; the verdict item F026 is
+-- part 006's), the verdict scale F026, the bacterial leaf blight resistance groups F028, and the default units
+-- ('00000000', '00')
 INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2) VALUES
   ('C005', '0044', '白葉枯病抵抗性', 44, 'teikouShirahakare', 'teikouShirahakareTani'),
   ('C005', '0016', 'いもち病抵抗性推定遺伝子', 16, 'teikouImochi', '');
 INSERT INTO kubun (kubun, code, item, sortNo) VALUES
-  ('C003', 'C008', '耐病性数字', 8), ('C003', 'F026', '抵抗性（極強～極弱）', 26),
+  ('C003', 'C008', '耐病性数字', 8),
   ('F026', '1', '極強', 1), ('F026', '2', '強', 2), ('F026', '3', 'やや強', 3), ('F026', '4', '中', 4),
   ('F026', '5', 'やや弱', 5), ('F026', '6', '弱', 6), ('F026', '7', '極弱', 7),
   ('F028', '1', '金南風群', 1), ('F028', '2', '黄玉群', 2), ('F028', '3', 'Rantai Emas群', 3),

@@ -415,7 +415,7 @@ namespace winIneDB
             if (result == DialogResult.No)
                 return;
 
-            // This removes the row itself rather than setting del_flag.
+            // Execute only sets del_flag on the live row, keeping a history copy.
             SQL = "DELETE FROM shirahakareKinkabu";
             SQL += " WHERE kinCode = '" + sqlText(txtKinCode.Text) + "'";
             sqlCount = oraCn.Execute(SQL);

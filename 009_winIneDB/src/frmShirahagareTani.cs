@@ -686,7 +686,7 @@ namespace winIneDB
 
             //以前のデータは削除する
             SQL = "DELETE FROM teikouShirahakareTani";
-            // No del_flag condition here, so a flagged row with the same key is removed as well.
+            // Execute turns this into setting del_flag on the live rows of this key.
             SQL = SQL + " WHERE ineCode  = '" + sqlEsc(ineConfig.ineCode) + "'";
             SQL = SQL + "   AND hyoGroup = '" + sqlEsc(this.hyoGrp) + "'";
             // Only a negative count stops the save. Zero deleted rows is normal on the first save.

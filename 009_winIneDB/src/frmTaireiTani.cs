@@ -624,7 +624,7 @@ namespace winIneDB
             // literal. A null value concatenates as an empty string, giving ''.
             SQL = SQL + " WHERE ineCode  = '" + escSql(ineConfig.ineCode) + "'";    // 選択した規格番号
             SQL = SQL + "   AND hyoGroup = '" + escSql(this.hyoGrp) + "'";      // 選択した表示グループ
-            // Saved rows flagged as deleted are not shown. The save still replaces them.
+            // Saved rows flagged as deleted are not shown.
             SQL += "   AND del_flag = false";
             // 検索SQLの実行
             this.sqlRet = this.oraCn.Select(SQL);
@@ -688,8 +688,7 @@ namespace winIneDB
 
             // 削除SQL文作成
             SQL = "DELETE FROM taireiseiTani";
-            // This delete has no del_flag condition, so it removes every row for this variety and
-            // group, including rows flagged as deleted.
+            // Execute turns this into setting del_flag on the live rows for this variety and group.
             SQL = SQL + " WHERE ineCode     = '" + escSql(ineConfig.ineCode) + "'";    // 選択した規格番号
             SQL = SQL + "   AND hyoGroup    = '" + escSql(this.hyoGrp) + "'";           // 選択した表示グループ
             // 削除SQLを実行

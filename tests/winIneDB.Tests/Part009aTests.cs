@@ -581,7 +581,7 @@ namespace winIneDB.Tests
 			frmMenu menu = new frmMenu(oraCn, ineConfig);
 			menu.Show();
 			Dictionary<string, Button> bt = new Dictionary<string, Button>();
-			foreach (Control c in menu.pnlMenu.Controls) bt[c.Text] = (Button)c;
+			foreach (Control c in menu.pnlMenu.Controls) if (c is Button) bt[c.Text] = (Button)c;
 
 			string opened = "";
 			OnDialog<frmShirahagare>(d => { opened += d.GetType().Name + ";"; d.Close(); });
