@@ -46,6 +46,10 @@ namespace winIneDB
 			// part 005
 			addForm("生育調査成績", () => new frmSeiiku(oraCn, ineConfig));
 			addForm("収穫物調査成績", () => new frmSyukaku(oraCn, ineConfig));
+			// part 009a
+			addForm("白葉枯病抵抗性", () => new frmShirahagare(oraCn, ineConfig));
+			addForm("いもち病抵抗性推定遺伝子", () => new frmTeikouIdenshi(oraCn, ineConfig));
+			addForm("耐冷性検定試験 単位設定", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0020", "01"); t.ShowDialog(this); return new frmTaireiTani(oraCn, ineConfig, t.getHyoGroup()); });
 			// part 001b
 			addForm("特性一覧表", () => new frmTokusei(oraCn, ineConfig));
 			addForm("選抜経過", () => new frmSedai(oraCn, ineConfig));
