@@ -48,25 +48,6 @@ CREATE TABLE tourokuTokusei24 (ineCode text, jyukukiCode text,
   keishitsu80 text, keishitsu81 text, keishitsu82 text, keishitsu83 text, keishitsu84 text, keishitsu85 text,
   keishitsu86 text, keishitsu87 text, keishitsu88 text, keishitsu89 text, keishitsu90 text, keishitsu91 text,
   keishitsu92 text, keishitsu93 text, keishitsu94 text, keishitsu95 text, keishitsu96 text, bikou text);
--- part 001a: tables that frmNewChihou only reads to refuse deleting a line still in use. IF NOT EXISTS: the part
--- that writes such a table defines it in full; its definition must come before these lines (or replace them).
-CREATE TABLE IF NOT EXISTS fukyuMenseki (ineCode text);
-CREATE TABLE IF NOT EXISTS kansatsu (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS seiiku (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS syukakubutsu (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS hinshitsu (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS genmaiRyukei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS genmaiRyukou (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS tousei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS syokumi (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS teikouImochi (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS taibyousei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS taicyusei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS hohatsugasei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS taireisei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS taikansei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS kouonToujyukusei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS tekiouShiken (ineCode text, hikakuCode text);
 -- part 005
 CREATE TABLE seiiku (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text, tahataCode text,
   sakukiCode text, byousyuCode text, isyokuCode text, sehi text, syusuiki text, seijyukuki text, kancyou numeric,
@@ -191,6 +172,26 @@ CREATE TABLE seibun (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text
 CREATE TABLE seibunTani (ineCode text, hyoGroup text, yobimei01 text, yobi01 text, yobimei02 text, yobi02 text,
   yobimei03 text, yobi03 text, yobimei04 text, yobi04 text, yobimei05 text, yobi05 text, yobimei06 text, yobi06 text,
   yobimei07 text, yobi07 text, yobimei08 text, yobi08 text, yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
+
+-- part 001a: tables that frmNewChihou only reads to refuse deleting a line still in use. IF NOT EXISTS: the part
+-- that writes such a table defines it in full; its definition must come before these lines (or replace them).
+CREATE TABLE IF NOT EXISTS fukyuMenseki (ineCode text);
+CREATE TABLE IF NOT EXISTS kansatsu (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS seiiku (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS syukakubutsu (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS hinshitsu (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS genmaiRyukei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS genmaiRyukou (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS tousei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS syokumi (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS teikouImochi (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS taibyousei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS taicyusei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS hohatsugasei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS taireisei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS taikansei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS kouonToujyukusei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS tekiouShiken (ineCode text, hikakuCode text);
 
 -- ===== history columns and the oid trigger on every table =====
 CREATE SEQUENCE oid_seq;

@@ -252,7 +252,6 @@ namespace winIneDB
 					this.btNew.Enabled = false;
 					this.btHenkou.Enabled = false;
 					this.btUpdate.Enabled = false;
-					this.btDelete.Enabled = false;
 					break;
 			}
 

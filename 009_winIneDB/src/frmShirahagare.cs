@@ -855,7 +855,6 @@ namespace winIneDB {
 					btInsert.Enabled  = false;
 					btNew.Enabled     = false;
 					btCyusyaku.Enabled = false;
-					btExcelIn.Enabled  = false;
 					break;
 			}
 			// 品種コンボボックス初期化

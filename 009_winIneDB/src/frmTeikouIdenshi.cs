@@ -559,8 +559,6 @@ namespace winIneDB
 					btGyoTuika.Enabled	= false;
 					btInsert.Enabled	= false;
 					btCyusyaku.Enabled	= false;
-					btExcelIn.Enabled	= false;
-					btSuitei.Enabled	= false;
 					break;
 			}
 

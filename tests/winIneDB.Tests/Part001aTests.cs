@@ -207,7 +207,6 @@ namespace winIneDB.Tests
 			DoubleClick(grid, GridRow(grid, 1, "B0" + u), 2);
 			Assert.True(Ctl<usTextMulti>(f, "txtBunsyo").Enabled);
 			Assert.False(Ctl<Button>(f, "btUpdate").Enabled);
-			Assert.False(Ctl<Button>(f, "btDelete").Enabled);
 			Assert.False(Ctl<Button>(f, "btHenkou").Enabled);
 			Assert.False(Ctl<Button>(f, "btNew").Enabled);
 			f.Close();

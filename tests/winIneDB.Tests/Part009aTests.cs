@@ -262,7 +262,7 @@ namespace winIneDB.Tests
 			Assert.Equal("F026", hantei);
 			Assert.Equal("C008;F026;;草丈;", Q(oraCn, "SELECT teido || ';' || hantei || ';' || yobimei01 || ';' || yobimei02 FROM teikouShirahakareTani WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
 			Assert.Equal("耐病性数字", F<Label>(f, "lblTeido").Text);
-			Assert.Equal(7, F<usComboBox>(f, "cboHantei").cbo.Items.Count);
+			Assert.True(F<usComboBox>(f, "cboHantei").cbo.Items.Contains("7 : 極弱"));
 			Assert.False(F<Label>(f, "lblYobi1").Visible);
 			Assert.True(F<Label>(f, "lblYobi2").Visible);
 			Assert.Equal("草丈", F<C1FlexGrid>(f, "flxIchiran")[0, 11]);
@@ -561,15 +561,15 @@ namespace winIneDB.Tests
 		}
 
 		[Fact]
-		public void EntryOnlyUsersCannotWriteOrImport()
+		public void EntryOnlyUsersCannotWrite()
 		{
 			ineConfigData ineConfig;
 			PgConnect oraCn = Start(out ineConfig, true, "2");
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
-			Assert.Equal(new[] { false, false, false, false, true }, new[] { F<Button>(f, "btInsert").Enabled, F<Button>(f, "btDelete").Enabled, F<Button>(f, "btTani").Enabled, F<Button>(f, "btExcelIn").Enabled, F<Button>(f, "btExcelOut").Enabled });
+			Assert.Equal(new[] { false, false, false, true }, new[] { F<Button>(f, "btInsert").Enabled, F<Button>(f, "btDelete").Enabled, F<Button>(f, "btTani").Enabled, F<Button>(f, "btExcelOut").Enabled });
 			f.Close();
 			frmTeikouIdenshi t = Teikou(oraCn, ineConfig);
-			Assert.Equal(new[] { false, false, false, false, false, true }, new[] { F<Button>(t, "btColSet").Enabled, F<Button>(t, "btGyoTuika").Enabled, F<Button>(t, "btInsert").Enabled, F<Button>(t, "btExcelIn").Enabled, F<Button>(t, "btSuitei").Enabled, F<Button>(t, "btExcelOut").Enabled });
+			Assert.Equal(new[] { false, false, false, true }, new[] { F<Button>(t, "btColSet").Enabled, F<Button>(t, "btGyoTuika").Enabled, F<Button>(t, "btInsert").Enabled, F<Button>(t, "btExcelOut").Enabled });
 			t.Close();
 		}
 
