@@ -99,6 +99,7 @@ namespace winIneDB
 			this.btSearchi.Text = "系統の選択(&S)";
 			this.btSearchi.Click += new System.EventHandler(this.btSearchi_Click);
 			this.pnlMenu.Location = new System.Drawing.Point(12, 68);
+			this.pnlMenu.AutoScroll = true;
 			this.pnlMenu.Size = new System.Drawing.Size(616, 400);
 			this.ClientSize = new System.Drawing.Size(640, 530);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblUser, this.lblIne, this.btSearchi, this.pnlMenu });
