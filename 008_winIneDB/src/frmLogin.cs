@@ -42,7 +42,7 @@ namespace winIneDB
 			this.txtPasswd.Location = new System.Drawing.Point(130, 60);
 			this.txtPasswd.PasswordChar = '*';
 			this.txtPasswd.Size = new System.Drawing.Size(144, 22);
-			this.btLogin.Location = new System.Drawing.Point(96, 104);
+			this.btLogin.Location = new System.Drawing.Point(110, 111);
 			this.btLogin.Size = new System.Drawing.Size(84, 28);
 			this.btLogin.Text = "ログイン(&L)";
 			this.btLogin.Click += new System.EventHandler(this.btLogin_Click);
