@@ -22,6 +22,41 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
+			// part 001a
+			addForm("文書入力", () => new frmBunsyo(oraCn, ineConfig));
+			addForm("品種特性表示", () => new frmHinsyuTokusei(oraCn, ineConfig));
+			addForm("依頼箇所数", () => new frmIraisu(oraCn, ineConfig));
+			addForm("ファイル添付", () => new frmFileTemp(oraCn, ineConfig));
+			string sqlJyukuki = "SELECT jyukukiCode, chiiki || '(' || chihou || ')' FROM jyukuki WHERE del_flag = false ORDER BY jyukukiCode";
+			usComboBox cboJyukuki = new usComboBox();
+			cboJyukuki.setItem(oraCn, sqlJyukuki);
+			cboJyukuki.cbo.DropDown += delegate { cboJyukuki.setItem(oraCn, sqlJyukuki, cboJyukuki.getCode()); };	// マスタで追加した寒暖熟期も選べる
+			addForm("品種登録特性(24)", () =>
+			{
+				Form f = new frmTourokuTokusei24(oraCn, ineConfig, cboJyukuki.getCode());
+				if (cboJyukuki.getCode() == "") { errMsg("寒暖熟期を選択して下さい。"); f.Dispose(); }
+				return f;
+			});
+			pnlMenu.Controls.Add(cboJyukuki);
+			Button btNewChihou = new Button();	// 新しい系統を作るので系統の選択は要らない
+			btNewChihou.Size = new System.Drawing.Size(196, 28);
+			btNewChihou.Text = "新品種登録";
+			btNewChihou.Click += delegate { new frmNewChihou(oraCn, ineConfig).ShowDialog(this); };
+			pnlMenu.Controls.Add(btNewChihou);
+			// part 005
+			addForm("生育調査成績", () => new frmSeiiku(oraCn, ineConfig));
+			addForm("収穫物調査成績", () => new frmSyukaku(oraCn, ineConfig));
+			// part 009a
+			addForm("白葉枯病抵抗性", () => new frmShirahagare(oraCn, ineConfig));
+			addForm("いもち病抵抗性推定遺伝子", () => new frmTeikouIdenshi(oraCn, ineConfig));
+			addForm("耐冷性検定試験 単位設定", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0020", "01"); t.ShowDialog(this); return new frmTaireiTani(oraCn, ineConfig, t.getHyoGroup()); });
+			// part 001b
+			addForm("特性一覧表", () => new frmTokusei(oraCn, ineConfig));
+			addForm("選抜経過", () => new frmSedai(oraCn, ineConfig));
+			addForm("農林番号登録", () => new frmNourin(oraCn, ineConfig));
+			addForm("表示順の指定", () => new frmNarabikae(oraCn, ineConfig));
+			addForm("画像データの登録", () => new frmPictureList(oraCn, ineConfig));
+			addForm("固定度", () => new frmKoteido(oraCn, ineConfig));
 			// part 001 frmMaster: マスタメンテナンスは系統を選ばずに開く（空のデータベースでも）
 			Button btMaster = new Button();
 			btMaster.Size = new System.Drawing.Size(196, 28);
@@ -47,6 +82,8 @@ namespace winIneDB
 			addForm("耐虫性検定試験", () => new frmTaicyu(oraCn, ineConfig));
 			addForm("耐病性検定試験", () => new frmTaibyou(oraCn, ineConfig));
 			addForm("穂発芽性検定試験", () => new frmHatsuga(oraCn, ineConfig));
+			// part 007: 成分調査（表グループは画面の「表の切替」で選ぶ）
+			addForm("成分調査", () => new frmSeibun(oraCn, ineConfig));
 		}
 
 		private void InitializeComponent()
@@ -66,6 +103,7 @@ namespace winIneDB
 			this.btSearchi.Text = "系統の選択(&S)";
 			this.btSearchi.Click += new System.EventHandler(this.btSearchi_Click);
 			this.pnlMenu.Location = new System.Drawing.Point(12, 68);
+			this.pnlMenu.AutoScroll = true;
 			this.pnlMenu.Size = new System.Drawing.Size(616, 400);
 			this.ClientSize = new System.Drawing.Size(640, 530);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblUser, this.lblIne, this.btSearchi, this.pnlMenu });
