@@ -173,26 +173,6 @@ CREATE TABLE seibunTani (ineCode text, hyoGroup text, yobimei01 text, yobi01 tex
   yobimei03 text, yobi03 text, yobimei04 text, yobi04 text, yobimei05 text, yobi05 text, yobimei06 text, yobi06 text,
   yobimei07 text, yobi07 text, yobimei08 text, yobi08 text, yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
 
--- part 001a: tables that frmNewChihou only reads to refuse deleting a line still in use. IF NOT EXISTS: the part
--- that writes such a table defines it in full; its definition must come before these lines (or replace them).
-CREATE TABLE IF NOT EXISTS fukyuMenseki (ineCode text);
-CREATE TABLE IF NOT EXISTS kansatsu (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS seiiku (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS syukakubutsu (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS hinshitsu (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS genmaiRyukei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS genmaiRyukou (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS tousei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS syokumi (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS teikouImochi (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS taibyousei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS taicyusei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS hohatsugasei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS taireisei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS taikansei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS kouonToujyukusei (ineCode text, hikakuCode text);
-CREATE TABLE IF NOT EXISTS tekiouShiken (ineCode text, hikakuCode text);
-
 -- part 009b
 CREATE TABLE taicyusei (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text, syusuiki text,
   teido text, shisu numeric, shisuhikakuCode text, kabuRitsu numeric, hantei text, yobi01 text, yobi02 text,
@@ -219,6 +199,26 @@ CREATE TABLE hohatsugaseiTani (ineCode text, hyoGroup text, teido text, hantei t
   yobimei01 text, yobi01 text, yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text, yobi04 text,
   yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text, yobi07 text, yobimei08 text, yobi08 text,
   yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
+
+-- part 001a: tables that frmNewChihou only reads to refuse deleting a line still in use. IF NOT EXISTS: the part
+-- that writes such a table defines it in full; its definition must come before these lines (or replace them).
+CREATE TABLE IF NOT EXISTS fukyuMenseki (ineCode text);
+CREATE TABLE IF NOT EXISTS kansatsu (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS seiiku (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS syukakubutsu (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS hinshitsu (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS genmaiRyukei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS genmaiRyukou (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS tousei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS syokumi (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS teikouImochi (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS taibyousei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS taicyusei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS hohatsugasei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS taireisei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS taikansei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS kouonToujyukusei (ineCode text, hikakuCode text);
+CREATE TABLE IF NOT EXISTS tekiouShiken (ineCode text, hikakuCode text);
 
 -- ===== history columns and the oid trigger on every table =====
 CREATE SEQUENCE oid_seq;
