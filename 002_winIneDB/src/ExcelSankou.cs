@@ -253,6 +253,8 @@ namespace winIneDB
             while (oraCn.DR.Read())
             {
                 j++;
+                // 空の値が前の行の値にならないように初期化
+                for (i = 0; i < 12; i++) dataValue[i] = "";
 
                 // The place is rebuilt for every row. After the loop it holds the last row's
                 // value, which goes into the title.
@@ -741,7 +743,7 @@ namespace winIneDB
         //------------------------------------------------------------
         // ●SQLの文字列リテラル用に値を変換する
         //------------------------------------------------------------
-        private static String escapeSqlValue(object value)
+        protected static String escapeSqlValue(object value)
         {
             // A single quote is doubled so the value stays inside one SQL string literal, so a'b
             // becomes a''b. A null value gives an empty string.

@@ -919,7 +919,7 @@ namespace winIneDB {
 			frmShirahagareTani frm = new frmShirahagareTani(this.oraCn, this.ineConfig, hyoGroup);
 			frm.ShowDialog();
 			
-			setTani();
+			if (setTani()) setIchiran();
 		}
 		//==========================================
 		// 単位・予備項目の設定
@@ -1146,7 +1146,7 @@ namespace winIneDB {
 			chkHeikin.Checked  = false;
 			lblHeikin.Text     = "";
 			cboKinKabu.Text    = "";
-			cboHinsyu.Text     = "";
+			cboHinsyu.hinsyu   = "";
 			txtTeido.Text      = "";
 			cboHantei.Text     = "";
 			txtYobi1.Text      = "";

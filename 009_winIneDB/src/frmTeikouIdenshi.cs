@@ -693,6 +693,7 @@ namespace winIneDB
 
 			if(!setKinkabu(ref kinCode, false))
 			{
+				flxIchiran.Cols.Remove(flxIchiran.Cols.Count-2);
 				return;
 			}
 
@@ -788,7 +789,7 @@ namespace winIneDB
 			}
 
 			//接種菌株紐付けのデータ挿入
-			if (race.Equals("999")) //レースが不明の場合
+			if (txtRace.Text.Trim().Equals("999")) //レースが不明の場合
 			{
 				//既存菌株レースの削除
 				SQL  = "DELETE FROM raceHosoku";
@@ -1486,6 +1487,7 @@ namespace winIneDB
 
 			//表示用一覧のクリア
 			flxIchiran.Rows.Count = 3;
+			inputFlg = false;
 			int listCols = flxIchiran.Cols.Count-2;
 			for (i = listCols; i > 6; i--)
 			{
@@ -1529,8 +1531,7 @@ namespace winIneDB
 					flxIchiran[i, 0] = dr["cyousachi"].ToString();
 					flxIchiran[i, 1] = dr["ikuseiNen"].ToString();
 					flxIchiran[i, 2] = dr["hikakuCode"].ToString();
-					flxIchiran[i, 3] = dr["kenmei"].ToString() + " " +
-						wcls.getIkuseichi(ineConfig.ineCode, dr["cyousachi"].ToString());
+					flxIchiran[i, 3] = wcls.getIkuseichi(ineConfig.ineCode, dr["cyousachi"].ToString());
 					flxIchiran[i, 4] = checkDate.setDateAvg(dr["ikuseiNen"].ToString());
 					flxIchiran[i, 5] = wcls.getHinmei(dr["hikakuCode"].ToString());
 					flxIchiran[i, 6] = getSuiteiImochi(dr["hikakuCode"].ToString());
@@ -1677,7 +1678,7 @@ namespace winIneDB
 				for (var j = 7; j < flxIchiran.Cols.Count; j++)
 				{
 					Boolean kakusu = false;
-					for (var i = 1; i < flxIchiran.Rows.Count; i++)
+					for (var i = 3; i < flxIchiran.Rows.Count; i++)
 					{
 						if (flxIchiran[i, j] != null)
 						{
