@@ -27,8 +27,6 @@ CREATE TABLE ikuseichi (ineCode text, ikuseiNo integer, ikuseichi text, hyoujiNe
 CREATE TABLE bunsyo (ineCode text, hyoCode text, hyoGroup text, bunsyoCode text, bunsyoNo integer, bunsyo text);
 
 -- part 004
-CREATE TABLE kouhai (ineCode text, ineOyaNo text, kouhaiNo integer, kouhaiCode text, hyoujiCode text, sedai text,
-  kaisu integer, bikou text, bikouFlg text);
 CREATE TABLE kouhaiHosoku (ineCode text, keifuzu text, gazouSize integer, Width integer, Height integer, link text,
   popup text);
 CREATE TABLE hyouDataCount (ineCode text, hyoCode text, dataCount integer, cyousaFlg text);
@@ -36,45 +34,27 @@ CREATE TABLE wk_cyousachi (ineCode text, cyousachi text);
 CREATE TABLE cyousachiUp (ineCode text, kenCode text, kenMei text, cyousachi text, cyousachiMei text, setsuritsu text,
   jyukukiCode text);
 CREATE TABLE fukyuMenseki (ineCode text, syukakuNen text, kenCode text, menseki numeric, mensekiCode text,
-  hiritsu numeric, bikou text, jyuni integer, uruchiJyuni integer, mochiJyuni integer); -- also part 001
+  hiritsu numeric, bikou text, jyuni integer, uruchiJyuni integer, mochiJyuni integer); -- also part 001a
 CREATE TABLE wk_fukyuMenseki (ineCode text, syukakuNen text, kenCode text, menseki numeric, mensekiCode text,
   hiritsu numeric, bikou text);
--- counted by frmSetKeifuzu (data count, and the sites of the survey tables): only the columns it reads
-CREATE TABLE tokusei (ineCode text, cyousachi text); -- also part 001
-CREATE TABLE senbatsu (ineCode text); -- also part 001
-CREATE TABLE iraikasyo (ineCode text); -- also part 001
-CREATE TABLE kansatsu (ineCode text); -- also part 001
-CREATE TABLE seiiku (ineCode text, cyousachi text); -- also part 005
-CREATE TABLE syukakubutsu (ineCode text, cyousachi text); -- also part 005
-CREATE TABLE hinshitsu (ineCode text, cyousachi text); -- also part 001
-CREATE TABLE genmaiRyukei (ineCode text, cyousachi text); -- also part 001
-CREATE TABLE genmaiRyukou (ineCode text, cyousachi text); -- also part 001
+-- counted by frmSetKeifuzu (data counts, and the sites of the survey tables); the tables it counts that other parts
+-- define in full are theirs
+CREATE TABLE hinshitsu (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
+CREATE TABLE genmaiRyukei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
+CREATE TABLE genmaiRyukou (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
 CREATE TABLE seisanKousyu (ineCode text, cyousachi text);
-CREATE TABLE tousei (ineCode text, cyousachi text); -- also part 001
-CREATE TABLE syokumi (ineCode text, cyousachi text); -- also part 001
-CREATE TABLE seibun (ineCode text, cyousachi text); -- also part 007
-CREATE TABLE teikouImochi (ineCode text, cyousachi text); -- also part 009
-CREATE TABLE taibyousei (ineCode text, cyousachi text); -- also part 009
-CREATE TABLE taicyusei (ineCode text, cyousachi text); -- also part 009
-CREATE TABLE hohatsugasei (ineCode text, cyousachi text); -- also part 009
-CREATE TABLE taireisei (ineCode text, cyousachi text); -- also part 001
-CREATE TABLE taikansei (ineCode text, cyousachi text); -- also part 001
-CREATE TABLE tekiouShiken (ineCode text, cyousachi text); -- also part 001
-CREATE TABLE koteido (ineCode text); -- also part 003
+CREATE TABLE tousei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
+CREATE TABLE syokumi (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
+CREATE TABLE taireisei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
+CREATE TABLE taikansei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
+CREATE TABLE tekiouShiken (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
+CREATE TABLE kouonToujyukusei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
 CREATE TABLE koteidoKancyou (ineCode text);
 CREATE TABLE koteidoHocyou (ineCode text);
 CREATE TABLE koteidoHosu (ineCode text);
 CREATE TABLE koteidoSyusui (ineCode text);
-CREATE TABLE syouketsu (ineCode text, cyousachi text); -- also part 006
-CREATE TABLE syouketsuKousyu (ineCode text, cyousachi text); -- also part 006
-CREATE TABLE genchi (ineCode text); -- also part 001
-CREATE TABLE genchiKousyu (ineCode text); -- also part 006
 CREATE TABLE syubyouTokusei (ineCode text);
-CREATE TABLE hinsyuTokusei (ineCode text); -- also part 001
-CREATE TABLE picture (ineCode text, fileType text); -- also part 001
-CREATE TABLE teikouShirahakare (ineCode text); -- also part 009
 CREATE TABLE tourokutokusei (ineCode text);
-CREATE TABLE kouonToujyukusei (ineCode text, cyousachi text); -- also part 001
 -- part 001a
 CREATE TABLE hinsyuTokusei (ineCode text, saibaiTekichi text, youto text, soubansei text, kancyou text, kusagata text,
   taitoufukusei text, taireisei text, imochi text, shirahagare text, shimahagare text, genmaiHinshitsu text,
@@ -617,11 +597,6 @@ CREATE VIEW v_ikuseichi AS
   SELECT i.ineCode, i.ikuseiNo, i.ikuseichi, c.kenMei, c.cyousachiMei AS shikenchiMei
     FROM ikuseichi i LEFT JOIN cyousachi c ON c.ineCode = i.ineCode AND c.cyousachi = i.ikuseichi AND c.del_flag = false
    WHERE i.del_flag = false;
--- the cross of a line: its parents' names (hinsyumei, else chihouCode) in kouhaiNo order, joined by '/'
-CREATE FUNCTION getkouhai(text) RETURNS text LANGUAGE sql STABLE AS $$
-  SELECT string_agg(COALESCE(NULLIF(m.hinsyumei, ''), m.chihouCode, k.ineOyaNo), '/' ORDER BY k.kouhaiNo)
-    FROM kouhai k LEFT JOIN ineMaster m ON m.ineCode = k.ineOyaNo AND m.del_flag = false
-   WHERE k.ineCode = $1 AND k.del_flag = false $$;
 
 -- ===== first administrator (README: user 1, password admin) =====
 INSERT INTO ineuser (userid, passwd, shimei, syozoku1, syozoku2, kanriCode) VALUES (1, 'admin', '管理者', '', '', '0');
