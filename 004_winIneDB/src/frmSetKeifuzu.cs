@@ -634,6 +634,20 @@ namespace winIneDB
 		#endregion
 		#endregion
 
+		#region メッセージ
+		// GDI+ under Mono (libgdiplus) must not draw on two threads at once, so the worker's message boxes are shown
+		// on the form's thread.
+		private new void errMsg(string message, string caption)
+		{
+			this.Invoke(new ProgressDelegate(delegate { base.errMsg(message, caption); }));
+		}
+
+		private new void infoMsg(string message)
+		{
+			this.Invoke(new ProgressDelegate(delegate { base.infoMsg(message); }));
+		}
+		#endregion
+
 		#region SQL文字列エスケープ
 		/// <summary>
 		/// Doubling single quotes keeps the concatenated SQL literals well-formed. A null value
