@@ -432,12 +432,16 @@ namespace winIneDB.Tests
 			t.Tick += delegate
 			{
 				tick++;
+				// A progress step the worker asked for just before the pause still shows, so the count is read a tick later.
 				if (tick == 1)
 				{
 					btStop.PerformClick();
+				}
+				else if (tick == 2)
+				{
 					paused = done.Text;
 				}
-				else if (tick == 4)
+				else if (tick == 5)
 				{
 					t.Stop();
 					later = done.Text;
