@@ -6,6 +6,7 @@ using C1.Win.C1FlexGrid;
 using OfficeOpenXml;
 using winIneDB;
 using Xunit;
+using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
@@ -31,28 +32,27 @@ namespace winIneDB.Tests
 			return f;
 		}
 
-		static T F<T>(Form f, string name) { return TestDb.Field<T>(f, name); }
 
 		// The user picks a variety by typing its name and leaving the box.
 		static void hinsyu(Form f, string name)
 		{
-			usCboHinsyu cbo = F<usCboHinsyu>(f, "cboHinsyu");
+			usCboHinsyu cbo = Field<usCboHinsyu>(f, "cboHinsyu");
 			cbo.cbo.Focus();
 			cbo.cbo.Text = name;
-			F<usTextJpn>(f, "txtKeitou").txt.Focus();
+			Field<usTextJpn>(f, "txtKeitou").txt.Focus();
 		}
 
 		void add(Form f, string v, string keitou, string kancyo, string yobi1, string bikou)
 		{
 			hinsyu(f, "品種" + v + u);
-			F<usTextJpn>(f, "txtKeitou").Text = keitou;
-			F<usTextMMDD>(f, "txtHajime").Text = "0801";
-			F<usTextMMDD>(f, "txtSyusui").Text = "0805";
-			F<usTextMMDD>(f, "txtSoroi").Text = "0811";
-			F<usTextNumber>(f, "txtkancyo").Text = kancyo;
-			F<usTextJpn>(f, "txtYobi1").Text = yobi1;
-			F<usTextJpn>(f, "txtBikou").Text = bikou;
-			F<Button>(f, "btInsert").PerformClick();
+			Field<usTextJpn>(f, "txtKeitou").Text = keitou;
+			Field<usTextMMDD>(f, "txtHajime").Text = "0801";
+			Field<usTextMMDD>(f, "txtSyusui").Text = "0805";
+			Field<usTextMMDD>(f, "txtSoroi").Text = "0811";
+			Field<usTextNumber>(f, "txtkancyo").Text = kancyo;
+			Field<usTextJpn>(f, "txtYobi1").Text = yobi1;
+			Field<usTextJpn>(f, "txtBikou").Text = bikou;
+			Field<Button>(f, "btInsert").PerformClick();
 		}
 
 		string rows(string where = "")
@@ -93,9 +93,9 @@ namespace winIneDB.Tests
 		{
 			onDialog<frmKoteidoTani>(d =>
 			{
-				Assert.Equal("01 : cm", F<usComboBox>(d, "cboKancyo").Text);
-				F<usTextJpn>(d, "txtYobi1").Text = "草丈";
-				F<Button>(d, "btUpdate").PerformClick();
+				Assert.Equal("01 : cm", Field<usComboBox>(d, "cboKancyo").Text);
+				Field<usTextJpn>(d, "txtYobi1").Text = "草丈";
+				Field<Button>(d, "btUpdate").PerformClick();
 			});
 			frmKoteido f = open(tani: false);
 			Assert.False(f.IsDisposed);
@@ -103,14 +103,14 @@ namespace winIneDB.Tests
 			Assert.True(oraCn.DR.Read());
 			Assert.Equal("01,01,草丈", oraCn.DR["kancyou"] + "," + oraCn.DR["hosu"] + "," + oraCn.DR["yobimei01"]);
 			oraCn.Close();
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(12, flx.Cols.Count);
 			Assert.Equal("草丈", flx[0, 10]);
 			Assert.Equal("備考", flx[0, 11]);
-			Assert.Equal("cm", F<Label>(f, "lblKancyo").Text);
-			Assert.Equal("本", F<Label>(f, "lblHosu").Text);
-			Assert.True(F<usTextJpn>(f, "txtYobi1").Visible);
-			Assert.False(F<usTextJpn>(f, "txtYobi2").Visible);
+			Assert.Equal("cm", Field<Label>(f, "lblKancyo").Text);
+			Assert.Equal("本", Field<Label>(f, "lblHosu").Text);
+			Assert.True(Field<usTextJpn>(f, "txtYobi1").Visible);
+			Assert.False(Field<usTextJpn>(f, "txtYobi2").Visible);
 		}
 
 		[Fact]
@@ -125,10 +125,10 @@ namespace winIneDB.Tests
 		public void AddRowShowsItInTheListAndOffersTheNextLineNumber()
 		{
 			frmKoteido f = open();
-			F<CheckBox>(f, "chkSenbatsu").Checked = true;
+			Field<CheckBox>(f, "chkSenbatsu").Checked = true;
 			add(f, "A", "5", "85.5", "110", "早い");
 			Assert.Equal("A" + u + ",5,0801,85.5,1,110,早い;", rows());
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(2, flx.Rows.Count);
 			Assert.Equal("奥A" + u + "(品種A" + u + ")", flx[1, 1]);
 			Assert.Equal("5", flx[1, 2]);
@@ -137,8 +137,8 @@ namespace winIneDB.Tests
 			Assert.Equal("85.5", flx[1, 7]);
 			Assert.Equal("110", flx[1, 10]);
 			Assert.Equal("早い", flx[1, 11]);
-			Assert.Equal("6", F<usTextJpn>(f, "txtKeitou").Text);
-			Assert.Equal("", F<usTextNumber>(f, "txtkancyo").Text);
+			Assert.Equal("6", Field<usTextJpn>(f, "txtKeitou").Text);
+			Assert.Equal("", Field<usTextNumber>(f, "txtkancyo").Text);
 
 			// A blank line number is stored as 'ZZZ' and shown blank.
 			add(f, "B", "", "70", "", "");
@@ -151,7 +151,7 @@ namespace winIneDB.Tests
 		{
 			frmKoteido f = open();
 			TestDb.Messages.Clear();
-			F<Button>(f, "btInsert").PerformClick();
+			Field<Button>(f, "btInsert").PerformClick();
 			Assert.Contains("品種を入力してください。", string.Join("\n", TestDb.Messages));
 
 			add(f, "A", "1", "80", "", "");
@@ -166,20 +166,20 @@ namespace winIneDB.Tests
 		{
 			frmKoteido f = open();
 			add(f, "A", "3", "80", "", "元");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(1, 1);
 			TestDb.Raise(flx, "OnDoubleClick", EventArgs.Empty);
-			Assert.Equal("3", F<usTextJpn>(f, "txtKeitou").Text);
-			Assert.Equal("80", F<usTextNumber>(f, "txtkancyo").Text);
-			Assert.Equal("穂揃日数 10日", F<Label>(f, "lblSoroisu").Text);
-			Assert.False(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Assert.Equal("3", Field<usTextJpn>(f, "txtKeitou").Text);
+			Assert.Equal("80", Field<usTextNumber>(f, "txtkancyo").Text);
+			Assert.Equal("穂揃日数 10日", Field<Label>(f, "lblSoroisu").Text);
+			Assert.False(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
 
-			F<usTextNumber>(f, "txtkancyo").Text = "92";
-			F<usTextJpn>(f, "txtBikou").Text = "直し";
-			F<Button>(f, "btInsert").PerformClick();
+			Field<usTextNumber>(f, "txtkancyo").Text = "92";
+			Field<usTextJpn>(f, "txtBikou").Text = "直し";
+			Field<Button>(f, "btInsert").PerformClick();
 			Assert.Equal("A" + u + ",3,0801,92,0,,直し;", rows());
 			Assert.Equal("92", flx[1, 7]);
-			Assert.True(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Assert.True(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
 			// The replaced row stays as history.
 			Assert.Contains("A" + u + ",3,0801,80,", rows("OR ineCode = '" + ineConfig.ineCode + "' AND del_flag = true"));
 		}
@@ -190,14 +190,14 @@ namespace winIneDB.Tests
 			frmKoteido f = open();
 			add(f, "A", "1", "80", "", "");
 			add(f, "B", "1", "75", "", "");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(2, 1);
 			TestDb.Raise(flx, "OnKeyDown", new KeyEventArgs(Keys.Return));
-			Assert.Equal("75", F<usTextNumber>(f, "txtkancyo").Text);
-			F<Button>(f, "btDelete").PerformClick();
+			Assert.Equal("75", Field<usTextNumber>(f, "txtkancyo").Text);
+			Field<Button>(f, "btDelete").PerformClick();
 			Assert.Equal("A" + u + ",1,0801,80,0,,;", rows());
 			Assert.Equal(2, flx.Rows.Count);
-			Assert.True(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Assert.True(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
 		}
 
 		[Fact]
@@ -205,28 +205,28 @@ namespace winIneDB.Tests
 		{
 			frmKoteido f = open();
 			add(f, "A", "1", "80", "", "");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(1, 1);
 			TestDb.Raise(flx, "OnDoubleClick", EventArgs.Empty);
-			F<Button>(f, "btNew").PerformClick();
-			Assert.Equal("", F<usTextJpn>(f, "txtKeitou").Text);
-			Assert.Equal("", F<usTextMMDD>(f, "txtHajime").Text);
-			Assert.Equal("", F<usTextNumber>(f, "txtkancyo").Text);
-			Assert.True(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
-			Assert.True(F<usTextJpn>(f, "txtKeitou").Enabled);
+			Field<Button>(f, "btNew").PerformClick();
+			Assert.Equal("", Field<usTextJpn>(f, "txtKeitou").Text);
+			Assert.Equal("", Field<usTextMMDD>(f, "txtHajime").Text);
+			Assert.Equal("", Field<usTextNumber>(f, "txtkancyo").Text);
+			Assert.True(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Assert.True(Field<usTextJpn>(f, "txtKeitou").Enabled);
 		}
 
 		[Fact]
 		public void HeadingDaysFollowTheTwoDates()
 		{
 			frmKoteido f = open();
-			usTextMMDD hajime = F<usTextMMDD>(f, "txtHajime"), soroi = F<usTextMMDD>(f, "txtSoroi");
+			usTextMMDD hajime = Field<usTextMMDD>(f, "txtHajime"), soroi = Field<usTextMMDD>(f, "txtSoroi");
 			hajime.txt.Focus();
 			hajime.txt.Text = "7/28";
 			soroi.txt.Focus();
 			soroi.txt.Text = "0803";
-			F<usTextMMDD>(f, "txtSyusui").txt.Focus();
-			Assert.Equal("穂揃日数 6日", F<Label>(f, "lblSoroisu").Text);
+			Field<usTextMMDD>(f, "txtSyusui").txt.Focus();
+			Assert.Equal("穂揃日数 6日", Field<Label>(f, "lblSoroisu").Text);
 		}
 
 		[Fact]
@@ -239,18 +239,18 @@ namespace winIneDB.Tests
 
 			onDialog<frmKoteidoTani>(d =>
 			{
-				Assert.Equal("草丈", F<usTextJpn>(d, "txtYobi1").Text);
-				F<usComboBox>(d, "cboKancyo").setCode(code);
-				F<usTextJpn>(d, "txtYobi1").Text = "";
-				F<usTextJpn>(d, "txtYobi2").Text = "葉色";
-				F<Button>(d, "btUpdate").PerformClick();
+				Assert.Equal("草丈", Field<usTextJpn>(d, "txtYobi1").Text);
+				Field<usComboBox>(d, "cboKancyo").setCode(code);
+				Field<usTextJpn>(d, "txtYobi1").Text = "";
+				Field<usTextJpn>(d, "txtYobi2").Text = "葉色";
+				Field<Button>(d, "btUpdate").PerformClick();
 			});
-			F<Button>(f, "btTani").PerformClick();
+			Field<Button>(f, "btTani").PerformClick();
 
-			Assert.Equal("寸" + code, F<Label>(f, "lblKancyo").Text);
-			Assert.False(F<usTextJpn>(f, "txtYobi1").Visible);
-			Assert.Equal("葉色", F<Label>(f, "lblYobi2").Text);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			Assert.Equal("寸" + code, Field<Label>(f, "lblKancyo").Text);
+			Assert.False(Field<usTextJpn>(f, "txtYobi1").Visible);
+			Assert.Equal("葉色", Field<Label>(f, "lblYobi2").Text);
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal("葉色", flx[0, 10]);
 			Assert.Equal("", Convert.ToString(flx[1, 10]));
 			Assert.Equal("備考A", flx[1, 11]);
@@ -263,13 +263,13 @@ namespace winIneDB.Tests
 			add(f, "A", "1", "80", "", "");
 			onDialog<frmTitle>(d =>
 			{
-				F<Button>(d, "btTsuika").PerformClick();
-				F<C1FlexGrid>(d, "flxIchiran").Select(2, 1);
-				F<Button>(d, "btChenge").PerformClick();
+				Field<Button>(d, "btTsuika").PerformClick();
+				Field<C1FlexGrid>(d, "flxIchiran").Select(2, 1);
+				Field<Button>(d, "btChenge").PerformClick();
 			});
-			F<Button>(f, "btChgHyo").PerformClick();
-			Assert.Equal(1, F<C1FlexGrid>(f, "flxIchiran").Rows.Count);
-			Assert.StartsWith("固定度", F<Label>(f, "lblSubTitle").Text);
+			Field<Button>(f, "btChgHyo").PerformClick();
+			Assert.Equal(1, Field<C1FlexGrid>(f, "flxIchiran").Rows.Count);
+			Assert.StartsWith("固定度", Field<Label>(f, "lblSubTitle").Text);
 
 			add(f, "B", "2", "70", "", "");
 			oraCn.Select("SELECT hyoGroup FROM koteido WHERE ineCode = '" + ineConfig.ineCode + "' AND hikakuCode = 'B" + u + "' AND del_flag = false");
@@ -286,27 +286,27 @@ namespace winIneDB.Tests
 			oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('C002', '" + code + "', '（注" + code + "）', 1)");
 			onDialog<frmCyusyaku>(d =>
 			{
-				ComboBox cbo = F<usComboBox>(d, "cboCode").cbo;
+				ComboBox cbo = Field<usComboBox>(d, "cboCode").cbo;
 				cbo.SelectedIndex = cbo.FindString(code + " ");
-				F<usTextNumber>(d, "txtNo").txt.Text = "1";
-				F<usTextMulti>(d, "txtBunsyo").txt.Text = "出穂は達観";
-				F<Button>(d, "btInsert").PerformClick();
+				Field<usTextNumber>(d, "txtNo").txt.Text = "1";
+				Field<usTextMulti>(d, "txtBunsyo").txt.Text = "出穂は達観";
+				Field<Button>(d, "btInsert").PerformClick();
 				d.btClose.PerformClick();
 			});
-			F<Button>(f, "btCyusyaku").PerformClick();
-			Assert.Equal("（注" + code + "）\n出穂は達観\n", F<Label>(f, "lblCyusyaku").Text);
+			Field<Button>(f, "btCyusyaku").PerformClick();
+			Assert.Equal("（注" + code + "）\n出穂は達観\n", Field<Label>(f, "lblCyusyaku").Text);
 		}
 
 		[Fact]
 		public void ExcelExportWritesTheTableAndImportReadsItBack()
 		{
 			frmKoteido f = open();
-			F<CheckBox>(f, "chkSenbatsu").Checked = true;
+			Field<CheckBox>(f, "chkSenbatsu").Checked = true;
 			add(f, "A", "1", "80", "110", "早い");
 			add(f, "B", "", "75.5", "", "");
 			string file = Path.Combine(Path.GetTempPath(), "koteido" + u + ".xlsx");
 			ExcelSankou.fileName = file;
-			F<Button>(f, "btExcelOut").PerformClick();
+			Field<Button>(f, "btExcelOut").PerformClick();
 
 			using (ExcelPackage p = new ExcelPackage(new FileInfo(file)))
 			{
@@ -331,7 +331,7 @@ namespace winIneDB.Tests
 				p.Save();
 			}
 			ExcelSankou.fileName = file;
-			F<Button>(f, "btExcelIn").PerformClick();
+			Field<Button>(f, "btExcelIn").PerformClick();
 			File.Delete(file);
 
 			Assert.Equal("A" + u + ",1,0801,88,1,110,早い;", rows());
@@ -339,10 +339,10 @@ namespace winIneDB.Tests
 			oraCn.DR.Read();
 			Assert.Equal("0806", oraCn.DR["syusuiki"].ToString());
 			oraCn.Close();
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(2, flx.Rows.Count);
 			Assert.Equal("88", flx[1, 7]);
-			Assert.Equal("固定度　表題" + u, F<Label>(f, "lblSubTitle").Text);
+			Assert.Equal("固定度　表題" + u, Field<Label>(f, "lblSubTitle").Text);
 		}
 
 		[Fact]
@@ -352,7 +352,7 @@ namespace winIneDB.Tests
 			add(f, "A", "1", "80", "", "");
 			string file = Path.Combine(Path.GetTempPath(), "koteido" + u + ".xlsx");
 			ExcelSankou.fileName = file;
-			F<Button>(f, "btExcelOut").PerformClick();
+			Field<Button>(f, "btExcelOut").PerformClick();
 			using (ExcelPackage p = new ExcelPackage(new FileInfo(file)))
 			{
 				p.Workbook.Worksheets["固定度01"].Cells[3, 9].Value = "高い";
@@ -360,7 +360,7 @@ namespace winIneDB.Tests
 			}
 			TestDb.Messages.Clear();
 			ExcelSankou.fileName = file;
-			F<Button>(f, "btExcelIn").PerformClick();
+			Field<Button>(f, "btExcelIn").PerformClick();
 			File.Delete(file);
 			Assert.Contains("3行目の稈長(cm)が数値ではありません。", string.Join("\n", TestDb.Messages));
 			Assert.Equal("A" + u + ",1,0801,80,0,,;", rows());
@@ -370,11 +370,11 @@ namespace winIneDB.Tests
 		public void EntryUsersOnlyRead()
 		{
 			frmKoteido f = open("2");
-			Assert.False(F<Button>(f, "btInsert").Enabled);
-			Assert.False(F<Button>(f, "btDelete").Enabled);
-			Assert.False(F<Button>(f, "btTani").Enabled);
-			Assert.False(F<Button>(f, "btCyusyaku").Enabled);
-			Assert.True(F<Button>(f, "btExcelOut").Enabled);
+			Assert.False(Field<Button>(f, "btInsert").Enabled);
+			Assert.False(Field<Button>(f, "btDelete").Enabled);
+			Assert.False(Field<Button>(f, "btTani").Enabled);
+			Assert.False(Field<Button>(f, "btCyusyaku").Enabled);
+			Assert.True(Field<Button>(f, "btExcelOut").Enabled);
 		}
 	}
 }

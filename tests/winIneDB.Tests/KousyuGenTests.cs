@@ -4,20 +4,19 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using winIneDB;
 using Xunit;
+using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
 	// Part 006: 現地調査 耕種概要 (frmKousyuGen) with its unit dialog, the 奨決 extraction, unit and trait dialogs.
 	public class KousyuGenTests
 	{
-		static T F<T>(object form, string name) { return TestDb.Field<T>(form, name); }
 
-		static void Click(object form, string name) { F<Button>(form, name).PerformClick(); }
 
 		// A user picks the item whose code is given (or clears the combo with "").
 		static void Pick(object form, string name, string code)
 		{
-			ComboBox cbo = F<usComboBox>(form, name).cbo;
+			ComboBox cbo = Field<usComboBox>(form, name).cbo;
 			cbo.SelectedIndex = code == "" ? -1 : cbo.FindString(code + " ");
 			if (code == "") cbo.Text = "";
 		}
@@ -90,10 +89,10 @@ namespace winIneDB.Tests
 			public void Add(frmKousyuGen f, string chimei, string nen, string tahata, string motoN)
 			{
 				Pick(f, "cboKenmei", ken);
-				F<usTextJpn>(f, "txtChimei").Text = chimei;
-				F<usTextYYYY>(f, "txtShiken").Text = nen;
+				Field<usTextJpn>(f, "txtChimei").Text = chimei;
+				Field<usTextYYYY>(f, "txtShiken").Text = nen;
 				Pick(f, "cboTahata", tahata);
-				F<usTextNumber>(f, "txtMotoN").Text = motoN;
+				Field<usTextNumber>(f, "txtMotoN").Text = motoN;
 				Click(f, "btInsert");
 			}
 
@@ -109,16 +108,16 @@ namespace winIneDB.Tests
 		{
 			Line l = new Line("予備A");
 			frmKousyuGen f = l.Open();
-			Assert.Equal("kg/a", F<Label>(f, "lblMotoN").Text);
-			Assert.True(F<Label>(f, "lblYobi1").Visible);
-			F<usTextMMDD>(f, "txtHasyubi").Text = "5/1";
-			F<usTextJpn>(f, "txtYobi1").Text = "値" + l.u;
-			F<usTextJpn>(f, "txtBikou").Text = "備考" + l.u;
+			Assert.Equal("kg/a", Field<Label>(f, "lblMotoN").Text);
+			Assert.True(Field<Label>(f, "lblYobi1").Visible);
+			Field<usTextMMDD>(f, "txtHasyubi").Text = "5/1";
+			Field<usTextJpn>(f, "txtYobi1").Text = "値" + l.u;
+			Field<usTextJpn>(f, "txtBikou").Text = "備考" + l.u;
 			l.Add(f, "町" + l.u, "2003", l.tahata, "5.5");
 
 			Assert.Equal("2003/町" + l.u + "/" + l.tahata + "/5.5", l.Live(""));
 			Assert.Equal("0501|値" + l.u + "|備考" + l.u + "|0|1", Scalar(l.oraCn, "SELECT hasyubi || '|' || yobi01 || '|' || bikou || '|' || sakukiCode || '|' || updater FROM genchiKousyu WHERE ineCode = '" + l.cfg.ineCode + "'"));
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(2, flx.Rows.Count);
 			Assert.Equal("県" + l.u, flx[1, 2]);
 			Assert.Equal(l.tahata + " : 水田" + l.u, flx[1, 5]);
@@ -130,7 +129,7 @@ namespace winIneDB.Tests
 			Assert.Equal("値" + l.u, flx[1, 25]);
 			Assert.Equal("備考", flx[0, 26]);
 			Assert.Equal("備考" + l.u, flx[1, 26]);
-			Assert.Equal("2004", F<usTextYYYY>(f, "txtShiken").Text);
+			Assert.Equal("2004", Field<usTextYYYY>(f, "txtShiken").Text);
 			f.Close();
 		}
 
@@ -139,12 +138,12 @@ namespace winIneDB.Tests
 		{
 			Line l = new Line();
 			frmKousyuGen f = l.Open();
-			F<CheckBox>(f, "chkHeikin").Checked = true;
-			Assert.False(F<usTextYYYY>(f, "txtShiken").Enabled);
+			Field<CheckBox>(f, "chkHeikin").Checked = true;
+			Assert.False(Field<usTextYYYY>(f, "txtShiken").Enabled);
 			l.Add(f, "町" + l.u, "", "", "1");
 			l.Add(f, "町" + l.u, "", "", "2");
 			Assert.Equal("A001/町" + l.u + "/0/1,A002/町" + l.u + "/0/2", l.Live(""));
-			Assert.Equal("平均2", F<C1FlexGrid>(f, "flxIchiran")[2, 4]);
+			Assert.Equal("平均2", Field<C1FlexGrid>(f, "flxIchiran")[2, 4]);
 			f.Close();
 		}
 
@@ -159,7 +158,7 @@ namespace winIneDB.Tests
 			Pick(f, "cboKenmei", l.ken);
 			Click(f, "btInsert");
 			Assert.Contains("市区町村を入力してください。", Messages());
-			F<usTextJpn>(f, "txtChimei").Text = "町" + l.u;
+			Field<usTextJpn>(f, "txtChimei").Text = "町" + l.u;
 			Click(f, "btInsert");
 			Assert.Contains("試験年次を入力してください。", Messages());
 			Assert.Equal("", l.Live(""));
@@ -172,14 +171,14 @@ namespace winIneDB.Tests
 			Line l = new Line();
 			frmKousyuGen f = l.Open();
 			l.Add(f, "町" + l.u, "2003", "", "1");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(1, 0);
 			Raise(flx, "OnDoubleClick", EventArgs.Empty);
-			Assert.Equal("2003", F<usTextYYYY>(f, "txtShiken").Text);
-			Assert.False(F<usTextJpn>(f, "txtChimei").Enabled);
+			Assert.Equal("2003", Field<usTextYYYY>(f, "txtShiken").Text);
+			Assert.False(Field<usTextJpn>(f, "txtChimei").Enabled);
 
 			TestDb.Messages.Clear();
-			F<usTextNumber>(f, "txtMotoN").Text = "7";
+			Field<usTextNumber>(f, "txtMotoN").Text = "7";
 			Click(f, "btInsert");
 			Assert.DoesNotContain("重複", Messages());
 			Assert.Equal("2003/町" + l.u + "/0/7", l.Live(""));
@@ -193,16 +192,16 @@ namespace winIneDB.Tests
 			Line l = new Line();
 			frmKousyuGen f = l.Open();
 			l.Add(f, "町" + l.u, "2003", l.tahata, "1");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(1, 0);
 			Raise(flx, "OnKeyDown", new KeyEventArgs(Keys.Return));
-			Assert.Equal(l.tahata, F<usComboBox>(f, "cboTahata").getCode());
-			Assert.Equal("1", F<usTextNumber>(f, "txtMotoN").Text);
+			Assert.Equal(l.tahata, Field<usComboBox>(f, "cboTahata").getCode());
+			Assert.Equal("1", Field<usTextNumber>(f, "txtMotoN").Text);
 
 			Click(f, "btNew");
-			Assert.Equal("", F<usTextJpn>(f, "txtChimei").Text);
-			Assert.Equal("", F<usComboBox>(f, "cboTahata").getCode());
-			Assert.True(F<usTextJpn>(f, "txtChimei").Enabled);
+			Assert.Equal("", Field<usTextJpn>(f, "txtChimei").Text);
+			Assert.Equal("", Field<usComboBox>(f, "cboTahata").getCode());
+			Assert.True(Field<usTextJpn>(f, "txtChimei").Enabled);
 			f.Close();
 		}
 
@@ -213,7 +212,7 @@ namespace winIneDB.Tests
 			frmKousyuGen f = l.Open();
 			l.Add(f, "町" + l.u, "2003", l.tahata, "1");
 			l.Add(f, "町" + l.u, "2004", "", "2");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(1, 0);
 			Raise(flx, "OnDoubleClick", EventArgs.Empty);
 			flx.Select(2, 0);
@@ -230,12 +229,12 @@ namespace winIneDB.Tests
 			Line l = new Line();
 			frmKousyuGen f = l.Open();
 			l.Add(f, "町" + l.u, "2003", l.tahata, "1");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
-			F<CheckBox>(f, "chkKakusu").Checked = true;
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
+			Field<CheckBox>(f, "chkKakusu").Checked = true;
 			Assert.False(flx.Cols[5].Visible);
 			Assert.True(flx.Cols[12].Visible);
 			Assert.False(flx.Cols[13].Visible);
-			F<CheckBox>(f, "chkKakusu").Checked = false;
+			Field<CheckBox>(f, "chkKakusu").Checked = false;
 			Assert.True(flx.Cols[13].Visible);
 			f.Close();
 		}
@@ -248,12 +247,12 @@ namespace winIneDB.Tests
 			l.oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('C002', '" + code + "', '注" + l.u + "', 1)");
 			l.oraCn.Execute("INSERT INTO bunsyo (ineCode, hyoCode, hyoGroup, bunsyoCode, bunsyoNo, bunsyo) VALUES ('" + l.cfg.ineCode + "', '0038', '01', '" + code + "', 1, '最初')");
 			frmKousyuGen f = l.Open();
-			Assert.Equal("注" + l.u + "\n最初\n", F<Label>(f, "lblCyusyaku").Text);
+			Assert.Equal("注" + l.u + "\n最初\n", Field<Label>(f, "lblCyusyaku").Text);
 
 			l.oraCn.Execute("INSERT INTO bunsyo (ineCode, hyoCode, hyoGroup, bunsyoCode, bunsyoNo, bunsyo) VALUES ('" + l.cfg.ineCode + "', '0038', '01', '" + code + "', 2, '追加')");
 			WhenOpen<frmCyusyaku>(d => d.Close());
 			Click(f, "btCyusyaku");
-			Assert.Equal("注" + l.u + "\n最初\n注" + l.u + "\n追加\n", F<Label>(f, "lblCyusyaku").Text);
+			Assert.Equal("注" + l.u + "\n最初\n注" + l.u + "\n追加\n", Field<Label>(f, "lblCyusyaku").Text);
 			f.Close();
 		}
 
@@ -266,17 +265,17 @@ namespace winIneDB.Tests
 			l.oraCn.Execute("INSERT INTO title (ineCode, hyoCode, hyoGroup, title) VALUES ('" + l.cfg.ineCode + "', '0038', '02', '表二" + l.u + "')");
 			frmKousyuGen f = l.Open();
 			l.Add(f, "町" + l.u, "2003", "", "1");
-			Assert.Contains("表一" + l.u, F<Label>(f, "lblSubTitle").Text);
+			Assert.Contains("表一" + l.u, Field<Label>(f, "lblSubTitle").Text);
 
 			WhenOpen<frmTitle>(d =>
 			{
-				C1FlexGrid g = F<C1FlexGrid>(d, "flxIchiran");
+				C1FlexGrid g = Field<C1FlexGrid>(d, "flxIchiran");
 				for (int r = 1; r < g.Rows.Count; r++) if ("02".Equals(g[r, 0])) g.Select(r, 0);
 				Click(d, "btChenge");
 			});
 			Click(f, "btChgHyo");
-			Assert.Contains("表二" + l.u, F<Label>(f, "lblSubTitle").Text);
-			Assert.Equal(1, F<C1FlexGrid>(f, "flxIchiran").Rows.Count);
+			Assert.Contains("表二" + l.u, Field<Label>(f, "lblSubTitle").Text);
+			Assert.Equal(1, Field<C1FlexGrid>(f, "flxIchiran").Rows.Count);
 			l.Add(f, "村" + l.u, "2005", "", "3");
 			Assert.Equal("2005/村" + l.u + "/0/3", l.Live(" AND hyoGroup = '02'"));
 			f.Close();
@@ -301,17 +300,17 @@ namespace winIneDB.Tests
 		{
 			Line l = new Line();
 			frmKousyuGen f = l.Open();
-			F<usTextJpn>(f, "txtBikou").Text = "備考" + l.u;
+			Field<usTextJpn>(f, "txtBikou").Text = "備考" + l.u;
 			l.Add(f, "町" + l.u, "2003", "", "1");
 			WhenOpen<frmKousyuGenTani>(d =>
 			{
 				Pick(d, "cboMotoN", "02");
-				F<usTextJpn>(d, "txtYobi2").Text = "予備B";
+				Field<usTextJpn>(d, "txtYobi2").Text = "予備B";
 				Click(d, "btUpdate");
 			});
 			Click(f, "btTani");
-			Assert.Equal("g", F<Label>(f, "lblMotoN").Text);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			Assert.Equal("g", Field<Label>(f, "lblMotoN").Text);
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal("予備B", flx[0, 25]);
 			Assert.Equal("備考" + l.u, flx[1, 26]);
 			Assert.Equal("02/予備B", Scalar(l.oraCn, "SELECT motogoeN || '/' || yobimei02 FROM genchiKousyuTani WHERE ineCode = '" + l.cfg.ineCode + "' AND del_flag = false"));
@@ -326,7 +325,7 @@ namespace winIneDB.Tests
 			cfg.ineCode = "G" + TestDb.Unique();
 			frmKousyuGenTani d = new frmKousyuGenTani(oraCn, cfg, "03");
 			d.Show();
-			Assert.Equal("01", F<usComboBox>(d, "cboGyo").getCode());
+			Assert.Equal("01", Field<usComboBox>(d, "cboGyo").getCode());
 			Pick(d, "cboGyo", "");
 			TestDb.Messages.Clear();
 			Click(d, "btUpdate");
@@ -334,7 +333,7 @@ namespace winIneDB.Tests
 			Assert.Null(Scalar(oraCn, "SELECT ineCode FROM genchiKousyuTani WHERE ineCode = '" + cfg.ineCode + "'"));
 
 			Click(d, "btReSet");
-			Assert.Equal("01", F<usComboBox>(d, "cboGyo").getCode());
+			Assert.Equal("01", Field<usComboBox>(d, "cboGyo").getCode());
 			Click(d, "btUpdate");
 			Assert.True(d.IsDisposed || !d.Visible);
 			Assert.Equal("01", Scalar(oraCn, "SELECT gyoukan FROM genchiKousyuTani WHERE ineCode = '" + cfg.ineCode + "' AND hyoGroup = '03'"));
@@ -348,17 +347,17 @@ namespace winIneDB.Tests
 			cfg.ineCode = "S" + TestDb.Unique();
 			frmSyouketsuTani d = new frmSyouketsuTani(oraCn, cfg, "01");
 			d.Show();
-			Assert.Equal("02", F<usComboBox>(d, "cboSenryujyu").getCode());
+			Assert.Equal("02", Field<usComboBox>(d, "cboSenryujyu").getCode());
 			Pick(d, "cboKancyo", "02");
-			F<usTextJpn>(d, "txtYobi1").Text = "食味";
+			Field<usTextJpn>(d, "txtYobi1").Text = "食味";
 			Pick(d, "cboTani1", "01");
 			Click(d, "btUpdate");
 			Assert.Equal("02/食味/01/F026", Scalar(oraCn, "SELECT kancyou || '/' || yobimei01 || '/' || yobi01 || '/' || karabae FROM syouketsuTani WHERE ineCode = '" + cfg.ineCode + "' AND del_flag = false"));
 
 			d = new frmSyouketsuTani(oraCn, cfg, "01");
 			d.Show();
-			Assert.Equal("02", F<usComboBox>(d, "cboKancyo").getCode());
-			Assert.Equal("食味", F<usTextJpn>(d, "txtYobi1").Text);
+			Assert.Equal("02", Field<usComboBox>(d, "cboKancyo").getCode());
+			Assert.Equal("食味", Field<usTextJpn>(d, "txtYobi1").Text);
 			d.Close();
 		}
 
@@ -375,7 +374,7 @@ namespace winIneDB.Tests
 			Click(d, "btUpdate");
 			Assert.Contains("カラバエ程度が設定されていません。", Messages());
 			Click(d, "btReSet");
-			Assert.Equal("F026", F<usComboBox>(d, "cboKarabae").getCode());
+			Assert.Equal("F026", Field<usComboBox>(d, "cboKarabae").getCode());
 			d.Close();
 		}
 
@@ -408,7 +407,7 @@ namespace winIneDB.Tests
 			oraCn.Execute("INSERT INTO syouketsu (ineCode, hyoGroup, nen, cyousachi) VALUES ('" + cfg.ineCode + "', '02', '1999', 'old')");
 			frmSyouketsuLoad d = new frmSyouketsuLoad(oraCn, cfg, "02", "0035");
 			d.Show();
-			F<CheckBox>(d, "chkAllDetete").Checked = true;
+			Field<CheckBox>(d, "chkAllDetete").Checked = true;
 			TestDb.Messages.Clear();
 			Click(d, "btUpdate");
 			Assert.Contains("2件のデータを移行しました。", Messages());
@@ -424,10 +423,10 @@ namespace winIneDB.Tests
 			ineConfigData cfg = FieldData(out oraCn, out site);
 			frmSyouketsuLoad d = new frmSyouketsuLoad(oraCn, cfg, "01", "0035");
 			d.Show();
-			F<usTextYYYY>(d, "txtNenST").Text = "2003";
-			F<usTextYYYY>(d, "txtNenEn").Text = "2004";
-			F<RadioButton>(d, "rbSeiiku").Checked = true;
-			F<CheckBox>(d, "chkAVG").Checked = true;
+			Field<usTextYYYY>(d, "txtNenST").Text = "2003";
+			Field<usTextYYYY>(d, "txtNenEn").Text = "2004";
+			Field<RadioButton>(d, "rbSeiiku").Checked = true;
+			Field<CheckBox>(d, "chkAVG").Checked = true;
 			TestDb.Messages.Clear();
 			Click(d, "btUpdate");
 			Assert.Contains("3件のデータを移行しました。", Messages());
@@ -447,7 +446,7 @@ namespace winIneDB.Tests
 
 			frmSyouketsuLoad d = new frmSyouketsuLoad(l.oraCn, l.cfg, "01", "0036");
 			d.Show();
-			Assert.False(F<RadioButton>(d, "rbSeiiku").Visible);
+			Assert.False(Field<RadioButton>(d, "rbSeiiku").Visible);
 			Pick(d, "cboTahata", l.tahata);
 			TestDb.Messages.Clear();
 			Click(d, "btUpdate");
@@ -463,7 +462,7 @@ namespace winIneDB.Tests
 			string[,] list = { { "01", "02", "03" }, { "早晩性", "稈長", "草型" } };
 			frmKeishitsu d = new frmKeishitsu(oraCn, cfg, list, new string[] { "02" });
 			d.Show();
-			ListBox lib = F<ListBox>(d, "libKeishitsu");
+			ListBox lib = Field<ListBox>(d, "libKeishitsu");
 			Assert.Equal(1, lib.SelectedIndices.Count);
 			Assert.Equal(1, lib.SelectedIndices[0]);
 			lib.SetSelected(2, true);

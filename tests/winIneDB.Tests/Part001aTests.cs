@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using winIneDB;
 using Xunit;
+using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
@@ -16,10 +17,6 @@ namespace winIneDB.Tests
 			return TestDb.Field<T>(f, name);
 		}
 
-		static void Click(object f, string button)
-		{
-			Ctl<Button>(f, button).PerformClick();
-		}
 
 		// A protected event method (OnDoubleClick, OnValidating, …) as Windows Forms raises it for the user.
 		static void Raise(Control c, string method, EventArgs e)
@@ -59,25 +56,6 @@ namespace winIneDB.Tests
 						act((T)f);
 						return;
 					}
-				}
-			};
-			timer.Start();
-		}
-
-		// The open/save file dialog (Mono's FileDialog form): the user types the full path and presses Open/Save.
-		static void WhenFileDialog(string path)
-		{
-			Timer timer = new Timer { Interval = 100 };
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms)
-				{
-					if (f.GetType().Name != "DialogForm" || !f.Visible) continue;
-					timer.Stop();
-					object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
-					((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
-					return;
 				}
 			};
 			timer.Start();

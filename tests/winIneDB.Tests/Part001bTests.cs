@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using winIneDB;
 using Xunit;
+using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
@@ -13,10 +14,6 @@ namespace winIneDB.Tests
 	// Norin registration, display order and pictures.
 	public class Part001bTests
 	{
-		static T F<T>(object form, string name)
-		{
-			return TestDb.Field<T>(form, name);
-		}
 
 		// Controls the dialogs build by name (the traits of frmTokuseiInput, the units of frmTokuseiTani).
 		static T Ctl<T>(Form f, string name) where T : Control
@@ -32,10 +29,6 @@ namespace winIneDB.Tests
 			Assert.True(cbo.cbo.SelectedIndex >= 0, code + " is not in the list");
 		}
 
-		static void Click(object form, string button)
-		{
-			F<Button>(form, button).PerformClick();
-		}
 
 		// A form opens a dialog with ShowDialog: once it shows, act in it as the user would (the act ends by
 		// closing it, else it is closed), then the caller goes on.
@@ -118,10 +111,10 @@ namespace winIneDB.Tests
 			// The line's blank categories fall back to the standard row without an error.
 			frmTokusei f = new frmTokusei(oraCn, ineConfig);
 			f.Show();
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(1, flx.Cols.Count);
 			Assert.Equal("病害", flx[41, 0]);
-			Assert.Equal("系" + u, F<Label>(f, "lblKeito").Text);
+			Assert.Equal("系" + u, Field<Label>(f, "lblKeito").Text);
 
 			Modal<frmTokuseiInput>(() => Click(f, "btInsert"), d =>
 			{
@@ -141,7 +134,7 @@ namespace winIneDB.Tests
 				// The genes of the variety, in the program's gene dialog.
 				Modal<frmImochi>(() => Ctl<Button>(d, "btImochi").PerformClick(), im =>
 				{
-					ListBox lib = F<ListBox>(im, "libImochi");
+					ListBox lib = Field<ListBox>(im, "libImochi");
 					for (int i = 0; i < lib.Items.Count; i++)
 						if (lib.Items[i].ToString().StartsWith("G" + u)) lib.SetSelected(i, true);
 					Click(im, "btInsert");
@@ -260,7 +253,7 @@ namespace winIneDB.Tests
 				Click(t, "btUpdate");
 			});
 			Assert.True(f.Visible);
-			Assert.Equal("倒伏", F<C1FlexGrid>(f, "flxIchiran")[41, 0]);
+			Assert.Equal("倒伏", Field<C1FlexGrid>(f, "flxIchiran")[41, 0]);
 			Assert.Equal("K" + u, Scalar(oraCn, "SELECT soubansei FROM tokuseiTani WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
 
 			// 単位登録 changes them; the dialog shows what is set.
@@ -271,7 +264,7 @@ namespace winIneDB.Tests
 				Ctl<usTextJpn>(t, "txtYobimei03").txt.Text = "芒";
 				Click(t, "btUpdate");
 			});
-			Assert.Equal("芒", F<C1FlexGrid>(f, "flxIchiran")[41, 0]);
+			Assert.Equal("芒", Field<C1FlexGrid>(f, "flxIchiran")[41, 0]);
 			Assert.Equal("1", Scalar(oraCn, "SELECT count(*) FROM tokuseiTani WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
 			f.Close();
 		}
@@ -289,35 +282,35 @@ namespace winIneDB.Tests
 			Modal<frmTokuseiCyosyo>(() => Click(f, "btCyousyo"), d =>
 			{
 				Assert.Equal("長所登録", d.Text);
-				Assert.Equal("1", F<usTextNumber>(d, "txtNo").Text);
-				F<usTextJpn>(d, "txtJyohou").txt.Text = "多収";
+				Assert.Equal("1", Field<usTextNumber>(d, "txtNo").Text);
+				Field<usTextJpn>(d, "txtJyohou").txt.Text = "多収";
 				Click(d, "btInsert");
-				F<usTextJpn>(d, "txtJyohou").txt.Text = "良食味";
+				Field<usTextJpn>(d, "txtJyohou").txt.Text = "良食味";
 				Click(d, "btInsert");
 				// The same number is refused; an edited line keeps its place.
-				F<usTextNumber>(d, "txtNo").txt.Text = "1";
-				F<usTextJpn>(d, "txtJyohou").txt.Text = "重複";
+				Field<usTextNumber>(d, "txtNo").txt.Text = "1";
+				Field<usTextJpn>(d, "txtJyohou").txt.Text = "重複";
 				Click(d, "btInsert");
 				Assert.Contains("同じ順番のデータがあります。", TestDb.Messages[TestDb.Messages.Count - 1]);
-				F<ListBox>(d, "lstJyohou").SelectedIndex = 0;
-				F<usTextJpn>(d, "txtJyohou").txt.Text = "極多収";
+				Field<ListBox>(d, "lstJyohou").SelectedIndex = 0;
+				Field<usTextJpn>(d, "txtJyohou").txt.Text = "極多収";
 				Click(d, "btInsert");
 				d.Close();
 			});
 			Modal<frmTokuseiCyosyo>(() => Click(f, "btTansyo"), d =>
 			{
 				Assert.Equal("短所登録", d.Text);
-				F<usTextJpn>(d, "txtJyohou").txt.Text = "倒れやすい";
+				Field<usTextJpn>(d, "txtJyohou").txt.Text = "倒れやすい";
 				Click(d, "btInsert");
-				F<usTextJpn>(d, "txtJyohou").txt.Text = "消す";
+				Field<usTextJpn>(d, "txtJyohou").txt.Text = "消す";
 				Click(d, "btInsert");
-				F<ListBox>(d, "lstJyohou").SelectedIndex = 1;
+				Field<ListBox>(d, "lstJyohou").SelectedIndex = 1;
 				Click(d, "btDelete");
-				Assert.Equal(1, F<ListBox>(d, "lstJyohou").Items.Count);
+				Assert.Equal(1, Field<ListBox>(d, "lstJyohou").Items.Count);
 				d.Close();
 			});
 
-			C1FlexGrid cyousyo = F<C1FlexGrid>(f, "flxcyousyo"), tansyo = F<C1FlexGrid>(f, "flxTansyo");
+			C1FlexGrid cyousyo = Field<C1FlexGrid>(f, "flxcyousyo"), tansyo = Field<C1FlexGrid>(f, "flxTansyo");
 			Assert.Equal(3, cyousyo.Rows.Count);
 			Assert.Equal("極多収", cyousyo[1, 1]);
 			Assert.Equal("良食味", cyousyo[2, 1]);
@@ -339,29 +332,29 @@ namespace winIneDB.Tests
 
 			Modal<frmSaiyoken>(() => Click(f, "btSaiyou"), d =>
 			{
-				Pick(F<usComboBox>(d, "cboSaiyo"), "P" + u);
-				F<usTextNumber>(d, "txtMenseki").txt.Text = "120";
-				Assert.Equal("ha", F<usComboBox>(d, "cboMenseki").getMeisyo());
+				Pick(Field<usComboBox>(d, "cboSaiyo"), "P" + u);
+				Field<usTextNumber>(d, "txtMenseki").txt.Text = "120";
+				Assert.Equal("ha", Field<usComboBox>(d, "cboMenseki").getMeisyo());
 				Click(d, "btInsert");
-				Assert.Equal(2, F<C1FlexGrid>(d, "flxIchiran").Rows.Count);
+				Assert.Equal(2, Field<C1FlexGrid>(d, "flxIchiran").Rows.Count);
 				// Edit the area of the row.
-				Pick(F<usComboBox>(d, "cboSaiyo"), "P" + u);
-				F<usTextNumber>(d, "txtMenseki").txt.Text = "150";
+				Pick(Field<usComboBox>(d, "cboSaiyo"), "P" + u);
+				Field<usTextNumber>(d, "txtMenseki").txt.Text = "150";
 				Click(d, "btUpdate");
-				F<usTextJpn>(d, "txtBikou").txt.Text = "見込み";
+				Field<usTextJpn>(d, "txtBikou").txt.Text = "見込み";
 				Click(d, "btBikou");
 				d.Close();
 			});
-			Assert.Equal("県" + u + "  150ha(見込み)", F<Label>(f, "lblSaiyoKen").Text);
+			Assert.Equal("県" + u + "  150ha(見込み)", Field<Label>(f, "lblSaiyoKen").Text);
 
 			Modal<frmSaiyoken>(() => Click(f, "btSaiyou"), d =>
 			{
-				Pick(F<usComboBox>(d, "cboSaiyo"), "P" + u);
+				Pick(Field<usComboBox>(d, "cboSaiyo"), "P" + u);
 				Click(d, "btDelete");
-				Assert.Equal(1, F<C1FlexGrid>(d, "flxIchiran").Rows.Count);
+				Assert.Equal(1, Field<C1FlexGrid>(d, "flxIchiran").Rows.Count);
 				d.Close();
 			});
-			Assert.Equal("(見込み)", F<Label>(f, "lblSaiyoKen").Text);
+			Assert.Equal("(見込み)", Field<Label>(f, "lblSaiyoKen").Text);
 			f.Close();
 		}
 
@@ -373,21 +366,21 @@ namespace winIneDB.Tests
 			NewLine(oraCn, ineConfig);
 			frmSedai f = new frmSedai(oraCn, ineConfig);
 			f.Show();
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 
 			Click(f, "btInsert");
 			Assert.Contains("年次を入力してください。", TestDb.Messages[TestDb.Messages.Count - 1]);
 
-			Assert.Equal("1", F<usTextNumber>(f, "txtSedaiNo").Text);
-			F<usTextYYYY>(f, "txtShiken").Text = "2019";
-			F<usTextJpn>(f, "txtSedai").txt.Text = "交配";
-			F<usTextJpn>(f, "txtKotaisu").txt.Text = "20";
+			Assert.Equal("1", Field<usTextNumber>(f, "txtSedaiNo").Text);
+			Field<usTextYYYY>(f, "txtShiken").Text = "2019";
+			Field<usTextJpn>(f, "txtSedai").txt.Text = "交配";
+			Field<usTextJpn>(f, "txtKotaisu").txt.Text = "20";
 			Click(f, "btInsert");
 			// The next generation is proposed.
-			Assert.Equal("2", F<usTextNumber>(f, "txtSedaiNo").Text);
-			Assert.Equal("2020", F<usTextYYYY>(f, "txtShiken").Text);
-			Assert.Equal("F1", F<usTextJpn>(f, "txtSedai").Text);
-			F<usTextJpn>(f, "txtKeitousu").txt.Text = "5";
+			Assert.Equal("2", Field<usTextNumber>(f, "txtSedaiNo").Text);
+			Assert.Equal("2020", Field<usTextYYYY>(f, "txtShiken").Text);
+			Assert.Equal("F1", Field<usTextJpn>(f, "txtSedai").Text);
+			Field<usTextJpn>(f, "txtKeitousu").txt.Text = "5";
 			Click(f, "btInsert");
 			Assert.Equal(4, flx.Cols.Count);
 			Assert.Equal("交配", flx[1, 2]);
@@ -397,12 +390,12 @@ namespace winIneDB.Tests
 			// Edit the first generation from the grid; afterwards the next free number is proposed.
 			flx.Select(5, 2);
 			TestDb.Raise(flx, "OnDoubleClick", EventArgs.Empty);
-			Assert.Equal("1", F<usTextNumber>(f, "txtSedaiNo").Text);
-			Assert.False(F<RadioButton>(f, "rbSaisyoku").Enabled);
-			F<usTextJpn>(f, "txtKotaisu").txt.Text = "30";
+			Assert.Equal("1", Field<usTextNumber>(f, "txtSedaiNo").Text);
+			Assert.False(Field<RadioButton>(f, "rbSaisyoku").Enabled);
+			Field<usTextJpn>(f, "txtKotaisu").txt.Text = "30";
 			Click(f, "btInsert");
 			Assert.Equal("30", flx[5, 2]);
-			Assert.Equal("3", F<usTextNumber>(f, "txtSedaiNo").Text);
+			Assert.Equal("3", Field<usTextNumber>(f, "txtSedaiNo").Text);
 
 			// Delete the second generation.
 			flx.Select(4, 3);
@@ -421,9 +414,9 @@ namespace winIneDB.Tests
 			NewLine(oraCn, ineConfig, "2", "8");
 			frmNourin f = new frmNourin(oraCn, ineConfig);
 			f.Show();
-			usTextBox txtNourin = F<usTextBox>(f, "txtNourin");
+			usTextBox txtNourin = Field<usTextBox>(f, "txtNourin");
 			Assert.Equal("水稲農林糯???号", txtNourin.Text);
-			Assert.Equal("SUI", F<Label>(f, "lblNouCode").Text);
+			Assert.Equal("SUI", Field<Label>(f, "lblNouCode").Text);
 
 			// The placeholder must be replaced by the number.
 			Click(f, "btInsert");
@@ -432,8 +425,8 @@ namespace winIneDB.Tests
 			string no = TestDb.Unique(4);
 			txtNourin.txt.Text = "水稲農林糯" + no + "号";
 			TestDb.Raise(txtNourin, "OnValidated", EventArgs.Empty);
-			Assert.Equal(no + "0", F<usTextBox>(f, "txtNouCode").Text);
-			F<usTextYYYY>(f, "txtNourinNen").Text = "2021";
+			Assert.Equal(no + "0", Field<usTextBox>(f, "txtNouCode").Text);
+			Field<usTextYYYY>(f, "txtNourinNen").Text = "2021";
 			Click(f, "btInsert");
 			Assert.Equal("水稲農林糯" + isCheck.changeNumber(no) + "号",
 				Scalar(oraCn, "SELECT nourinMei FROM nourin WHERE ineCode = '" + ineConfig.ineCode + "' AND nourinCode = 'SUI" + no + "0' AND del_flag = false"));
@@ -443,8 +436,8 @@ namespace winIneDB.Tests
 			NewLine(oraCn, ineConfig, "2", "1");
 			frmNourin g = new frmNourin(oraCn, ineConfig);
 			g.Show();
-			F<usTextBox>(g, "txtNourin").txt.Text = "水稲農林" + no + "号";
-			TestDb.Raise(F<usTextBox>(g, "txtNourin"), "OnValidated", EventArgs.Empty);
+			Field<usTextBox>(g, "txtNourin").txt.Text = "水稲農林" + no + "号";
+			TestDb.Raise(Field<usTextBox>(g, "txtNourin"), "OnValidated", EventArgs.Empty);
 			Click(g, "btInsert");
 			Assert.Contains("既に登録されている農林コードです", TestDb.Messages[TestDb.Messages.Count - 1]);
 			g.Close();
@@ -469,8 +462,8 @@ namespace winIneDB.Tests
 			string v1 = NewVariety(oraCn, u, "1"), v2 = NewVariety(oraCn, u, "2");
 			frmNarabikae f = new frmNarabikae(oraCn, ineConfig);
 			f.Show();
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
-			usCboHinsyu cbo = F<usCboHinsyu>(f, "cboHinsyu");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
+			usCboHinsyu cbo = Field<usCboHinsyu>(f, "cboHinsyu");
 			// The line itself comes first.
 			Assert.Equal(2, flx.Rows.Count);
 			Assert.Equal(ineConfig.ineCode, flx[1, 0]);
@@ -499,7 +492,7 @@ namespace winIneDB.Tests
 			Modal<frmTitle>(() => Click(f, "btChgHyo"), t =>
 			{
 				Click(t, "btTsuika");
-				F<C1FlexGrid>(t, "flxIchiran").Select(2, 1);
+				Field<C1FlexGrid>(t, "flxIchiran").Select(2, 1);
 				Click(t, "btChenge");
 			});
 			Assert.Equal(2, flx.Rows.Count);
@@ -528,7 +521,7 @@ namespace winIneDB.Tests
 		static void Drop(frmPicture d, string path)
 		{
 			DataObject data = new DataObject(DataFormats.FileDrop, new string[] { path });
-			TestDb.Raise(F<Panel>(d, "panelPicture"), "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
+			TestDb.Raise(Field<Panel>(d, "panelPicture"), "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
 		}
 
 		[Fact]
@@ -540,15 +533,15 @@ namespace winIneDB.Tests
 			string folder = PgConnect.getPicturePath() + ineConfig.ineCode.ToUpper() + "/";
 			frmPictureList f = new frmPictureList(oraCn, ineConfig);
 			f.Show();
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 
 			Modal<frmPicture>(() => Click(f, "btInsert"), d =>
 			{
 				Drop(d, PictureFile());
-				Assert.Equal("( 40 X 20 )", F<Label>(d, "lblWidth").Text);
+				Assert.Equal("( 40 X 20 )", Field<Label>(d, "lblWidth").Text);
 				Click(d, "btKaiten");
-				Assert.Equal("( 20 X 40 )", F<Label>(d, "lblWidth").Text);
-				F<usTextJpn>(d, "txtTitle").txt.Text = "穂の写真";
+				Assert.Equal("( 20 X 40 )", Field<Label>(d, "lblWidth").Text);
+				Field<usTextJpn>(d, "txtTitle").txt.Text = "穂の写真";
 				Click(d, "btInsert");
 			});
 			string name = ineConfig.ineCode.ToLower() + "_001.png";
@@ -569,10 +562,10 @@ namespace winIneDB.Tests
 			flx.Select(1, 1);
 			Modal<frmPicture>(() => TestDb.Raise(flx, "OnDoubleClick", EventArgs.Empty), d =>
 			{
-				Assert.Equal("穂の写真", F<usTextJpn>(d, "txtTitle").Text);
-				Assert.Equal("( 20 X 40 )", F<Label>(d, "lblWidth").Text);
+				Assert.Equal("穂の写真", Field<usTextJpn>(d, "txtTitle").Text);
+				Assert.Equal("( 20 X 40 )", Field<Label>(d, "lblWidth").Text);
 				Click(d, "btKaiten");
-				F<RadioButton>(d, "rbJpeg").Checked = true;
+				Field<RadioButton>(d, "rbJpeg").Checked = true;
 				Click(d, "btInsert");
 			});
 			string jpg = ineConfig.ineCode.ToLower() + "_001.jpg";
@@ -600,7 +593,7 @@ namespace winIneDB.Tests
 			frmPicture d = new frmPicture(oraCn, ineConfig);
 			d.Show();
 			Drop(d, path);
-			F<usTextJpn>(d, "txtTitle").txt.Text = "消えた写真";
+			Field<usTextJpn>(d, "txtTitle").txt.Text = "消えた写真";
 			File.Delete(path);
 			Click(d, "btInsert");
 			Assert.Contains("画像ファイル取得時にエラーが発生しました。", TestDb.Messages[TestDb.Messages.Count - 1]);

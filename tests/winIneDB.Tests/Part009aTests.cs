@@ -8,6 +8,7 @@ using C1.Win.C1FlexGrid;
 using OfficeOpenXml;
 using winIneDB;
 using Xunit;
+using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
@@ -15,8 +16,6 @@ namespace winIneDB.Tests
 	// (frmTeikouIdenshi, frmKinkabu), the cold tolerance units (frmTaireiTani) and their Excel files.
 	public class Part009aTests
 	{
-		static T F<T>(object form, string name) { return TestDb.Field<T>(form, name); }
-		static void Click(object form, string name) { F<Button>(form, name).PerformClick(); }
 		static string Msgs { get { return string.Join("\n", TestDb.Messages); } }
 
 		// Acts on the dialog of type T as soon as a form shows it with ShowDialog.
@@ -112,12 +111,12 @@ namespace winIneDB.Tests
 
 		static void Enter(frmShirahagare f, string nen, string h, string kin, string teido, string hantei)
 		{
-			F<usComboBox>(f, "cboCyousa").setCode("31");
-			F<usTextYYYY>(f, "txtShiken").Text = nen;
-			F<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
-			F<usComboBox>(f, "cboKinKabu").setCode(kin);
-			F<usTextNumber>(f, "txtTeido").Text = teido;
-			F<usComboBox>(f, "cboHantei").setCode(hantei);
+			Field<usComboBox>(f, "cboCyousa").setCode("31");
+			Field<usTextYYYY>(f, "txtShiken").Text = nen;
+			Field<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
+			Field<usComboBox>(f, "cboKinKabu").setCode(kin);
+			Field<usTextNumber>(f, "txtTeido").Text = teido;
+			Field<usComboBox>(f, "cboHantei").setCode(hantei);
 		}
 
 		static frmShirahagare Shirahagare(PgConnect oraCn, ineConfigData ineConfig)
@@ -135,17 +134,17 @@ namespace winIneDB.Tests
 			string h = Variety(oraCn), kin = Kin(oraCn);
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
 			Enter(f, "2024", h, kin, "3.5", "2");
-			F<usTextJpn>(f, "txtYobi1").Text = "12";
-			F<usTextJpn>(f, "txtBikou").Text = "備考" + h;
+			Field<usTextJpn>(f, "txtYobi1").Text = "12";
+			Field<usTextJpn>(f, "txtBikou").Text = "備考" + h;
 			Click(f, "btInsert");
 
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(2, flx.Rows.Count);
 			Assert.Equal(new object[] { "茨城県 つくば", "C" + h + "(品種" + h + ")", "2024", kin + " : 菌" + kin, "3.5", "強", "", "12", "備考" + h },
 				new object[] { flx[1, 4], flx[1, 5], flx[1, 6], flx[1, 7], flx[1, 8], flx[1, 9], flx[1, 10], flx[1, 11], flx[1, 12] });
 			Assert.Equal("病斑長", flx[0, 11]);
-			Assert.Equal("2025", F<usTextYYYY>(f, "txtShiken").Text);
-			Assert.Equal("", F<usCboHinsyu>(f, "cboHinsyu").ineCode);
+			Assert.Equal("2025", Field<usTextYYYY>(f, "txtShiken").Text);
+			Assert.Equal("", Field<usCboHinsyu>(f, "cboHinsyu").ineCode);
 			Assert.Equal("31;2024;" + h + ";" + kin + ";3.5;2;12;", Q(oraCn, "SELECT cyousachi || ';' || ikuseiNen || ';' || hikakuCode || ';' || kinCode || ';' || teido || ';' || hantei || ';' || yobi01 FROM teikouShirahakare WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
 		}
 
@@ -157,21 +156,21 @@ namespace winIneDB.Tests
 			string h = Variety(oraCn), kin = Kin(oraCn);
 			Row(oraCn, ineConfig.ineCode, "2023", h, kin, "4", "一");
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(1, 4);
 			Raise(flx, "OnDoubleClick", EventArgs.Empty);
-			Assert.Equal("2023", F<usTextYYYY>(f, "txtShiken").Text);
-			Assert.Equal("4.0", F<usTextNumber>(f, "txtTeido").Text);
-			Assert.Equal("2", F<usComboBox>(f, "cboHantei").getCode());
-			Assert.Equal(h, F<usCboHinsyu>(f, "cboHinsyu").ineCode);
-			Assert.Equal("一", F<usTextJpn>(f, "txtBikou").Text);
-			Assert.False(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Assert.Equal("2023", Field<usTextYYYY>(f, "txtShiken").Text);
+			Assert.Equal("4.0", Field<usTextNumber>(f, "txtTeido").Text);
+			Assert.Equal("2", Field<usComboBox>(f, "cboHantei").getCode());
+			Assert.Equal(h, Field<usCboHinsyu>(f, "cboHinsyu").ineCode);
+			Assert.Equal("一", Field<usTextJpn>(f, "txtBikou").Text);
+			Assert.False(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
 
 			Click(f, "btNew");
-			Assert.Equal("", F<usTextNumber>(f, "txtTeido").Text);
-			Assert.True(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Assert.Equal("", Field<usTextNumber>(f, "txtTeido").Text);
+			Assert.True(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
 			Raise(flx, "OnKeyDown", new KeyEventArgs(Keys.Return));
-			Assert.Equal("4.0", F<usTextNumber>(f, "txtTeido").Text);
+			Assert.Equal("4.0", Field<usTextNumber>(f, "txtTeido").Text);
 		}
 
 		[Fact]
@@ -182,13 +181,13 @@ namespace winIneDB.Tests
 			string h = Variety(oraCn), kin = Kin(oraCn);
 			Row(oraCn, ineConfig.ineCode, "2023", h, kin, "4", "");
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
-			F<C1FlexGrid>(f, "flxIchiran").Select(1, 4);
-			Raise(F<C1FlexGrid>(f, "flxIchiran"), "OnDoubleClick", EventArgs.Empty);
-			F<usTextNumber>(f, "txtTeido").Text = "6.5";
+			Field<C1FlexGrid>(f, "flxIchiran").Select(1, 4);
+			Raise(Field<C1FlexGrid>(f, "flxIchiran"), "OnDoubleClick", EventArgs.Empty);
+			Field<usTextNumber>(f, "txtTeido").Text = "6.5";
 			Click(f, "btInsert");
 			Assert.Contains("データの更新をします", Msgs);
 			Assert.Equal("6.5;", Q(oraCn, "SELECT teido FROM teikouShirahakare WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
-			Assert.Equal("6.5", F<C1FlexGrid>(f, "flxIchiran")[1, 8]);
+			Assert.Equal("6.5", Field<C1FlexGrid>(f, "flxIchiran")[1, 8]);
 		}
 
 		[Fact]
@@ -200,7 +199,7 @@ namespace winIneDB.Tests
 			Row(oraCn, ineConfig.ineCode, "2023", h, kin, "4", "");
 			Row(oraCn, ineConfig.ineCode, "2024", h, kin, "5", "");
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(2, 4);
 			Raise(flx, "OnDoubleClick", EventArgs.Empty);
 			Click(f, "btDelete");
@@ -215,13 +214,13 @@ namespace winIneDB.Tests
 			PgConnect oraCn = Start(out ineConfig);
 			string h = Variety(oraCn), kin = Kin(oraCn);
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
-			F<usComboBox>(f, "cboCyousa").setCode("");
+			Field<usComboBox>(f, "cboCyousa").setCode("");
 			Click(f, "btInsert");
-			F<usComboBox>(f, "cboCyousa").setCode("31");
+			Field<usComboBox>(f, "cboCyousa").setCode("31");
 			Click(f, "btInsert");
-			F<usTextYYYY>(f, "txtShiken").Text = "2024";
+			Field<usTextYYYY>(f, "txtShiken").Text = "2024";
 			Click(f, "btInsert");
-			F<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
+			Field<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
 			Click(f, "btInsert");
 			Assert.Equal(new[] { "調査地を入力してください", "試験年次を入力してください", "品種を入力してください", "接種菌株を入力してください" },
 				TestDb.Messages.ConvertAll(m => m.Substring(m.IndexOf(':') + 1).TrimEnd('。')).ToArray());
@@ -238,12 +237,12 @@ namespace winIneDB.Tests
 			for (int i = 0; i < 2; i++)
 			{
 				Enter(f, "", h, kin, "2", "1");
-				F<CheckBox>(f, "chkHeikin").Checked = true;
-				Assert.False(F<usTextYYYY>(f, "txtShiken").Enabled);
+				Field<CheckBox>(f, "chkHeikin").Checked = true;
+				Assert.False(Field<usTextYYYY>(f, "txtShiken").Enabled);
 				Click(f, "btInsert");
 			}
 			Assert.Equal("S001;S002;", Q(oraCn, "SELECT ikuseiNen FROM teikouShirahakare WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false ORDER BY 1"));
-			Assert.Equal("平均1", F<C1FlexGrid>(f, "flxIchiran")[1, 6]);
+			Assert.Equal("平均1", Field<C1FlexGrid>(f, "flxIchiran")[1, 6]);
 		}
 
 		[Fact]
@@ -254,18 +253,18 @@ namespace winIneDB.Tests
 			string hantei = null;
 			OnDialog<frmShirahagareTani>(d =>
 			{
-				hantei = F<usComboBox>(d, "cboHantei").getCode();
-				F<usTextJpn>(d, "txtYobi2").Text = "草丈";
+				hantei = Field<usComboBox>(d, "cboHantei").getCode();
+				Field<usTextJpn>(d, "txtYobi2").Text = "草丈";
 				Click(d, "btUpdate");
 			});
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
 			Assert.Equal("F026", hantei);
 			Assert.Equal("C008;F026;;草丈;", Q(oraCn, "SELECT teido || ';' || hantei || ';' || yobimei01 || ';' || yobimei02 FROM teikouShirahakareTani WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
-			Assert.Equal("耐病性数字", F<Label>(f, "lblTeido").Text);
-			Assert.True(F<usComboBox>(f, "cboHantei").cbo.Items.Contains("7 : 極弱"));
-			Assert.False(F<Label>(f, "lblYobi1").Visible);
-			Assert.True(F<Label>(f, "lblYobi2").Visible);
-			Assert.Equal("草丈", F<C1FlexGrid>(f, "flxIchiran")[0, 11]);
+			Assert.Equal("耐病性数字", Field<Label>(f, "lblTeido").Text);
+			Assert.True(Field<usComboBox>(f, "cboHantei").cbo.Items.Contains("7 : 極弱"));
+			Assert.False(Field<Label>(f, "lblYobi1").Visible);
+			Assert.True(Field<Label>(f, "lblYobi2").Visible);
+			Assert.Equal("草丈", Field<C1FlexGrid>(f, "flxIchiran")[0, 11]);
 		}
 
 		[Fact]
@@ -278,11 +277,11 @@ namespace winIneDB.Tests
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
 			OnDialog<frmShirahagareTani>(d =>
 			{
-				F<usTextJpn>(d, "txtYobi2").Text = "草丈";
+				Field<usTextJpn>(d, "txtYobi2").Text = "草丈";
 				Click(d, "btUpdate");
 			});
 			Click(f, "btTani");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(new object[] { "病斑長", "草丈", "備考" }, new object[] { flx[0, 11], flx[0, 12], flx[0, 13] });
 			Assert.Equal("メモ", flx[1, 13]);
 			Assert.Equal("", flx[1, 11]);
@@ -295,29 +294,29 @@ namespace winIneDB.Tests
 			PgConnect oraCn = Start(out ineConfig, false);
 			frmShirahagareTani t = new frmShirahagareTani(oraCn, ineConfig, "01");
 			t.Show();
-			F<usComboBox>(t, "cboHantei").setCode("");
+			Field<usComboBox>(t, "cboHantei").setCode("");
 			Click(t, "btUpdate");
 			Assert.Contains("判定が設定されていません", Msgs);
 			Click(t, "btReSet");
-			Assert.Equal("F026", F<usComboBox>(t, "cboHantei").getCode());
+			Assert.Equal("F026", Field<usComboBox>(t, "cboHantei").getCode());
 			t.Close();
 
 			// The cold tolerance units: the default verdict, then the saved row is shown again.
 			frmTaireiTani r = new frmTaireiTani(oraCn, ineConfig, "02");
 			r.Show();
-			Assert.Equal("F026", F<usComboBox>(r, "cboHantei").getCode());
-			F<usComboBox>(r, "cboHantei").setCode("");
+			Assert.Equal("F026", Field<usComboBox>(r, "cboHantei").getCode());
+			Field<usComboBox>(r, "cboHantei").setCode("");
 			Click(r, "btUpdate");
 			Assert.Contains("判定が設定されていません", Msgs);
-			F<usComboBox>(r, "cboHantei").setCode("C008");
-			F<usTextJpn>(r, "txtYobi3").Text = "稔実率";
+			Field<usComboBox>(r, "cboHantei").setCode("C008");
+			Field<usTextJpn>(r, "txtYobi3").Text = "稔実率";
 			Click(r, "btUpdate");
 			Assert.True(r.IsDisposed || !r.Visible);
 			Assert.Equal("02;C008;稔実率;", Q(oraCn, "SELECT hyoGroup || ';' || hantei || ';' || yobimei03 FROM taireiseiTani WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
 			r = new frmTaireiTani(oraCn, ineConfig, "02");
 			r.Show();
-			Assert.Equal("C008", F<usComboBox>(r, "cboHantei").getCode());
-			Assert.Equal("稔実率", F<usTextJpn>(r, "txtYobi3").Text);
+			Assert.Equal("C008", Field<usComboBox>(r, "cboHantei").getCode());
+			Assert.Equal("稔実率", Field<usTextJpn>(r, "txtYobi3").Text);
 			r.Close();
 		}
 
@@ -333,11 +332,11 @@ namespace winIneDB.Tests
 			OnDialog<frmTitle>(t =>
 			{
 				Click(t, "btTsuika");
-				F<C1FlexGrid>(t, "flxIchiran").Select(2, 1);
+				Field<C1FlexGrid>(t, "flxIchiran").Select(2, 1);
 				Click(t, "btChenge");
 			});
 			Click(f, "btChgHyo");
-			Assert.Equal(1, F<C1FlexGrid>(f, "flxIchiran").Rows.Count);
+			Assert.Equal(1, Field<C1FlexGrid>(f, "flxIchiran").Rows.Count);
 			Enter(f, "2024", h, kin, "1", "1");
 			Click(f, "btInsert");
 			Assert.Equal("01;02;", Q(oraCn, "SELECT hyoGroup FROM teikouShirahakare WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false ORDER BY 1"));
@@ -350,25 +349,25 @@ namespace winIneDB.Tests
 			oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('C002', '" + code + "', '注" + code + "', 1)");
 			OnDialog<frmCyusyaku>(d =>
 			{
-				ComboBox cbo = F<usComboBox>(d, "cboCode").cbo;
+				ComboBox cbo = Field<usComboBox>(d, "cboCode").cbo;
 				cbo.SelectedIndex = cbo.FindString(code + " ");
-				F<usTextMulti>(d, "txtBunsyo").txt.Text = text;
+				Field<usTextMulti>(d, "txtBunsyo").txt.Text = text;
 				Click(d, "btInsert");
 				d.Close();
 			});
 			Click(f, "btCyusyaku");
-			Assert.Equal("注" + code + "\n" + text + "\n", F<Label>(f, "lblCyusyaku").Text);
+			Assert.Equal("注" + code + "\n" + text + "\n", Field<Label>(f, "lblCyusyaku").Text);
 		}
 
 		// The enlarged list is a copy of the form's grid with its title and notes.
 		static void Enlarge(Form f, int row, int col)
 		{
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			object seen = null;
 			string title = null;
 			OnDialog<frmIchiran>(d =>
 			{
-				seen = F<C1FlexGrid>(d, "flxIchiran")[row, col];
+				seen = Field<C1FlexGrid>(d, "flxIchiran")[row, col];
 				title = d.Text;
 				d.Close();
 			});
@@ -411,10 +410,10 @@ namespace winIneDB.Tests
 			PgConnect oraCn = Start(out ineConfig);
 			Row(oraCn, ineConfig.ineCode, "2023", Variety(oraCn), Kin(oraCn), "4", "メモ");
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
-			F<CheckBox>(f, "chkKakusu").Checked = true;
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
+			Field<CheckBox>(f, "chkKakusu").Checked = true;
 			Assert.Equal(new[] { true, true, false, false, true }, new[] { flx.Cols[7].Visible, flx.Cols[8].Visible, flx.Cols[10].Visible, flx.Cols[11].Visible, flx.Cols[12].Visible });
-			F<CheckBox>(f, "chkKakusu").Checked = false;
+			Field<CheckBox>(f, "chkKakusu").Checked = false;
 			Assert.True(flx.Cols[11].Visible);
 		}
 
@@ -448,7 +447,7 @@ namespace winIneDB.Tests
 			ExcelSankou.fileName = file;
 			Click(f, "btExcelIn");
 			Assert.Equal("2023;7.5;2;2025;;;S001;3;6;", Q(oraCn, "SELECT ikuseiNen || ';' || teido || ';' || hantei FROM teikouShirahakare WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false ORDER BY ikuseiNen"));
-			Assert.Equal(4, F<C1FlexGrid>(f, "flxIchiran").Rows.Count);
+			Assert.Equal(4, Field<C1FlexGrid>(f, "flxIchiran").Rows.Count);
 		}
 
 		[Fact]
@@ -482,35 +481,35 @@ namespace winIneDB.Tests
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
 			Click(f, "btTeikouHinsyu");
 			Assert.Contains("品種を入力してください", Msgs);
-			F<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
+			Field<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
 			OnDialog<frmShirahagareHinsyu>(d =>
 			{
-				F<usComboBox>(d, "cboKinKabu").setCode("2");
+				Field<usComboBox>(d, "cboKinKabu").setCode("2");
 				Click(d, "btInsert");
 			});
 			Click(f, "btTeikouHinsyu");
-			Assert.Equal("黄玉群", F<Label>(f, "lblTeikouHinsyu").Text);
+			Assert.Equal("黄玉群", Field<Label>(f, "lblTeikouHinsyu").Text);
 			Assert.Equal("2;", Q(oraCn, "SELECT teikouHinsyu FROM shirahakareHinsyu WHERE ineCode = '" + ineConfig.ineCode + "' AND hikakuCode = '" + h + "' AND del_flag = false"));
 
 			// Closed without 設定: the group stays.
 			string shown = null;
 			OnDialog<frmShirahagareHinsyu>(d =>
 			{
-				shown = F<usComboBox>(d, "cboKinKabu").getCode();
+				shown = Field<usComboBox>(d, "cboKinKabu").getCode();
 				d.Close();
 			});
 			Click(f, "btTeikouHinsyu");
 			Assert.Equal("2", shown);
-			Assert.Equal("黄玉群", F<Label>(f, "lblTeikouHinsyu").Text);
+			Assert.Equal("黄玉群", Field<Label>(f, "lblTeikouHinsyu").Text);
 
 			// An empty choice removes it.
 			OnDialog<frmShirahagareHinsyu>(d =>
 			{
-				F<usComboBox>(d, "cboKinKabu").setCode("");
+				Field<usComboBox>(d, "cboKinKabu").setCode("");
 				Click(d, "btInsert");
 			});
 			Click(f, "btTeikouHinsyu");
-			Assert.Equal("", F<Label>(f, "lblTeikouHinsyu").Text);
+			Assert.Equal("", Field<Label>(f, "lblTeikouHinsyu").Text);
 			Assert.Equal("", Q(oraCn, "SELECT teikouHinsyu FROM shirahakareHinsyu WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
 		}
 
@@ -523,13 +522,13 @@ namespace winIneDB.Tests
 			string code = FreeKin(oraCn);
 			OnDialog<frmShiKinKabu>(d =>
 			{
-				F<usTextBox>(d, "txtKinCode").Text = code;
-				F<usTextJpn>(d, "txtKinmeisyo").Text = "新菌株" + code;
+				Field<usTextBox>(d, "txtKinCode").Text = code;
+				Field<usTextJpn>(d, "txtKinmeisyo").Text = "新菌株" + code;
 				Click(d, "btInsert");
 				d.Close();
 			});
 			Click(f, "btKinkabu");
-			Assert.True(F<usComboBox>(f, "cboKinKabu").cbo.Items.Contains(code + " : 新菌株" + code));
+			Assert.True(Field<usComboBox>(f, "cboKinKabu").cbo.Items.Contains(code + " : 新菌株" + code));
 		}
 
 		[Fact]
@@ -540,21 +539,21 @@ namespace winIneDB.Tests
 			string code = Kin(oraCn);
 			frmShiKinKabu d = new frmShiKinKabu(oraCn, ineConfig);
 			d.Show();
-			F<usTextBox>(d, "txtKinCode").Text = "X";
-			F<usTextJpn>(d, "txtKinmeisyo").Text = "一桁";
+			Field<usTextBox>(d, "txtKinCode").Text = "X";
+			Field<usTextJpn>(d, "txtKinmeisyo").Text = "一桁";
 			Click(d, "btInsert");
 			Assert.Contains("２桁のコードを入力してください", Msgs);
 
-			C1FlexGrid flx = F<C1FlexGrid>(d, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(d, "flxIchiran");
 			for (int i = 1; i < flx.Rows.Count; i++) if (code.Equals(flx[i, 0])) flx.Select(i, 0);
 			Raise(flx, "OnDoubleClick", EventArgs.Empty);
-			Assert.Equal("菌" + code, F<usTextJpn>(d, "txtKinmeisyo").Text);
-			F<usTextJpn>(d, "txtKinmeisyo").Text = "改名" + code;
+			Assert.Equal("菌" + code, Field<usTextJpn>(d, "txtKinmeisyo").Text);
+			Field<usTextJpn>(d, "txtKinmeisyo").Text = "改名" + code;
 			Click(d, "btInsert");
 			Assert.Contains("置き換えますか", Msgs);
 			Assert.Equal("改名" + code + ";", Q(oraCn, "SELECT kinmeisyo FROM shirahakareKinkabu WHERE kinCode = '" + code + "' AND del_flag = false"));
 
-			F<usTextBox>(d, "txtKinCode").Text = code;
+			Field<usTextBox>(d, "txtKinCode").Text = code;
 			Click(d, "btDelete");
 			Assert.Equal("", Q(oraCn, "SELECT kinmeisyo FROM shirahakareKinkabu WHERE kinCode = '" + code + "' AND del_flag = false"));
 			d.Close();
@@ -566,10 +565,10 @@ namespace winIneDB.Tests
 			ineConfigData ineConfig;
 			PgConnect oraCn = Start(out ineConfig, true, "2");
 			frmShirahagare f = Shirahagare(oraCn, ineConfig);
-			Assert.Equal(new[] { false, false, false, true }, new[] { F<Button>(f, "btInsert").Enabled, F<Button>(f, "btDelete").Enabled, F<Button>(f, "btTani").Enabled, F<Button>(f, "btExcelOut").Enabled });
+			Assert.Equal(new[] { false, false, false, true }, new[] { Field<Button>(f, "btInsert").Enabled, Field<Button>(f, "btDelete").Enabled, Field<Button>(f, "btTani").Enabled, Field<Button>(f, "btExcelOut").Enabled });
 			f.Close();
 			frmTeikouIdenshi t = Teikou(oraCn, ineConfig);
-			Assert.Equal(new[] { false, false, false, true }, new[] { F<Button>(t, "btColSet").Enabled, F<Button>(t, "btGyoTuika").Enabled, F<Button>(t, "btInsert").Enabled, F<Button>(t, "btExcelOut").Enabled });
+			Assert.Equal(new[] { false, false, false, true }, new[] { Field<Button>(t, "btColSet").Enabled, Field<Button>(t, "btGyoTuika").Enabled, Field<Button>(t, "btInsert").Enabled, Field<Button>(t, "btExcelOut").Enabled });
 			t.Close();
 		}
 
@@ -589,7 +588,7 @@ namespace winIneDB.Tests
 			OnDialog<frmTeikouIdenshi>(d => { opened += d.GetType().Name + ";"; d.Close(); });
 			bt["いもち病抵抗性推定遺伝子"].PerformClick();
 			OnDialog<frmTitle>(t => t.Close());
-			OnDialog<frmTaireiTani>(d => { opened += d.GetType().Name + F<string>(d, "hyoGrp") + ";"; d.Close(); });
+			OnDialog<frmTaireiTani>(d => { opened += d.GetType().Name + Field<string>(d, "hyoGrp") + ";"; d.Close(); });
 			bt["耐冷性検定試験 単位設定"].PerformClick();
 			Assert.Equal("frmShirahagare;frmTeikouIdenshi;frmTaireiTani01;", opened);
 			menu.Close();
@@ -633,17 +632,17 @@ namespace winIneDB.Tests
 		// The user types the strain's name and leaves the box: its race comes up.
 		static void ChooseStrain(frmTeikouIdenshi f, string name)
 		{
-			usComboBox cbo = F<usComboBox>(f, "cboKinkabu");
+			usComboBox cbo = Field<usComboBox>(f, "cboKinkabu");
 			cbo.cbo.Focus();
 			cbo.Text = name;
-			F<usComboBox>(f, "cboCyousa").cbo.Focus();
+			Field<usComboBox>(f, "cboCyousa").cbo.Focus();
 		}
 
 		static void AddRow(frmTeikouIdenshi f, string nen, string h)
 		{
-			F<usComboBox>(f, "cboCyousa").setCode("31");
-			F<usTextYYYY>(f, "txtShiken").Text = nen;
-			F<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
+			Field<usComboBox>(f, "cboCyousa").setCode("31");
+			Field<usTextYYYY>(f, "txtShiken").Text = nen;
+			Field<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
 			Click(f, "btGyoTuika");
 		}
 
@@ -663,10 +662,10 @@ namespace winIneDB.Tests
 			Click(f, "btColSet");
 			Assert.Contains("接種菌株を入力してください", Msgs);
 			ChooseStrain(f, s.name);
-			Assert.Equal("011.0", F<usTextNumber>(f, "txtRace").Text);
+			Assert.Equal("011.0", Field<usTextNumber>(f, "txtRace").Text);
 			Click(f, "btColSet");
 
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(9, flx.Cols.Count);
 			Assert.Equal(new object[] { s.name, "011.0", s.kin, "削除" }, new object[] { flx[0, 7], flx[1, 7], flx[2, 7], flx[0, 8] });
 			// The strain's genes for the line follow the race: 011 (octal 0110 = 72 = 64 + 8) takes a and c.
@@ -680,7 +679,7 @@ namespace winIneDB.Tests
 			Click(f, "btColSet");
 			Assert.Contains("同じデータを入力出来ません", Msgs);
 			ChooseStrain(f, "無い" + s.name);
-			F<usTextNumber>(f, "txtRace").Text = "001.0";
+			Field<usTextNumber>(f, "txtRace").Text = "001.0";
 			Click(f, "btColSet");
 			Assert.Contains("入力したいもち病菌は登録されていません", Msgs);
 			Assert.Equal(9, flx.Cols.Count);
@@ -697,7 +696,7 @@ namespace winIneDB.Tests
 			oraCn.Execute("INSERT INTO kinIdenshi (ineCode, kinCode, idenshiCode) VALUES ('00000000', " + kin + ", '" + g + "')");
 			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
 			ChooseStrain(f, "菌株" + kin);
-			Assert.Equal("174.7", F<usTextNumber>(f, "txtRace").Text);
+			Assert.Equal("174.7", Field<usTextNumber>(f, "txtRace").Text);
 			Click(f, "btColSet");
 			string own = Q(oraCn, "SELECT idenshiCode FROM kinIdenshi WHERE ineCode = '" + ineConfig.ineCode + "' AND kinCode = " + kin + " AND del_flag = false");
 			Assert.Contains(g + ";", own);
@@ -717,7 +716,7 @@ namespace winIneDB.Tests
 			ChooseStrain(f, "菌株" + kin);
 			Click(f, "btColSet");
 			Assert.Contains("0～777.7の範囲内の8進数で入力してください", Msgs);
-			Assert.Equal(8, F<C1FlexGrid>(f, "flxIchiran").Cols.Count);
+			Assert.Equal(8, Field<C1FlexGrid>(f, "flxIchiran").Cols.Count);
 		}
 
 		[Fact]
@@ -733,7 +732,7 @@ namespace winIneDB.Tests
 			AddRow(f, "2024", h);
 			Assert.Contains("いもち病推定遺伝子型が設定されていません", Msgs);
 
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(4, flx.Rows.Count);
 			Assert.Equal(new object[] { "31", "2024", h, "茨城県 つくば", "2024" }, new object[] { flx[3, 0], flx[3, 1], flx[3, 2], flx[3, 3], flx[3, 4] });
 			Type(flx, 3, 7, "Ｒ");
@@ -745,7 +744,7 @@ namespace winIneDB.Tests
 			// Opened again, the list shows the saved row with the strain and its race.
 			f.Close();
 			f = Teikou(oraCn, ineConfig);
-			flx = F<C1FlexGrid>(f, "flxIchiran");
+			flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(new object[] { s.name, s.kin, "茨城県 つくば", "C" + h + "(品種" + h + ")", "R" }, new object[] { flx[0, 7], flx[2, 7], flx[3, 3], flx[3, 5], flx[3, 7] });
 		}
 
@@ -759,7 +758,7 @@ namespace winIneDB.Tests
 			Hannou(oraCn, ineConfig.ineCode, "2024", h1, s.kin, "S");
 			Hannou(oraCn, ineConfig.ineCode, "2024", h2, s.kin, "R");
 			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(5, flx.Rows.Count);
 			flx[3, flx.Cols.Count - 1] = true;
 			Click(f, "btInsert");
@@ -775,11 +774,11 @@ namespace winIneDB.Tests
 			PgConnect oraCn = Start(out ineConfig);
 			string h = Variety(oraCn);
 			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
-			F<usComboBox>(f, "cboCyousa").setCode("");
+			Field<usComboBox>(f, "cboCyousa").setCode("");
 			Click(f, "btGyoTuika");
-			F<usComboBox>(f, "cboCyousa").setCode("31");
+			Field<usComboBox>(f, "cboCyousa").setCode("31");
 			Click(f, "btGyoTuika");
-			F<usTextYYYY>(f, "txtShiken").Text = "2024";
+			Field<usTextYYYY>(f, "txtShiken").Text = "2024";
 			Click(f, "btGyoTuika");
 			AddRow(f, "2024", h);
 			AddRow(f, "2024", h);
@@ -787,7 +786,7 @@ namespace winIneDB.Tests
 			Assert.Contains("試験年次を入力してください", Msgs);
 			Assert.Contains("品種を入力してください", Msgs);
 			Assert.Contains("データが重複しています", Msgs);
-			Assert.Equal(4, F<C1FlexGrid>(f, "flxIchiran").Rows.Count);
+			Assert.Equal(4, Field<C1FlexGrid>(f, "flxIchiran").Rows.Count);
 		}
 
 		[Fact]
@@ -804,12 +803,12 @@ namespace winIneDB.Tests
 			Hannou(oraCn, ineConfig.ineCode, "2024", h, s.kin, "S");
 			Hannou(oraCn, ineConfig.ineCode, "2024", h, t.kin, "R");
 			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal("011.0a", flx[1, s.name.Equals(flx[0, 7]) ? 7 : 8]);
 			string[] rows = null;
 			OnDialog<frmKinkabu>(d =>
 			{
-				C1FlexGrid grid = F<C1FlexGrid>(d, "flxIchiran");
+				C1FlexGrid grid = Field<C1FlexGrid>(d, "flxIchiran");
 				rows = new string[grid.Rows.Count - 1];
 				for (int i = 1; i < grid.Rows.Count; i++) rows[i - 1] = grid[i, 1] + "|" + grid[i, 2] + "|" + grid[i, 3] + "|" + grid[i, 4];
 				d.Close();
@@ -831,10 +830,10 @@ namespace winIneDB.Tests
 			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
 			Click(f, "btSuitei");
 			Assert.Contains("品種名を入力してください", Msgs);
-			F<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
+			Field<usCboHinsyu>(f, "cboHinsyu").hinsyu = h;
 			OnDialog<frmImochi>(d =>
 			{
-				ListBox lib = F<ListBox>(d, "libImochi");
+				ListBox lib = Field<ListBox>(d, "libImochi");
 				lib.ClearSelected();
 				for (int i = 0; i < lib.Items.Count; i++)
 					if (lib.Items[i].ToString().StartsWith(s.a) || lib.Items[i].ToString().StartsWith(s.c)) lib.SetSelected(i, true);
@@ -842,7 +841,7 @@ namespace winIneDB.Tests
 			});
 			Click(f, "btSuitei");
 			string g6 = s.a.Substring(3);
-			Assert.Equal("Pia" + g6 + ", Pik" + g6, F<Label>(f, "lblImochi").Text);
+			Assert.Equal("Pia" + g6 + ", Pik" + g6, Field<Label>(f, "lblImochi").Text);
 		}
 
 		[Fact]
@@ -854,12 +853,12 @@ namespace winIneDB.Tests
 			string h = Variety(oraCn);
 			oraCn.Execute("INSERT INTO suiteiImochi (ineCode, hikakuCode, idenshiCode) VALUES ('00000000', '" + h + "', '" + s.b + "')");
 			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
-			usCboHinsyu cbo = F<usCboHinsyu>(f, "cboHinsyu");
+			usCboHinsyu cbo = Field<usCboHinsyu>(f, "cboHinsyu");
 			cbo.cbo.Focus();
 			cbo.cbo.Text = "品種" + h;
-			F<usComboBox>(f, "cboCyousa").cbo.Focus();
+			Field<usComboBox>(f, "cboCyousa").cbo.Focus();
 			Assert.Equal(h, cbo.ineCode);
-			Assert.Equal("Pii" + s.b.Substring(3), F<Label>(f, "lblImochi").Text);
+			Assert.Equal("Pii" + s.b.Substring(3), Field<Label>(f, "lblImochi").Text);
 			Assert.Equal(s.b + ";", Q(oraCn, "SELECT idenshiCode FROM suiteiImochi WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false"));
 		}
 
@@ -874,14 +873,14 @@ namespace winIneDB.Tests
 			Hannou(oraCn, ineConfig.ineCode, "2024", h, s.kin, "S");
 			Hannou(oraCn, ineConfig.ineCode, "2024", h, t.kin, "");
 			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			AddNote(f, oraCn, "いもち病の注釈");
 			Enlarge(f, 3, 7);
-			F<CheckBox>(f, "chkKakusu").Checked = true;
+			Field<CheckBox>(f, "chkKakusu").Checked = true;
 			int sc = s.name.Equals(flx[0, 7]) ? 7 : 8;
 			Assert.True(flx.Cols[sc].Visible);
 			Assert.False(flx.Cols[15 - sc].Visible);
-			F<CheckBox>(f, "chkKakusu").Checked = false;
+			Field<CheckBox>(f, "chkKakusu").Checked = false;
 			Assert.True(flx.Cols[15 - sc].Visible);
 			WebPreview(f, ineConfig, "teikouimochi");
 		}
@@ -895,17 +894,17 @@ namespace winIneDB.Tests
 			string h = Variety(oraCn);
 			Hannou(oraCn, ineConfig.ineCode, "2024", h, s.kin, "S");
 			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
-			Type(F<C1FlexGrid>(f, "flxIchiran"), 3, 7, "R");
+			Type(Field<C1FlexGrid>(f, "flxIchiran"), 3, 7, "R");
 			OnDialog<frmTitle>(t =>
 			{
 				Click(t, "btTsuika");
-				F<C1FlexGrid>(t, "flxIchiran").Select(2, 1);
+				Field<C1FlexGrid>(t, "flxIchiran").Select(2, 1);
 				Click(t, "btChenge");
 			});
 			Click(f, "btChgHyo");
 			Assert.Contains("編集したデータがありますが登録されていません", Msgs);
-			Assert.Equal(3, F<C1FlexGrid>(f, "flxIchiran").Rows.Count);
-			Assert.Equal(8, F<C1FlexGrid>(f, "flxIchiran").Cols.Count);
+			Assert.Equal(3, Field<C1FlexGrid>(f, "flxIchiran").Rows.Count);
+			Assert.Equal(8, Field<C1FlexGrid>(f, "flxIchiran").Cols.Count);
 			TestDb.Messages.Clear();
 			f.Close();
 			Assert.DoesNotContain("終了確認", Msgs);
@@ -920,7 +919,7 @@ namespace winIneDB.Tests
 			Blast s = Strain(oraCn);
 			Hannou(oraCn, ineConfig.ineCode, "2024", Variety(oraCn), s.kin, "S");
 			frmTeikouIdenshi f = Teikou(oraCn, ineConfig);
-			Type(F<C1FlexGrid>(f, "flxIchiran"), 3, 7, "R");
+			Type(Field<C1FlexGrid>(f, "flxIchiran"), 3, 7, "R");
 			TestDb.Answer = DialogResult.No;
 			try
 			{
@@ -962,7 +961,7 @@ namespace winIneDB.Tests
 			ExcelSankou.fileName = file;
 			Click(f, "btExcelIn");
 			Assert.Equal(s.kin + "R;" + t.kin + "M;", Q(oraCn, "SELECT kinCode || hannou FROM teikouImochi WHERE ineCode = '" + ineConfig.ineCode + "' AND del_flag = false ORDER BY kinCode = " + t.kin));
-			Assert.Equal(10, F<C1FlexGrid>(f, "flxIchiran").Cols.Count);
+			Assert.Equal(10, Field<C1FlexGrid>(f, "flxIchiran").Cols.Count);
 
 			// A strain that is not registered stops the input.
 			using (ExcelPackage p = new ExcelPackage(new FileInfo(file)))

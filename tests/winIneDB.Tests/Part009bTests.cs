@@ -6,6 +6,7 @@ using C1.Win.C1FlexGrid;
 using OfficeOpenXml;
 using winIneDB;
 using Xunit;
+using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
@@ -13,14 +14,12 @@ namespace winIneDB.Tests
 	// Excel export and import. The three forms share their jobs, so most tests run on each of them.
 	public class Part009bTests
 	{
-		static T F<T>(object form, string name) { return TestDb.Field<T>(form, name); }
 
-		static void Click(object form, string name) { F<Button>(form, name).PerformClick(); }
 
 		// A user picks the item whose code is given.
 		static void Pick(object form, string name, string code)
 		{
-			ComboBox cbo = F<usComboBox>(form, name).cbo;
+			ComboBox cbo = Field<usComboBox>(form, name).cbo;
 			cbo.SelectedIndex = cbo.FindString(code + " ");
 		}
 
@@ -130,19 +129,19 @@ namespace winIneDB.Tests
 			// A user types the variety's name and leaves the box.
 			public void Hinsyu(Form f, string name, string code)
 			{
-				usCboHinsyu c = F<usCboHinsyu>(f, name);
+				usCboHinsyu c = Field<usCboHinsyu>(f, name);
 				c.cbo.Focus();
 				c.cbo.Text = "品種" + code;
-				F<usTextNumber>(f, "txtTeido").txt.Focus();
+				Field<usTextNumber>(f, "txtTeido").txt.Focus();
 			}
 
 			// 登録 of a row typed by the user: site, year (or none), variety (or none) and 程度.
 			public void Add(Form f, string site, string nen, string hin, string teido)
 			{
 				Pick(f, "cboCyousa", site);
-				F<usTextYYYY>(f, "txtShiken").Text = nen;
+				Field<usTextYYYY>(f, "txtShiken").Text = nen;
 				if (hin != "") Hinsyu(f, "cboHinsyu", hin);
-				F<usTextNumber>(f, "txtTeido").Text = teido;
+				Field<usTextNumber>(f, "txtTeido").Text = teido;
 				Click(f, "btInsert");
 			}
 
@@ -160,22 +159,22 @@ namespace winIneDB.Tests
 		{
 			Line l = new Line(form, "予備A");
 			Form f = l.Open();
-			Assert.True(F<Label>(f, "lblYobi1").Visible);
-			Assert.Equal("程度", F<Label>(f, "lblTeido").Text);
+			Assert.True(Field<Label>(f, "lblYobi1").Visible);
+			Assert.Equal("程度", Field<Label>(f, "lblTeido").Text);
 			l.Add(f, l.site2, "2002", l.hin2, "1");
-			F<usTextMMDD>(f, "txtSyusui").Text = "8/5";
-			F<usTextNumber>(f, "txtShisu").Text = "12.5";
+			Field<usTextMMDD>(f, "txtSyusui").Text = "8/5";
+			Field<usTextNumber>(f, "txtShisu").Text = "12.5";
 			l.Hinsyu(f, "cboShisuHin", l.hin2);
-			F<usTextNumber>(f, l.k.txtRitsu).Text = "40.5";
+			Field<usTextNumber>(f, l.k.txtRitsu).Text = "40.5";
 			Pick(f, "cboHantei", "2");
-			F<usTextJpn>(f, "txtYobi1").Text = "値" + l.u;
-			F<usTextJpn>(f, "txtBikou").Text = "備考" + l.u;
+			Field<usTextJpn>(f, "txtYobi1").Text = "値" + l.u;
+			Field<usTextJpn>(f, "txtBikou").Text = "備考" + l.u;
 			l.Add(f, l.site, "2003", l.hin, "3");
 
 			Assert.Equal(l.site + "/2003/" + l.hin + "/3," + l.site2 + "/2002/" + l.hin2 + "/1", l.Live());
 			Assert.Equal("0805|12.5|" + l.hin2 + "|40.5|2|値" + l.u + "|備考" + l.u, Scalar(l.oraCn, "SELECT syusuiki || '|' || shisu || '|' || shisuhikakuCode || '|' || "
 				+ l.k.ritsu + " || '|' || hantei || '|' || yobi01 || '|' || bikou FROM " + l.k.table + " WHERE ineCode = '" + l.cfg.ineCode + "' AND ikuseiNen = '2003'"));
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(3, flx.Rows.Count);
 			Assert.Equal("県 場" + l.site, flx[1, 3]);
 			Assert.Equal("品種" + l.hin, flx[1, 4]);
@@ -191,8 +190,8 @@ namespace winIneDB.Tests
 			Assert.Equal("備考", flx[0, l.k.cols]);
 			Assert.Equal("備考" + l.u, flx[1, l.k.cols]);
 			// The next entry: the year moves on and the site stays as chosen.
-			Assert.Equal("2004", F<usTextYYYY>(f, "txtShiken").Text);
-			Assert.Equal(l.site, F<usComboBox>(f, "cboCyousa").getCode());
+			Assert.Equal("2004", Field<usTextYYYY>(f, "txtShiken").Text);
+			Assert.Equal(l.site, Field<usComboBox>(f, "cboCyousa").getCode());
 			f.Close();
 		}
 
@@ -207,7 +206,7 @@ namespace winIneDB.Tests
 			Pick(f, "cboCyousa", l.site);
 			Click(f, "btInsert");
 			Assert.Contains("試験年次を入力してください。", Messages());
-			F<usTextYYYY>(f, "txtShiken").Text = "2003";
+			Field<usTextYYYY>(f, "txtShiken").Text = "2003";
 			Click(f, "btInsert");
 			Assert.Contains("品種を入力してください。", Messages());
 			Assert.Equal("", l.Live());
@@ -221,17 +220,17 @@ namespace winIneDB.Tests
 			Form f = l.Open();
 			Pick(f, "cboHantei", "1");
 			l.Add(f, l.site, "2003", l.hin, "3");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(1, 0);
 			TestDb.Raise(flx, "OnDoubleClick", EventArgs.Empty);
-			Assert.Equal("2003", F<usTextYYYY>(f, "txtShiken").Text);
-			Assert.Equal("3.0", F<usTextNumber>(f, "txtTeido").Text);
-			Assert.Equal("1", F<usComboBox>(f, "cboHantei").getCode());
-			Assert.False(F<usComboBox>(f, "cboCyousa").Enabled);
-			Assert.False(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Assert.Equal("2003", Field<usTextYYYY>(f, "txtShiken").Text);
+			Assert.Equal("3.0", Field<usTextNumber>(f, "txtTeido").Text);
+			Assert.Equal("1", Field<usComboBox>(f, "cboHantei").getCode());
+			Assert.False(Field<usComboBox>(f, "cboCyousa").Enabled);
+			Assert.False(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
 
 			TestDb.Messages.Clear();
-			F<usTextNumber>(f, "txtTeido").Text = "5";
+			Field<usTextNumber>(f, "txtTeido").Text = "5";
 			Click(f, "btInsert");
 			Assert.DoesNotContain("重複", Messages());
 			Assert.Equal(l.site + "/2003/" + l.hin + "/5", l.Live());
@@ -246,18 +245,18 @@ namespace winIneDB.Tests
 			Form f = l.Open();
 			l.Hinsyu(f, "cboShisuHin", l.hin2);
 			l.Add(f, l.site, "2003", l.hin, "3");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(1, 0);
 			TestDb.Raise(flx, "OnKeyDown", new KeyEventArgs(Keys.Return));
-			Assert.Equal("3.0", F<usTextNumber>(f, "txtTeido").Text);
-			Assert.Equal(l.hin2, F<usCboHinsyu>(f, "cboShisuHin").ineCode);
+			Assert.Equal("3.0", Field<usTextNumber>(f, "txtTeido").Text);
+			Assert.Equal(l.hin2, Field<usCboHinsyu>(f, "cboShisuHin").ineCode);
 
 			Click(f, "btNew");
-			Assert.Equal("", F<usTextNumber>(f, "txtTeido").Text);
-			Assert.Equal("", F<usTextYYYY>(f, "txtShiken").Text);
-			Assert.Equal("", F<usCboHinsyu>(f, "cboShisuHin").ineCode);
-			Assert.True(F<usComboBox>(f, "cboCyousa").Enabled);
-			Assert.True(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Assert.Equal("", Field<usTextNumber>(f, "txtTeido").Text);
+			Assert.Equal("", Field<usTextYYYY>(f, "txtShiken").Text);
+			Assert.Equal("", Field<usCboHinsyu>(f, "cboShisuHin").ineCode);
+			Assert.True(Field<usComboBox>(f, "cboCyousa").Enabled);
+			Assert.True(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
 			// A row entered after クリア keeps none of the loaded row's values.
 			l.Add(f, l.site, "2004", l.hin2, "1");
 			Assert.Equal("", Scalar(l.oraCn, "SELECT shisuhikakuCode FROM " + l.k.table + " WHERE ineCode = '" + l.cfg.ineCode + "' AND ikuseiNen = '2004'"));
@@ -271,7 +270,7 @@ namespace winIneDB.Tests
 			Form f = l.Open();
 			l.Add(f, l.site, "2003", l.hin, "3");
 			l.Add(f, l.site, "2004", l.hin, "4");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			flx.Select(1, 0);
 			TestDb.Raise(flx, "OnDoubleClick", EventArgs.Empty);
 			Click(f, "btDelete");
@@ -293,14 +292,14 @@ namespace winIneDB.Tests
 		{
 			Line l = new Line(form);
 			Form f = l.Open();
-			F<CheckBox>(f, "chkHeikin").Checked = true;
-			Assert.False(F<usTextYYYY>(f, "txtShiken").Enabled);
-			F<CheckBox>(f, "chkHeikin").Checked = true;
+			Field<CheckBox>(f, "chkHeikin").Checked = true;
+			Assert.False(Field<usTextYYYY>(f, "txtShiken").Enabled);
+			Field<CheckBox>(f, "chkHeikin").Checked = true;
 			l.Add(f, l.site, "", l.hin, "1");
-			F<CheckBox>(f, "chkHeikin").Checked = true;
+			Field<CheckBox>(f, "chkHeikin").Checked = true;
 			l.Add(f, l.site2, "", l.hin, "2");
 			Assert.Equal(l.site + "/S001/" + l.hin + "/1," + l.site2 + "/S002/" + l.hin + "/2", l.Live());
-			Assert.Equal("平均2", F<C1FlexGrid>(f, "flxIchiran")[2, l.k.year]);
+			Assert.Equal("平均2", Field<C1FlexGrid>(f, "flxIchiran")[2, l.k.year]);
 			f.Close();
 		}
 
@@ -310,11 +309,11 @@ namespace winIneDB.Tests
 			Line l = new Line(form);
 			Form f = l.Open();
 			l.Add(f, l.site, "2003", l.hin, "3");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
-			F<CheckBox>(f, "chkKakusu").Checked = true;
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
+			Field<CheckBox>(f, "chkKakusu").Checked = true;
 			Assert.True(flx.Cols[l.k.teido].Visible);
 			Assert.False(flx.Cols[l.k.shisu].Visible);
-			F<CheckBox>(f, "chkKakusu").Checked = false;
+			Field<CheckBox>(f, "chkKakusu").Checked = false;
 			Assert.True(flx.Cols[l.k.shisu].Visible);
 			f.Close();
 		}
@@ -327,14 +326,14 @@ namespace winIneDB.Tests
 			l.oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('C002', '" + code + "', '注" + l.u + "', 1)");
 			l.oraCn.Execute("INSERT INTO bunsyo (ineCode, hyoCode, hyoGroup, bunsyoCode, bunsyoNo, bunsyo) VALUES ('" + l.cfg.ineCode + "', '" + l.k.hyoCode + "', '01', '" + code + "', 1, '最初')");
 			Form f = l.Open();
-			Assert.Equal("注" + l.u + "\n最初\n", F<Label>(f, "lblCyusyaku").Text);
+			Assert.Equal("注" + l.u + "\n最初\n", Field<Label>(f, "lblCyusyaku").Text);
 
 			l.oraCn.Execute("INSERT INTO bunsyo (ineCode, hyoCode, hyoGroup, bunsyoCode, bunsyoNo, bunsyo) VALUES ('" + l.cfg.ineCode + "', '" + l.k.hyoCode + "', '01', '" + code + "', 2, '追加')");
 			bool opened = false;
 			WhenOpen<frmCyusyaku>(d => { opened = true; d.Close(); });
 			Click(f, "btCyusyaku");
 			Assert.True(opened);
-			Assert.Equal("注" + l.u + "\n最初\n注" + l.u + "\n追加\n", F<Label>(f, "lblCyusyaku").Text);
+			Assert.Equal("注" + l.u + "\n最初\n注" + l.u + "\n追加\n", Field<Label>(f, "lblCyusyaku").Text);
 			f.Close();
 		}
 
@@ -347,17 +346,17 @@ namespace winIneDB.Tests
 			l.oraCn.Execute("INSERT INTO title (ineCode, hyoCode, hyoGroup, title) VALUES ('" + l.cfg.ineCode + "', '" + l.k.hyoCode + "', '02', '表二" + l.u + "')");
 			Form f = l.Open();
 			l.Add(f, l.site, "2003", l.hin, "1");
-			Assert.Contains("表一" + l.u, F<Label>(f, "lblSubTitle").Text);
+			Assert.Contains("表一" + l.u, Field<Label>(f, "lblSubTitle").Text);
 
 			WhenOpen<frmTitle>(d =>
 			{
-				C1FlexGrid g = F<C1FlexGrid>(d, "flxIchiran");
+				C1FlexGrid g = Field<C1FlexGrid>(d, "flxIchiran");
 				for (int r = 1; r < g.Rows.Count; r++) if ("02".Equals(g[r, 0])) g.Select(r, 0);
 				Click(d, "btChenge");
 			});
 			Click(f, "btChgHyo");
-			Assert.Contains("表二" + l.u, F<Label>(f, "lblSubTitle").Text);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			Assert.Contains("表二" + l.u, Field<Label>(f, "lblSubTitle").Text);
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(1, flx.Rows.Count);
 			Assert.Equal("予備二", flx[0, l.k.cols - 1]);
 			l.Add(f, l.site, "2005", l.hin, "3");
@@ -374,12 +373,12 @@ namespace winIneDB.Tests
 			string seen = null;
 			WhenOpen<frmIchiran>(d =>
 			{
-				C1FlexGrid g = F<C1FlexGrid>(d, "flxIchiran");
-				seen = d.Text + "|" + F<Label>(d, "lblTitle").Text + "|" + g.Rows.Count + "|" + g[1, l.k.teido];
+				C1FlexGrid g = Field<C1FlexGrid>(d, "flxIchiran");
+				seen = d.Text + "|" + Field<Label>(d, "lblTitle").Text + "|" + g.Rows.Count + "|" + g[1, l.k.teido];
 				d.Close();
 			});
 			Click(f, "btKakudai");
-			Assert.Equal(f.Text + "|" + F<Label>(f, "lblSubTitle").Text + "|2|3.0", seen);
+			Assert.Equal(f.Text + "|" + Field<Label>(f, "lblSubTitle").Text + "|2|3.0", seen);
 			f.Close();
 		}
 
@@ -415,8 +414,8 @@ namespace winIneDB.Tests
 			Line l = new Line(form, "予備A");
 			l.oraCn.Execute("INSERT INTO title (ineCode, hyoCode, hyoGroup, title) VALUES ('" + l.cfg.ineCode + "', '" + l.k.hyoCode + "', '01', '表一" + l.u + "')");
 			Form f = l.Open();
-			F<usTextMMDD>(f, "txtSyusui").Text = "0805";
-			F<usTextJpn>(f, "txtYobi1").Text = "値" + l.u;
+			Field<usTextMMDD>(f, "txtSyusui").Text = "0805";
+			Field<usTextJpn>(f, "txtYobi1").Text = "値" + l.u;
 			l.Add(f, l.site, "2003", l.hin, "3");
 			string file = Path.Combine(Path.GetTempPath(), "kentei" + l.u + ".xlsx");
 			ExcelSankou.fileName = file;
@@ -447,7 +446,7 @@ namespace winIneDB.Tests
 			Click(f, "btExcelIn");
 			Assert.Equal(l.site + "/2003/" + l.hin + "/4," + l.site2 + "/2004/" + l.hin2 + "/2", l.Live());
 			Assert.Equal("0805|値" + l.u, Scalar(l.oraCn, "SELECT syusuiki || '|' || yobi01 FROM " + l.k.table + " WHERE ineCode = '" + l.cfg.ineCode + "' AND ikuseiNen = '2003' AND del_flag = false"));
-			Assert.Equal(3, F<C1FlexGrid>(f, "flxIchiran").Rows.Count);
+			Assert.Equal(3, Field<C1FlexGrid>(f, "flxIchiran").Rows.Count);
 			f.Close();
 		}
 
@@ -493,18 +492,18 @@ namespace winIneDB.Tests
 		{
 			Line l = new Line(form);
 			Form f = l.Open();
-			F<usTextJpn>(f, "txtBikou").Text = "備考" + l.u;
+			Field<usTextJpn>(f, "txtBikou").Text = "備考" + l.u;
 			l.Add(f, l.site, "2003", l.hin, "1");
 			WhenOpen(l.k.dialog, d =>
 			{
-				F<usTextJpn>(d, "txtYobi2").Text = "予備B";
+				Field<usTextJpn>(d, "txtYobi2").Text = "予備B";
 				Pick(d, "cboTani2", "02");
 				Click(d, "btUpdate");
 			});
 			Click(f, "btTani");
-			Assert.True(F<Label>(f, "lblYobi2").Visible);
-			Assert.False(F<Label>(f, "lblYobi1").Visible);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			Assert.True(Field<Label>(f, "lblYobi2").Visible);
+			Assert.False(Field<Label>(f, "lblYobi1").Visible);
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal("予備B", flx[0, l.k.cols - 1]);
 			Assert.Equal("備考", flx[0, l.k.cols]);
 			Assert.Equal("予備B/02/" + l.kbn, Scalar(l.oraCn, "SELECT yobimei02 || '/' || yobi02 || '/' || hantei FROM " + l.k.tani + " WHERE ineCode = '" + l.cfg.ineCode + "' AND del_flag = false"));
@@ -521,17 +520,17 @@ namespace winIneDB.Tests
 			Kind k = K(form);
 			Form d = (Form)Activator.CreateInstance(k.dialog, oraCn, cfg, "03");
 			d.Show();
-			Assert.Equal("F026", F<usComboBox>(d, "cboHatsubyo").getCode());
-			Assert.Equal("F026", F<usComboBox>(d, "cboHantei").getCode());
-			F<usComboBox>(d, "cboHantei").cbo.SelectedIndex = -1;
-			F<usComboBox>(d, "cboHantei").cbo.Text = "";
+			Assert.Equal("F026", Field<usComboBox>(d, "cboHatsubyo").getCode());
+			Assert.Equal("F026", Field<usComboBox>(d, "cboHantei").getCode());
+			Field<usComboBox>(d, "cboHantei").cbo.SelectedIndex = -1;
+			Field<usComboBox>(d, "cboHantei").cbo.Text = "";
 			TestDb.Messages.Clear();
 			Click(d, "btUpdate");
 			Assert.Contains("判定が設定されていません。", Messages());
 			Assert.Null(Scalar(oraCn, "SELECT ineCode FROM " + k.tani + " WHERE ineCode = '" + cfg.ineCode + "'"));
 
 			Click(d, "btReSet");
-			Assert.Equal("F026", F<usComboBox>(d, "cboHantei").getCode());
+			Assert.Equal("F026", Field<usComboBox>(d, "cboHantei").getCode());
 			Click(d, "btUpdate");
 			Assert.True(d.IsDisposed || !d.Visible);
 			Assert.Equal("F026/F026" + (k.category != null ? "/0001" : ""), Scalar(oraCn, "SELECT teido || '/' || hantei"
@@ -546,24 +545,24 @@ namespace winIneDB.Tests
 			cfg.ineCode = "N" + TestDb.Unique();
 			frmHatsugaTani d = new frmHatsugaTani(oraCn, cfg, "01");
 			d.Show();
-			F<usTextNumber>(d, "txtSeijyuku1").Text = "7";
-			F<usTextNumber>(d, "txtSeijyuku3").Text = "21";
+			Field<usTextNumber>(d, "txtSeijyuku1").Text = "7";
+			Field<usTextNumber>(d, "txtSeijyuku3").Text = "21";
 			Click(d, "btUpdate");
 			Assert.Equal("7//21//", Scalar(oraCn, "SELECT seijyukugo1 || '/' || seijyukugo2 || '/' || seijyukugo3 || '/' || seijyukugo4 || '/' || seijyukugo5"
 				+ " FROM hohatsugaseiTani WHERE ineCode = '" + cfg.ineCode + "' AND del_flag = false"));
 
 			d = new frmHatsugaTani(oraCn, cfg, "01");
 			d.Show();
-			Assert.Equal("21", F<usTextNumber>(d, "txtSeijyuku3").Text);
+			Assert.Equal("21", Field<usTextNumber>(d, "txtSeijyuku3").Text);
 			d.Close();
 
 			frmHatsuga f = new frmHatsuga(oraCn, cfg);
 			f.Show();
-			Assert.Equal("7日目", F<Label>(f, "lblHatsuga1").Text);
-			Assert.Equal("21日目", F<Label>(f, "lblHatsuga3").Text);
-			Assert.False(F<usTextNumber>(f, "txtRitsu2").Visible);
-			Assert.True(F<usTextNumber>(f, "txtRitsu3").Visible);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			Assert.Equal("7日目", Field<Label>(f, "lblHatsuga1").Text);
+			Assert.Equal("21日目", Field<Label>(f, "lblHatsuga3").Text);
+			Assert.False(Field<usTextNumber>(f, "txtRitsu2").Visible);
+			Assert.True(Field<usTextNumber>(f, "txtRitsu3").Visible);
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal("21日目", flx.Cols[12].Caption);
 			Assert.False(flx.Cols[11].Visible);
 			Assert.True(flx.Cols[12].Visible);
@@ -580,21 +579,21 @@ namespace winIneDB.Tests
 			l.oraCn.Execute("INSERT INTO suiteiImochi (ineCode, hikakuCode, idenshiCode) VALUES ('00000000', '" + l.hin + "', 'X" + g + "1')");
 			frmTaibyou f = (frmTaibyou)l.Open();
 			l.Hinsyu(f, "cboHinsyu", l.hin);
-			Assert.Equal("Pi" + g + "1", F<Label>(f, "lblImochi").Text);
+			Assert.Equal("Pi" + g + "1", Field<Label>(f, "lblImochi").Text);
 			Assert.Equal("X" + g + "1", Scalar(l.oraCn, "SELECT idenshiCode FROM suiteiImochi WHERE ineCode = '" + l.cfg.ineCode + "' AND hikakuCode = '" + l.hin + "'"));
 
 			WhenOpen<frmImochi>(d =>
 			{
-				ListBox lib = F<ListBox>(d, "libImochi");
+				ListBox lib = Field<ListBox>(d, "libImochi");
 				lib.ClearSelected();
 				for (int i = 0; i < lib.Items.Count; i++)
 					if (lib.Items[i].ToString().StartsWith("X" + g)) lib.SetSelected(i, true);
 				Click(d, "btInsert");
 			});
 			Click(f, "btSuitei");
-			Assert.Equal("Pi" + g + "1, Pi" + g + "2", F<Label>(f, "lblImochi").Text);
+			Assert.Equal("Pi" + g + "1, Pi" + g + "2", Field<Label>(f, "lblImochi").Text);
 			l.Add(f, l.site, "2003", "", "3");
-			Assert.Equal("Pi" + g + "1, Pi" + g + "2", F<C1FlexGrid>(f, "flxIchiran")[1, 5]);
+			Assert.Equal("Pi" + g + "1, Pi" + g + "2", Field<C1FlexGrid>(f, "flxIchiran")[1, 5]);
 			f.Close();
 		}
 
@@ -604,12 +603,12 @@ namespace winIneDB.Tests
 			Line l = new Line(form, "", "2");
 			Form f = l.Open();
 			foreach (string b in new[] { "btTani", "btDelete", "btInsert", "btNew", "btCyusyaku" })
-				Assert.False(F<Button>(f, b).Enabled);
-			Assert.True(F<Button>(f, "btExcelOut").Enabled);
+				Assert.False(Field<Button>(f, b).Enabled);
+			Assert.True(Field<Button>(f, "btExcelOut").Enabled);
 			f.Close();
 			Form d = (Form)Activator.CreateInstance(l.k.dialog, l.oraCn, l.cfg, "01");
 			d.Show();
-			Assert.False(F<Button>(d, "btUpdate").Enabled);
+			Assert.False(Field<Button>(d, "btUpdate").Enabled);
 			d.Close();
 		}
 	}

@@ -328,12 +328,7 @@ namespace winIneDB.Tests
 			PedigreeForm f = new PedigreeForm(oraCn, p.R);
 			f.Show();
 			// The user types the file name into the save dialog and presses its Save button.
-			WhenShown("DialogForm", d =>
-			{
-				object dialog = d.GetType().GetField("owner", Any).GetValue(d);
-				((Control)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = file;
-				((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
-			});
+			TestDb.WhenFileDialog(file);
 			Ctl<Button>(f, "btImage").PerformClick();
 			using (Bitmap png = new Bitmap(file))
 			{

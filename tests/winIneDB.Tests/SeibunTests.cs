@@ -5,15 +5,14 @@ using C1.Win.C1FlexGrid;
 using OfficeOpenXml;
 using winIneDB;
 using Xunit;
+using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
 	// Part 007: 成分調査 (frmSeibun) with its unit dialog frmSeibunTani and ExcelSeibun.
 	public class SeibunTests
 	{
-		static T F<T>(object form, string name) { return TestDb.Field<T>(form, name); }
 
-		static void Click(object form, string name) { F<Button>(form, name).PerformClick(); }
 
 		static string Messages() { return string.Join("\n", TestDb.Messages); }
 
@@ -71,14 +70,14 @@ namespace winIneDB.Tests
 		// the protein content, then presses 登録.
 		static void Add(frmSeibun f, string site, string hinsyu, string nen, string tanpaku)
 		{
-			ComboBox cbo = F<usComboBox>(f, "cboCyousa").cbo;
+			ComboBox cbo = Field<usComboBox>(f, "cboCyousa").cbo;
 			cbo.SelectedIndex = cbo.FindString(site + " ");
-			F<usCboHinsyu>(f, "cboHinsyu").cbo.Focus();
-			F<usCboHinsyu>(f, "cboHinsyu").cbo.Text = hinsyu;
-			F<usTextNumber>(f, "txtTanpaku").Focus();
-			F<usTextYYYY>(f, "txtShiken").Text = nen;
-			F<CheckBox>(f, "chkHeikin").Checked = nen == "";
-			F<usTextNumber>(f, "txtTanpaku").Text = tanpaku;
+			Field<usCboHinsyu>(f, "cboHinsyu").cbo.Focus();
+			Field<usCboHinsyu>(f, "cboHinsyu").cbo.Text = hinsyu;
+			Field<usTextNumber>(f, "txtTanpaku").Focus();
+			Field<usTextYYYY>(f, "txtShiken").Text = nen;
+			Field<CheckBox>(f, "chkHeikin").Checked = nen == "";
+			Field<usTextNumber>(f, "txtTanpaku").Text = tanpaku;
 			Click(f, "btInsert");
 		}
 
@@ -112,7 +111,7 @@ namespace winIneDB.Tests
 			Button bt = null;
 			foreach (Control c in menu.pnlMenu.Controls) if (c.Text == "成分調査") bt = (Button)c;
 			string shown = null;
-			WhenOpen<frmSeibun>(f => { shown = F<C1FlexGrid>(f, "flxIchiran")[1, 4] + "/" + F<C1FlexGrid>(f, "flxIchiran")[1, 6]; f.Close(); });
+			WhenOpen<frmSeibun>(f => { shown = Field<C1FlexGrid>(f, "flxIchiran")[1, 4] + "/" + Field<C1FlexGrid>(f, "flxIchiran")[1, 6]; f.Close(); });
 			bt.PerformClick();
 			Assert.Equal("品" + hinA + "/6.5", shown);
 			menu.Close();
@@ -123,15 +122,15 @@ namespace winIneDB.Tests
 		{
 			Line("食味");
 			frmSeibun f = Open();
-			Assert.Equal("食味", F<Label>(f, "lblYobi1").Text);
-			Assert.False(F<Label>(f, "lblYobi2").Visible);
-			F<usTextNumber>(f, "txtAmirosu").Text = "18.2";
-			F<usTextJpn>(f, "txtYobi1").Text = "良" + u;
-			F<usTextJpn>(f, "txtBikou").Text = "備考" + u;
+			Assert.Equal("食味", Field<Label>(f, "lblYobi1").Text);
+			Assert.False(Field<Label>(f, "lblYobi2").Visible);
+			Field<usTextNumber>(f, "txtAmirosu").Text = "18.2";
+			Field<usTextJpn>(f, "txtYobi1").Text = "良" + u;
+			Field<usTextJpn>(f, "txtBikou").Text = "備考" + u;
 			Add(f, "S" + u, "品" + hinA, "2003", "6.8");
 
 			Assert.Equal("01/2003/" + hinA + "/6.8/18.2/良" + u + "/備考" + u, Live());
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal(2, flx.Rows.Count);
 			Assert.Equal("県" + u + " 場", flx[1, 3]);
 			Assert.Equal("品" + hinA, flx[1, 4]);
@@ -140,8 +139,8 @@ namespace winIneDB.Tests
 			Assert.Equal("良" + u, flx[1, 10]);
 			Assert.Equal("備考", flx[0, 11]);
 			Assert.Equal("備考" + u, flx[1, 11]);
-			Assert.Equal("2004", F<usTextYYYY>(f, "txtShiken").Text);
-			Assert.Equal("", F<usTextNumber>(f, "txtTanpaku").Text);
+			Assert.Equal("2004", Field<usTextYYYY>(f, "txtShiken").Text);
+			Assert.Equal("", Field<usTextNumber>(f, "txtTanpaku").Text);
 			f.Close();
 		}
 
@@ -153,7 +152,7 @@ namespace winIneDB.Tests
 			Add(f, site, "品" + hinA, "", "6");
 			Add(f, site, "品" + hinA, "", "7");
 			Assert.Equal("01/A001/" + hinA + "/6///,01/A002/" + hinA + "/7///", Live());
-			Assert.Equal("平均2", F<C1FlexGrid>(f, "flxIchiran")[2, 5]);
+			Assert.Equal("平均2", Field<C1FlexGrid>(f, "flxIchiran")[2, 5]);
 			f.Close();
 		}
 
@@ -165,11 +164,11 @@ namespace winIneDB.Tests
 			TestDb.Messages.Clear();
 			Click(f, "btInsert");
 			Assert.Contains("調査地を入力してください。", Messages());
-			ComboBox cbo = F<usComboBox>(f, "cboCyousa").cbo;
+			ComboBox cbo = Field<usComboBox>(f, "cboCyousa").cbo;
 			cbo.SelectedIndex = cbo.FindString(site + " ");
 			Click(f, "btInsert");
 			Assert.Contains("試験年次を入力してください。", Messages());
-			F<usTextYYYY>(f, "txtShiken").Text = "2003";
+			Field<usTextYYYY>(f, "txtShiken").Text = "2003";
 			Click(f, "btInsert");
 			Assert.Contains("品種を入力してください。", Messages());
 			Assert.Equal("", Live());
@@ -188,18 +187,18 @@ namespace winIneDB.Tests
 			Line();
 			frmSeibun f = Open();
 			Add(f, site, "品" + hinA, "2003", "6");
-			Load(F<C1FlexGrid>(f, "flxIchiran"), 1);
-			Assert.Equal("2003", F<usTextYYYY>(f, "txtShiken").Text);
-			Assert.Equal("6", F<usTextNumber>(f, "txtTanpaku").Text);
-			Assert.False(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Load(Field<C1FlexGrid>(f, "flxIchiran"), 1);
+			Assert.Equal("2003", Field<usTextYYYY>(f, "txtShiken").Text);
+			Assert.Equal("6", Field<usTextNumber>(f, "txtTanpaku").Text);
+			Assert.False(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
 
 			TestDb.Messages.Clear();
-			F<usTextNumber>(f, "txtTanpaku").Text = "6.4";
+			Field<usTextNumber>(f, "txtTanpaku").Text = "6.4";
 			Click(f, "btInsert");
 			Assert.Contains("データの更新をします。よろしいですか？", Messages());
 			Assert.Equal("01/2003/" + hinA + "/6.4///", Live());
 			Assert.Equal("1", Scalar("SELECT COUNT(*) FROM seibun WHERE ineCode = '" + cfg.ineCode + "' AND del_flag = true"));
-			Assert.True(F<usCboHinsyu>(f, "cboHinsyu").Enabled);
+			Assert.True(Field<usCboHinsyu>(f, "cboHinsyu").Enabled);
 			f.Close();
 		}
 
@@ -209,17 +208,17 @@ namespace winIneDB.Tests
 			Line();
 			frmSeibun f = Open();
 			Add(f, site, "品" + hinA, "", "6");
-			Load(F<C1FlexGrid>(f, "flxIchiran"), 1, true);
-			Assert.True(F<CheckBox>(f, "chkHeikin").Checked);
-			Assert.Equal("A001", F<Label>(f, "lblHeikin").Text);
-			Assert.Equal("6", F<usTextNumber>(f, "txtTanpaku").Text);
-			Assert.False(F<usComboBox>(f, "cboCyousa").Enabled);
+			Load(Field<C1FlexGrid>(f, "flxIchiran"), 1, true);
+			Assert.True(Field<CheckBox>(f, "chkHeikin").Checked);
+			Assert.Equal("A001", Field<Label>(f, "lblHeikin").Text);
+			Assert.Equal("6", Field<usTextNumber>(f, "txtTanpaku").Text);
+			Assert.False(Field<usComboBox>(f, "cboCyousa").Enabled);
 
 			Click(f, "btNew");
-			Assert.Equal("", F<usTextNumber>(f, "txtTanpaku").Text);
-			Assert.False(F<CheckBox>(f, "chkHeikin").Checked);
-			Assert.True(F<usComboBox>(f, "cboCyousa").Enabled);
-			Assert.Equal("", F<Label>(f, "lblHeikin").Text);
+			Assert.Equal("", Field<usTextNumber>(f, "txtTanpaku").Text);
+			Assert.False(Field<CheckBox>(f, "chkHeikin").Checked);
+			Assert.True(Field<usComboBox>(f, "cboCyousa").Enabled);
+			Assert.Equal("", Field<Label>(f, "lblHeikin").Text);
 			f.Close();
 		}
 
@@ -230,7 +229,7 @@ namespace winIneDB.Tests
 			frmSeibun f = Open();
 			Add(f, site, "品" + hinA, "2003", "6");
 			Add(f, site, "品" + hinB, "2003", "7");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Load(flx, 2);
 			Click(f, "btDelete");
 			Assert.Equal("01/2003/" + hinA + "/6///", Live());
@@ -245,17 +244,17 @@ namespace winIneDB.Tests
 			Line();
 			frmSeibun f = Open();
 			Add(f, site, "品" + hinA, "2003", "6");
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
-			F<CheckBox>(f, "chkKakusu").Checked = true;
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
+			Field<CheckBox>(f, "chkKakusu").Checked = true;
 			Assert.True(flx.Cols[6].Visible);
 			Assert.False(flx.Cols[8].Visible);
 			Assert.True(flx.Cols[4].Visible);
 
-			F<usTextNumber>(f, "txtAmirosu").Text = "18";
+			Field<usTextNumber>(f, "txtAmirosu").Text = "18";
 			Add(f, site, "品" + hinB, "2003", "7");
 			Assert.True(flx.Cols[8].Visible);
 			Assert.False(flx.Cols[7].Visible);
-			F<CheckBox>(f, "chkKakusu").Checked = false;
+			Field<CheckBox>(f, "chkKakusu").Checked = false;
 			Assert.True(flx.Cols[7].Visible);
 			f.Close();
 		}
@@ -265,20 +264,20 @@ namespace winIneDB.Tests
 		{
 			Line();
 			frmSeibun f = Open();
-			Assert.False(F<Label>(f, "lblYobi2").Visible);
-			F<usTextJpn>(f, "txtBikou").Text = "備考" + u;
+			Assert.False(Field<Label>(f, "lblYobi2").Visible);
+			Field<usTextJpn>(f, "txtBikou").Text = "備考" + u;
 			Add(f, site, "品" + hinA, "2003", "6");
 			WhenOpen<frmSeibunTani>(d =>
 			{
-				F<usTextJpn>(d, "txtYobi2").Text = "粘り";
-				ComboBox cbo = F<usComboBox>(d, "cboTani2").cbo;
+				Field<usTextJpn>(d, "txtYobi2").Text = "粘り";
+				ComboBox cbo = Field<usComboBox>(d, "cboTani2").cbo;
 				cbo.SelectedIndex = cbo.FindString("02 ");
 				Click(d, "btUpdate");
 			});
 			Click(f, "btTani");
-			Assert.True(F<Label>(f, "lblYobi2").Visible);
-			Assert.Equal("粘り", F<Label>(f, "lblYobi2").Text);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			Assert.True(Field<Label>(f, "lblYobi2").Visible);
+			Assert.Equal("粘り", Field<Label>(f, "lblYobi2").Text);
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal("粘り", flx[0, 10]);
 			Assert.Equal("備考" + u, flx[1, 11]);
 			Assert.Equal("粘り/02", Scalar("SELECT yobimei02 || '/' || yobi02 FROM seibunTani WHERE ineCode = '" + cfg.ineCode + "' AND hyoGroup = '01' AND del_flag = false"));
@@ -291,16 +290,16 @@ namespace winIneDB.Tests
 			Line("食味");
 			frmSeibunTani d = new frmSeibunTani(oraCn, cfg, "01");
 			d.Show();
-			Assert.Equal("食味", F<usTextJpn>(d, "txtYobi1").Text);
-			Assert.Equal("01", F<usComboBox>(d, "cboTani1").getCode());
-			Assert.Equal(2, F<usComboBox>(d, "cboTani3").cbo.Items.Count);
-			Assert.True(F<Button>(d, "btUpdate").Enabled);
+			Assert.Equal("食味", Field<usTextJpn>(d, "txtYobi1").Text);
+			Assert.Equal("01", Field<usComboBox>(d, "cboTani1").getCode());
+			Assert.Equal(2, Field<usComboBox>(d, "cboTani3").cbo.Items.Count);
+			Assert.True(Field<Button>(d, "btUpdate").Enabled);
 			d.Close();
 
 			cfg.kanriCode = "2";
 			d = new frmSeibunTani(oraCn, cfg, "01");
 			d.Show();
-			Assert.False(F<Button>(d, "btUpdate").Enabled);
+			Assert.False(Field<Button>(d, "btUpdate").Enabled);
 			d.Close();
 		}
 
@@ -323,10 +322,10 @@ namespace winIneDB.Tests
 		{
 			Line("", "2");
 			frmSeibun f = Open();
-			Assert.False(F<Button>(f, "btInsert").Enabled);
-			Assert.False(F<Button>(f, "btDelete").Enabled);
-			Assert.False(F<Button>(f, "btTani").Enabled);
-			Assert.True(F<Button>(f, "btExcelOut").Enabled);
+			Assert.False(Field<Button>(f, "btInsert").Enabled);
+			Assert.False(Field<Button>(f, "btDelete").Enabled);
+			Assert.False(Field<Button>(f, "btTani").Enabled);
+			Assert.True(Field<Button>(f, "btExcelOut").Enabled);
 			f.Close();
 		}
 
@@ -339,18 +338,18 @@ namespace winIneDB.Tests
 			oraCn.Execute("INSERT INTO title (ineCode, hyoCode, hyoGroup, title, sortGroup) VALUES ('" + cfg.ineCode + "', '0015', '02', '表二" + u + "', '01')");
 			frmSeibun f = Open();
 			Add(f, site, "品" + hinA, "2003", "6");
-			Assert.Equal("成分調査　表一" + u, F<Label>(f, "lblSubTitle").Text);
+			Assert.Equal("成分調査　表一" + u, Field<Label>(f, "lblSubTitle").Text);
 
 			WhenOpen<frmTitle>(d =>
 			{
-				C1FlexGrid g = F<C1FlexGrid>(d, "flxIchiran");
+				C1FlexGrid g = Field<C1FlexGrid>(d, "flxIchiran");
 				for (int r = 1; r < g.Rows.Count; r++) if ("02".Equals(g[r, 0])) g.Select(r, 0);
 				Click(d, "btChenge");
 			});
 			Click(f, "btChgHyo");
-			Assert.Equal("成分調査　表二" + u, F<Label>(f, "lblSubTitle").Text);
-			Assert.Equal("香り", F<Label>(f, "lblYobi1").Text);
-			Assert.Equal(1, F<C1FlexGrid>(f, "flxIchiran").Rows.Count);
+			Assert.Equal("成分調査　表二" + u, Field<Label>(f, "lblSubTitle").Text);
+			Assert.Equal("香り", Field<Label>(f, "lblYobi1").Text);
+			Assert.Equal(1, Field<C1FlexGrid>(f, "flxIchiran").Rows.Count);
 			Add(f, site, "品" + hinB, "2005", "7");
 			Assert.Equal("02/2005/" + hinB + "/7///", Live(" AND hyoGroup = '02'"));
 			f.Close();
@@ -364,12 +363,12 @@ namespace winIneDB.Tests
 			oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('C002', '" + code + "', '注" + u + "', 1)");
 			oraCn.Execute("INSERT INTO bunsyo (ineCode, hyoCode, hyoGroup, bunsyoCode, bunsyoNo, bunsyo) VALUES ('" + cfg.ineCode + "', '0015', '01', '" + code + "', 1, '最初')");
 			frmSeibun f = Open();
-			Assert.Equal("注" + u + "\n最初\n", F<Label>(f, "lblCyusyaku").Text);
+			Assert.Equal("注" + u + "\n最初\n", Field<Label>(f, "lblCyusyaku").Text);
 
 			oraCn.Execute("INSERT INTO bunsyo (ineCode, hyoCode, hyoGroup, bunsyoCode, bunsyoNo, bunsyo) VALUES ('" + cfg.ineCode + "', '0015', '01', '" + code + "', 2, '追加')");
 			WhenOpen<frmCyusyaku>(d => d.Close());
 			Click(f, "btCyusyaku");
-			Assert.Equal("注" + u + "\n最初\n注" + u + "\n追加\n", F<Label>(f, "lblCyusyaku").Text);
+			Assert.Equal("注" + u + "\n最初\n注" + u + "\n追加\n", Field<Label>(f, "lblCyusyaku").Text);
 			f.Close();
 		}
 
@@ -384,8 +383,8 @@ namespace winIneDB.Tests
 			string seen = null;
 			WhenOpen<frmIchiran>(d =>
 			{
-				C1FlexGrid g = F<C1FlexGrid>(d, "flxIchiran");
-				seen = d.Text + "|" + g[1, 4] + "|" + g[1, 6] + "|" + F<TextBox>(d, "txtCyusyaku").Text.Replace("\r", "");
+				C1FlexGrid g = Field<C1FlexGrid>(d, "flxIchiran");
+				seen = d.Text + "|" + g[1, 4] + "|" + g[1, 6] + "|" + Field<TextBox>(d, "txtCyusyaku").Text.Replace("\r", "");
 				d.Close();
 			});
 			Click(f, "btKakudai");
@@ -427,9 +426,9 @@ namespace winIneDB.Tests
 			oraCn.Execute("INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('C002', '" + code + "', '注" + u + "', 1)");
 			oraCn.Execute("INSERT INTO bunsyo (ineCode, hyoCode, hyoGroup, bunsyoCode, bunsyoNo, bunsyo) VALUES ('" + cfg.ineCode + "', '0015', '01', '" + code + "', 1, '注釈" + u + "')");
 			frmSeibun f = Open();
-			F<usTextJpn>(f, "txtYobi1").Text = "良";
+			Field<usTextJpn>(f, "txtYobi1").Text = "良";
 			Add(f, site, "品" + hinA, "2003", "6.5");
-			F<usTextNumber>(f, "txtAmirosu").Text = "19";
+			Field<usTextNumber>(f, "txtAmirosu").Text = "19";
 			Add(f, site, "品" + hinB, "", "7");
 			string file = Path.Combine(Path.GetTempPath(), "seibun" + u + ".xlsx");
 			ExcelSankou.fileName = file;
@@ -471,12 +470,12 @@ namespace winIneDB.Tests
 			Assert.Equal("01/2003/" + hinA + "/6.6//良/,01/2004/" + hinB + "/7/19//", Live());
 			Assert.Equal("表題" + u, Scalar("SELECT title FROM title WHERE ineCode = '" + cfg.ineCode + "' AND hyoCode = '0015' AND del_flag = false"));
 			Assert.Equal("食味/香り", Scalar("SELECT yobimei01 || '/' || yobimei02 FROM seibunTani WHERE ineCode = '" + cfg.ineCode + "' AND del_flag = false"));
-			Assert.Equal("成分調査　表題" + u, F<Label>(f, "lblSubTitle").Text);
-			Assert.Equal("香り", F<Label>(f, "lblYobi2").Text);
-			C1FlexGrid flx = F<C1FlexGrid>(f, "flxIchiran");
+			Assert.Equal("成分調査　表題" + u, Field<Label>(f, "lblSubTitle").Text);
+			Assert.Equal("香り", Field<Label>(f, "lblYobi2").Text);
+			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal("強", flx[1, 11]);
 			Assert.Equal("2004", flx[2, 5]);
-			Assert.Equal("注" + u + "\n新しい注釈\n", F<Label>(f, "lblCyusyaku").Text);
+			Assert.Equal("注" + u + "\n新しい注釈\n", Field<Label>(f, "lblCyusyaku").Text);
 			f.Close();
 		}
 

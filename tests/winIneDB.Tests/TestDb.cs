@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using winIneDB;
 
 namespace winIneDB.Tests
@@ -15,6 +16,7 @@ namespace winIneDB.Tests
 		public static List<string> Messages = new List<string>();
 		public static DialogResult Answer = DialogResult.Yes;
 		static System.Threading.Timer watcher;
+		static Dictionary<Form, DateTime> opened = new Dictionary<Form, DateTime>();
 		static long serial = DateTime.Now.Ticks / 1000;
 
 		public static PgConnect Connect(out ineConfigData ineConfig, string kanriCode = "0")
@@ -41,6 +43,39 @@ namespace winIneDB.Tests
 			return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(form);
 		}
 
+		/// <summary>
+		/// The next open/save file dialog (Mono's FileDialog form): the user types the full path and presses Open/Save,
+		/// and again a second later if a press was lost and the dialog is still there. Mono's dialog starts on the
+		/// desktop folder and refuses every name while that folder is missing, as it is on a machine with no desktop.
+		/// </summary>
+		public static void WhenFileDialog(string path)
+		{
+			System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+			Timer timer = new Timer { Interval = 100 };
+			int seen = 0;
+			timer.Tick += delegate
+			{
+				Form f = OpenForms().Find(x => x.GetType().Name == "DialogForm" && x.Visible);
+				if (f == null)
+				{
+					if (seen > 0) timer.Stop();
+					return;
+				}
+				if (seen++ % 10 != 0) return;
+				System.Reflection.BindingFlags any = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+				object dialog = f.GetType().GetField("owner", any).GetValue(f);
+				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", any).GetValue(dialog)).Text = path;
+				((Button)typeof(FileDialog).GetField("openSaveButton", any).GetValue(dialog)).PerformClick();
+			};
+			timer.Start();
+		}
+
+		/// <summary>Presses a form's button.</summary>
+		public static void Click(object form, string button)
+		{
+			Field<Button>(form, button).PerformClick();
+		}
+
 		/// <summary>Raises a control's event as the user's action would, e.g. Raise(grid, "OnDoubleClick", EventArgs.Empty).</summary>
 		public static void Raise(Control c, string onEvent, EventArgs e)
 		{
@@ -61,8 +96,14 @@ namespace winIneDB.Tests
 			if (watcher != null) return;
 			watcher = new System.Threading.Timer(delegate
 			{
-				foreach (Form f in new List<Form>(OpenForms()))
+				foreach (Form f in new List<Form>(OpenForms())) try
 				{
+					// A dialog that no test answers within a minute is cancelled, so that the run fails instead of hanging.
+					if (f.Modal && f.IsHandleCreated && f.GetType().Name != "MessageBoxForm")
+					{
+						if (!opened.ContainsKey(f)) opened[f] = DateTime.Now;
+						else if (DateTime.Now - opened[f] > TimeSpan.FromMinutes(1)) f.BeginInvoke((MethodInvoker)delegate { f.DialogResult = DialogResult.Cancel; });
+					}
 					if (f.GetType().Name != "MessageBoxForm" || !f.IsHandleCreated || f.Tag != null) continue;
 					f.Tag = "closing";
 					f.BeginInvoke((MethodInvoker)delegate
@@ -70,6 +111,10 @@ namespace winIneDB.Tests
 						lock (Messages) Messages.Add(f.Text + ":" + MessageText(f));
 						f.DialogResult = Answer;
 					});
+				}
+				catch (InvalidOperationException)
+				{
+					// The form's window went while it was being looked at.
 				}
 			}, null, 100, 100);
 		}
