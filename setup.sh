@@ -6,7 +6,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 setting() { sed -n "s/.*key=\"$1\" value=\"\([^\"]*\)\".*/\1/p" App.config; }
 
-pkgs="mono-complete xvfb xauth unixodbc odbc-postgresql postgresql fonts-ipafont-gothic openssh-server"
+pkgs="mono-complete xvfb xauth unixodbc odbc-postgresql postgresql fonts-ipafont-gothic openssh-server xdg-utils"
 if ! dpkg -s $pkgs >/dev/null 2>&1; then
   apt-get update -q
   DEBIAN_FRONTEND=noninteractive apt-get install -y -q $pkgs

@@ -314,10 +314,11 @@ namespace winIneDB
 
         //------------------------------------------------------------
         // ●タイトルの行（調査地　タイトル）からタイトルを登録する。調査地はデータ行があるときだけ付いている
+        //   （タイトルが空なら、末尾の空白が切られて調査地だけが残る）
         //------------------------------------------------------------
         protected void setTitleLoad(String hyoGroup, String text, bool cyousachi)
         {
-            if (cyousachi && text.IndexOf('　') >= 0) text = text.Substring(text.IndexOf('　') + 1);
+            if (cyousachi) text = text.IndexOf('　') >= 0 ? text.Substring(text.IndexOf('　') + 1) : "";
             String where = " WHERE ineCode  = '" + escapeSqlValue(ineConfig.ineCode) + "'";
             where += "   AND hyoCode  = '" + escapeSqlValue(hyoCode) + "'";
             where += "   AND hyoGroup = '" + escapeSqlValue(hyoGroup) + "'";

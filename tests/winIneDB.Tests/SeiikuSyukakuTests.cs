@@ -583,6 +583,15 @@ namespace winIneDB.Tests
 			Ctl<Button>(f, "btExcelIn").PerformClick();
 			Assert.Equal("12.5", Value(oraCn, "SELECT " + col + " FROM " + Table(hyoCode) + " WHERE ineCode = '" + l.ineCode + "' AND del_flag = false"));
 			Assert.Equal("12.5", Ctl<C1FlexGrid>(f, "flxIchiran")[1, gridCol]);
+			string title = "SELECT title FROM title WHERE ineCode = '" + l.ineCode + "' AND del_flag = false";
+			Assert.Equal("表題" + l.u, Value(oraCn, title));
+			// An untitled group (its title cell holds only the site) keeps its empty title.
+			Exec(oraCn, "UPDATE title SET title = '' WHERE ineCode = '" + l.ineCode + "'");
+			ExcelSankou.fileName = file;
+			Ctl<Button>(f, "btExcelOut").PerformClick();
+			ExcelSankou.fileName = file;
+			Ctl<Button>(f, "btExcelIn").PerformClick();
+			Assert.Equal("", Value(oraCn, title));
 			File.Delete(file);
 			f.Close();
 		}
