@@ -325,6 +325,41 @@ CREATE OR REPLACE FUNCTION nvl(anyelement, anyelement) RETURNS anyelement LANGUA
 -- The code lists without which frmBunsyo cannot open (document blocks, kubun C002 B0xx) and frmIraisu cannot add a
 -- row (試験調査区分, kubun C015, whose code '1' the form chooses first).
 INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('C002', 'B001', '文書', 1), ('C015', '1', '系統適応性検定試験', 1);
+-- The registry rows that frmMaster builds its tree from: C000 names the system code lists (ineKubun's C001…C038),
+-- C003 the trait value lists that the forms read by a fixed code (item: the caption beside the first combo).
+INSERT INTO kubun (kubun, code, item, sortNo) VALUES
+  ('C000', 'C001', '出穂特性', 1), ('C000', 'C002', '文章項目データ', 2), ('C000', 'C003', '形質特性', 3),
+  ('C000', 'C004', '栽培系統群', 4), ('C000', 'C005', '表区分', 5), ('C000', 'C006', '籾の流光BSロット淘汰', 6),
+  ('C000', 'C007', '系統予備決定日', 7), ('C000', 'C008', '耐病性数字', 8), ('C000', 'C009', 'みかけの被害', 9),
+  ('C000', 'C010', '耐虫性数字', 10), ('C000', 'C011', '耐寒性数字', 11), ('C000', 'C012', '育苗土', 12),
+  ('C000', 'C013', '選抜の考え方', 13), ('C000', 'C014', '選抜の単位', 14), ('C000', 'C015', '移転を要請する', 15),
+  ('C000', 'C016', '系統選抜の要請整理番号', 16), ('C000', 'C017', '入水', 17), ('C000', 'C018', '食味', 18),
+  ('C000', 'C019', '経済性', 19), ('C000', 'C020', '試験場差', 20), ('C000', 'C021', '他用途利用予定', 21),
+  ('C000', 'C022', '播種期', 22), ('C000', 'C023', '病原型', 23), ('C000', 'C024', '葉緑素異常', 24),
+  ('C000', 'C025', '斑点米カメムシ類検定', 25), ('C000', 'C026', 'DNA予防照合', 26), ('C000', 'C027', '苗立ち向上', 27),
+  ('C000', 'C028', '伸長性', 28), ('C000', 'C029', '栽培条件の留意点', 29), ('C000', 'C030', '基本形質', 30),
+  ('C000', 'C031', '表登録項目', 31), ('C000', 'C032', '画像区分', 32), ('C000', 'C033', 'ﾌｧｲﾙ拡張子', 33),
+  ('C000', 'C034', '地域', 34), ('C000', 'C035', '注視すべき野菜・花き品目', 35), ('C000', 'C036', '系統管理体制', 36),
+  ('C000', 'C037', '育種施設', 37), ('C000', 'C038', '重点特性', 38);
+INSERT INTO kubun (kubun, code, item, sortNo) VALUES
+  ('C003', 'F001', '草　　型', 1), ('C003', 'F002', '稈　　長', 2), ('C003', 'F020', '玄米の見かけの品質', 20),
+  ('C003', 'F023', '早 晩 性', 23), ('C003', 'F029', 'しま葉枯病抵抗性', 29), ('C003', 'F046', 'keishitsu04', 46),
+  ('C003', 'F047', 'keishitsu05', 47), ('C003', 'F048', 'keishitsu15', 48), ('C003', 'F055', 'keishitsu37', 55),
+  ('C003', 'F057', 'keishitsu42', 57), ('C003', 'F059', 'keishitsu46', 59), ('C003', 'F060', 'keishitsu47', 60),
+  ('C003', 'F062', 'keishitsu52', 62), ('C003', 'F066', 'keishitsu61', 66), ('C003', 'F067', 'keishitsu62', 67),
+  ('C003', 'F068', 'keishitsu67', 68), ('C003', 'F070', 'keishitsu02', 70), ('C003', 'F074', 'keishitsu11', 74),
+  ('C003', 'F075', 'keishitsu12', 75), ('C003', 'F077', 'keishitsu17', 77), ('C003', 'F078', 'keishitsu20', 78),
+  ('C003', 'F079', 'keishitsu24', 79), ('C003', 'F080', 'keishitsu33', 80), ('C003', 'F081', 'keishitsu41', 81),
+  ('C003', 'F082', 'keishitsu43', 82), ('C003', 'F086', 'keishitsu64', 86), ('C003', 'F087', 'keishitsu66', 87),
+  ('C003', 'F091', 'keishitsu76', 91), ('C003', 'F092', 'keishitsu78', 92), ('C003', 'F093', 'keishitsu79', 93),
+  ('C003', 'F094', 'keishitsu80', 94), ('C003', 'F097', 'keishitsu34', 97), ('C003', 'F098', 'keishitsu63', 98),
+  ('C003', 'F102', 'keishitsu01', 102), ('C003', 'F103', 'keishitsu03', 103), ('C003', 'F104', 'keishitsu07', 104),
+  ('C003', 'F105', 'keishitsu08', 105), ('C003', 'F106', 'keishitsu13', 106), ('C003', 'F107', 'keishitsu14', 107),
+  ('C003', 'F108', 'keishitsu19', 108), ('C003', 'F109', 'keishitsu23', 109), ('C003', 'F110', 'keishitsu25', 110),
+  ('C003', 'F111', 'keishitsu31', 111), ('C003', 'F112', 'keishitsu36', 112), ('C003', 'F113', 'keishitsu39', 113),
+  ('C003', 'F114', 'keishitsu45', 114), ('C003', 'F115', 'keishitsu53', 115), ('C003', 'F116', 'keishitsu65', 116),
+  ('C003', 'F117', 'keishitsu68', 117), ('C003', 'F118', 'keishitsu69', 118), ('C003', 'F119', 'keishitsu70', 119),
+  ('C003', 'F120', 'keishitsu81', 120);
 -- part 005
 -- The data rows with the names the lists show: sortNo of the variety in the table's display order (title.sortGroup,
 -- '01' when empty), the site, and the variety name (chihouCode when it has none).

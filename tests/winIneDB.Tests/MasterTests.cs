@@ -106,15 +106,12 @@ namespace winIneDB.Tests
 			ineConfigData ineConfig;
 			PgConnect oraCn = TestDb.Connect(out ineConfig);
 			string u = TestDb.Unique(6);
-			string kubun = "Z" + TestDb.Unique(3);
 			oraCn.Execute("INSERT INTO todoufuken (kenCode, kenMei) VALUES ('T" + u + "', '県')");
 			oraCn.Execute("INSERT INTO jyukuki (jyukukiCode, chiiki, chihou) VALUES ('J" + u + "', '地域', '地方')");
 			oraCn.Execute("INSERT INTO shikenchi (shikenchi, setsuritsu, shikenchiMei) VALUES ('S" + u + "', '190004', '試験地')");
 			oraCn.Execute("INSERT INTO chihouKeitou (keitou, meisyo, shikenchi) VALUES ('K" + u + "', '名称', 'S" + u + "')");
 			oraCn.Execute("INSERT INTO imochi (idenshiCode, idenshimei) VALUES ('I" + u + "', 'Pi')");
 			oraCn.Execute("INSERT INTO ineuser (userid, passwd, shimei, kanriCode) VALUES (" + u + ", 'pw', '氏名', '2')");
-			oraCn.Execute("INSERT INTO kubun (kubun, code, item) VALUES ('C000', '" + kubun + "', 'コード" + u + "')");
-			oraCn.Execute("INSERT INTO kubun (kubun, code, item) VALUES ('" + kubun + "', 'C" + u + "', '項目')");
 			oraCn.Execute("INSERT INTO kubun (kubun, code, item, saisyo, saidai) VALUES ('T002', 'C" + u + "', 'g', 0, 9.5)");
 
 			frmMaster f = Open(oraCn, ineConfig);
@@ -127,13 +124,18 @@ namespace winIneDB.Tests
 			Assert.True(Row(Select(f, "user", "pnlIneuser"), u) > 0);
 			Assert.False(TestDb.Field<usPnlBase>(f, "pnlTodoufuken").Visible);
 
-			// A C000 row is a node of 稲DBシステムコード that lists its own kubun.
+			// The schema's C000 rows are the nodes of 稲DBシステムコード: the note headings (C002) take a new code.
+			// Its C003 rows list the trait value lists under 稲特性分類.
 			TreeView tree = TestDb.Field<TreeView>(f, "treeMenu");
-			tree.SelectedNode = Node(tree.Nodes, n => n.Text == "コード" + u);
-			usPnlBase p = TestDb.Field<usPnlBase>(f, "pnlKubun");
-			Assert.True(p.Visible);
-			Assert.Equal(kubun, Get(p, "lblKubun"));
-			Assert.True(Row(p, "C" + u) > 0);
+			Assert.Equal("草　　型", Node(tree.Nodes, n => "F001".Equals(n.Tag)).Text);
+			usPnlBase p = Select(f, "C002", "pnlKubun");
+			Assert.Equal("文章項目データ", tree.SelectedNode.Text);
+			Assert.Equal("C002", Get(p, "lblKubun"));
+			Set(p, "txtCode", "B1M" + u);
+			Set(p, "txtItem", "注" + u);
+			Click(p, "btInsert");
+			Assert.Equal("注" + u, Live(oraCn, "SELECT item FROM kubun WHERE kubun = 'C002' AND code = 'B1M" + u + "'"));
+			Assert.True(Row(p, "B1M" + u) > 0);
 			Assert.False(TestDb.Field<C1FlexGrid>(p, "flxIchiran").Cols[3].Visible);
 
 			// A unit list shows its lower and upper bounds.
