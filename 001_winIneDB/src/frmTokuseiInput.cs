@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -246,13 +248,13 @@ namespace winIneDB
 			cboHinsyu.ineCode = ineConfig.ineCode;
 			SQL  = "SELECT hikakuCode";
 			SQL += "  FROM tokusei";
-			SQL += " WHERE ineCode = '" + sqlText(ineConfig.ineCode) + "'";
+			SQL += " WHERE ineCode = ?";
 			SQL += "   AND del_flag = false";
 			SQL += " GROUP BY hikakuCode";
 			SQL += " ORDER BY hikakuCode";
-			if (oraCn.Select(SQL))
+			if (oraCn.Select3(SQL, new PgParameter("ineCode", OdbcType.VarChar, ineConfig.ineCode, ParameterDirection.Input)))
 			{
-				while (oraCn.DR.Read()) cboHinsyu.hikakuCode(oraCn.DR["hikakuCode"].ToString());
+				while (oraCn.DR3.Read()) cboHinsyu.hikakuCode(oraCn.DR3["hikakuCode"].ToString());
 			}
 
 			setTani();
@@ -278,25 +280,25 @@ namespace winIneDB
 		{
 			SQL  = "SELECT *";
 			SQL += "  FROM tokuseiTani";
-			SQL += " WHERE ineCode IN ('" + sqlText(ineConfig.ineCode) + "', '00000000')";
+			SQL += " WHERE ineCode IN (?, '00000000')";
 			SQL += "   AND del_flag = false";
 			// The line's own row comes last, so its non-blank categories win.
 			SQL += " ORDER BY CASE ineCode WHEN '00000000' THEN 0 ELSE 1 END";
-			if (!oraCn.Select(SQL)) return;
+			if (!oraCn.Select3(SQL, new PgParameter("ineCode", OdbcType.VarChar, ineConfig.ineCode, ParameterDirection.Input))) return;
 			string[] kubun = new string[ctlKoumoku.Length];
 			string[] yobimei = new string[10];
-			while (oraCn.DR.Read())
+			while (oraCn.DR3.Read())
 			{
 				for (int i = 0; i < ctlKoumoku.Length; i++)
 				{
-					if (koumoku[i, 2] == "C" && !oraCn.DR[koumoku[i, 0]].ToString().Equals(""))
+					if (koumoku[i, 2] == "C" && !oraCn.DR3[koumoku[i, 0]].ToString().Equals(""))
 					{
-						kubun[i] = oraCn.DR[koumoku[i, 0]].ToString();
+						kubun[i] = oraCn.DR3[koumoku[i, 0]].ToString();
 					}
 				}
-				if (!oraCn.DR["ineCode"].ToString().Equals("00000000"))
+				if (!oraCn.DR3["ineCode"].ToString().Equals("00000000"))
 				{
-					for (int i = 0; i < 10; i++) yobimei[i] = oraCn.DR["yobimei" + (i + 1).ToString("00")].ToString();
+					for (int i = 0; i < 10; i++) yobimei[i] = oraCn.DR3["yobimei" + (i + 1).ToString("00")].ToString();
 				}
 			}
 			for (int i = 0, y = 0; i < ctlKoumoku.Length; i++)
@@ -321,25 +323,34 @@ namespace winIneDB
 		{
 			SQL  = "SELECT *";
 			SQL += "  FROM tokusei";
-			SQL += " WHERE ineCode    = '" + sqlText(ineConfig.ineCode) + "'";
-			SQL += "   AND hyoGroup   = '" + sqlText(hyoGroup) + "'";
-			SQL += "   AND cyousachi  = '" + sqlText(cyousachi) + "'";
-			SQL += "   AND hikakuCode = '" + sqlText(hikakuCode) + "'";
+			SQL += " WHERE ineCode    = ?";
+			SQL += "   AND hyoGroup   = ?";
+			SQL += "   AND cyousachi  = ?";
+			SQL += "   AND hikakuCode = ?";
 			SQL += "   AND del_flag = false";
-			if (!oraCn.Select(SQL) || !oraCn.DR.Read()) return;
+			if (!oraCn.Select3(SQL, getKey()) || !oraCn.DR3.Read()) return;
 
-			txtCyousaBikou.Text = oraCn.DR["cyousaBikou"].ToString();
-			txtKaishiNen.Text = oraCn.DR["kaishiNen"].ToString();
-			txtSyuryoNen.Text = oraCn.DR["syuryoNen"].ToString();
-			txtShikenBikou.Text = oraCn.DR["shikenBikou"].ToString();
-			txtHikakuBikou.Text = oraCn.DR["hikakuBikou"].ToString();
-			cboHyoujyun.setCode(oraCn.DR["hyoujyunCode"].ToString());
+			txtCyousaBikou.Text = oraCn.DR3["cyousaBikou"].ToString();
+			txtKaishiNen.Text = oraCn.DR3["kaishiNen"].ToString();
+			txtSyuryoNen.Text = oraCn.DR3["syuryoNen"].ToString();
+			txtShikenBikou.Text = oraCn.DR3["shikenBikou"].ToString();
+			txtHikakuBikou.Text = oraCn.DR3["hikakuBikou"].ToString();
+			cboHyoujyun.setCode(oraCn.DR3["hyoujyunCode"].ToString());
 			for (int i = 0; i < ctlKoumoku.Length; i++)
 			{
-				string value = oraCn.DR[koumoku[i, 0]].ToString();
+				string value = oraCn.DR3[koumoku[i, 0]].ToString();
 				if (koumoku[i, 2] == "C") ((usComboBox)ctlKoumoku[i]).setCode(value.Trim());
 				else ctlKoumoku[i].Text = value;
 			}
+		}
+
+		// tokusei の1行のキー（系統・表コード・調査地・品種）
+		private PgParameter[] getKey()
+		{
+			return new PgParameter[] { new PgParameter("ineCode", OdbcType.VarChar, ineConfig.ineCode, ParameterDirection.Input),
+			                           new PgParameter("hyoGroup", OdbcType.VarChar, hyoGroup, ParameterDirection.Input),
+			                           new PgParameter("cyousachi", OdbcType.VarChar, cyousachi, ParameterDirection.Input),
+			                           new PgParameter("hikakuCode", OdbcType.VarChar, hikakuCode, ParameterDirection.Input) };
 		}
 
 		// 比較品種のいもち病抵抗性推定遺伝子型
@@ -349,15 +360,16 @@ namespace winIneDB
 			SQL  = "SELECT i.idenshimei";
 			SQL += "  FROM tokuseiImochi t LEFT JOIN imochi i";
 			SQL += "    ON t.idenshiCode = i.idenshiCode AND i.del_flag = false";
-			SQL += " WHERE t.ineCode    = '" + sqlText(ineConfig.ineCode) + "'";
-			SQL += "   AND t.hikakuCode = '" + sqlText(cboHinsyu.ineCode) + "'";
+			SQL += " WHERE t.ineCode    = ?";
+			SQL += "   AND t.hikakuCode = ?";
 			SQL += "   AND t.del_flag = false";
 			SQL += " ORDER BY t.idenshiCode";
-			if (!oraCn.Select(SQL)) return "";
-			while (oraCn.DR.Read())
+			if (!oraCn.Select3(SQL, new PgParameter("ineCode", OdbcType.VarChar, ineConfig.ineCode, ParameterDirection.Input),
+			                        new PgParameter("hikakuCode", OdbcType.VarChar, cboHinsyu.ineCode, ParameterDirection.Input))) return "";
+			while (oraCn.DR3.Read())
 			{
 				if (!imochi.Equals("")) imochi += ", ";
-				imochi += oraCn.DR["idenshimei"].ToString();
+				imochi += oraCn.DR3["idenshimei"].ToString();
 			}
 			return imochi;
 		}
@@ -412,13 +424,13 @@ namespace winIneDB
 				// 表コード・調査地・品種でデータが登録済みかチェック
 				SQL  = "SELECT ineCode";
 				SQL += "  FROM tokusei";
-				SQL += " WHERE ineCode    = '" + sqlText(ineConfig.ineCode) + "'";
-				SQL += "   AND hyoGroup   = '" + sqlText(hyoGroup) + "'";
-				SQL += "   AND cyousachi  = '" + sqlText(cyousachi) + "'";
-				SQL += "   AND hikakuCode = '" + sqlText(hikakuCode) + "'";
+				SQL += " WHERE ineCode    = ?";
+				SQL += "   AND hyoGroup   = ?";
+				SQL += "   AND cyousachi  = ?";
+				SQL += "   AND hikakuCode = ?";
 				SQL += "   AND del_flag = false";
-				if (!oraCn.Select(SQL)) return;
-				if (oraCn.DR.HasRows)
+				if (!oraCn.Select3(SQL, getKey())) return;
+				if (oraCn.DR3.HasRows)
 				{
 					errMsg("表コード・調査地・品種名でデータが重複しています。", "重複");
 					cboHinsyu.Focus();

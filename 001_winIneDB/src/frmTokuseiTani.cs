@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -167,20 +169,20 @@ namespace winIneDB
 		{
 			SQL  = "SELECT *";
 			SQL += "  FROM tokuseiTani";
-			SQL += " WHERE ineCode = '" + sqlText(ineCode) + "'";
+			SQL += " WHERE ineCode = ?";
 			SQL += "   AND del_flag = false";
-			if (!oraCn.Select(SQL) || !oraCn.DR.Read())
+			if (!oraCn.Select3(SQL, new PgParameter("ineCode", OdbcType.VarChar, ineCode, ParameterDirection.Input)) || !oraCn.DR3.Read())
 			{
 				return false;
 			}
 			for (int i = 0; i < cboKoumoku.Length; i++)
 			{
-				cboKoumoku[i].setCode(oraCn.DR[koumoku[i, 0]].ToString());
+				cboKoumoku[i].setCode(oraCn.DR3[koumoku[i, 0]].ToString());
 			}
 			for (int i = 0; i < 10; i++)
 			{
-				txtYobimei[i].Text = oraCn.DR["yobimei" + (i + 1).ToString("00")].ToString();
-				cboYobi[i].setCode(oraCn.DR["yobi" + (i + 1).ToString("00")].ToString());
+				txtYobimei[i].Text = oraCn.DR3["yobimei" + (i + 1).ToString("00")].ToString();
+				cboYobi[i].setCode(oraCn.DR3["yobi" + (i + 1).ToString("00")].ToString());
 			}
 			return true;
 		}

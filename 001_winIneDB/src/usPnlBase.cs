@@ -171,6 +171,15 @@ namespace winIneDB
 		}
 
 		/// <summary>
+		/// 値をパラメータで渡す一覧（oraCn.DR3 で読む）
+		/// </summary>
+		protected bool selectIchiran(string SQL, params PgParameter[] para)
+		{
+			flxIchiran.Rows.Count = 1;
+			return oraCn.Select3(SQL, para);
+		}
+
+		/// <summary>
 		/// 一覧の次の行に値を並べる
 		/// </summary>
 		protected void addIchiran(params string[] values)
@@ -191,13 +200,13 @@ namespace winIneDB
 		}
 
 		/// <summary>
-		/// 既存データの確認：0 新規、1 置き換える、-1 登録しない
+		/// 既存データの確認（値はパラメータで渡す）：0 新規、1 置き換える、-1 登録しない
 		/// </summary>
-		protected int getToroku(string SQL)
+		protected int getToroku(string SQL, params PgParameter[] para)
 		{
-			if (!oraCn.Select(SQL))
+			if (!oraCn.Select3(SQL, para))
 				return -1;
-			if (!oraCn.DR.Read())
+			if (!oraCn.DR3.Read())
 				return 0;
 			DialogResult result = MessageBox.Show("入力したコードは既に登録されています。置き換えますか。",
 				"更新確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question);

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Windows.Forms;
 
 namespace winIneDB
@@ -125,9 +127,9 @@ namespace winIneDB
 			}
 			SQL = "SELECT keitou";
 			SQL += "  FROM chihouKeitou";
-			SQL += " WHERE keitou = '" + sqlText(txtKeitou.Text) + "'";
+			SQL += " WHERE keitou = ?";
 			SQL += "   AND del_flag = false";
-			switch (getToroku(SQL))
+			switch (getToroku(SQL, new PgParameter("keitou", OdbcType.VarChar, txtKeitou.Text, ParameterDirection.Input)))
 			{
 				case 0:
 					SQL = "INSERT INTO chihouKeitou (keitou, meisyo, shikenchi)";

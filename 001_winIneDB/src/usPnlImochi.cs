@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Windows.Forms;
 
 namespace winIneDB
@@ -98,9 +100,9 @@ namespace winIneDB
 			}
 			SQL = "SELECT idenshiCode";
 			SQL += "  FROM imochi";
-			SQL += " WHERE idenshiCode = '" + sqlText(txtIdenshiCode.Text) + "'";
+			SQL += " WHERE idenshiCode = ?";
 			SQL += "   AND del_flag = false";
-			switch (getToroku(SQL))
+			switch (getToroku(SQL, new PgParameter("idenshiCode", OdbcType.VarChar, txtIdenshiCode.Text, ParameterDirection.Input)))
 			{
 				case 0:
 					SQL = "INSERT INTO imochi (idenshiCode, idenshimei)";

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Windows.Forms;
 
 namespace winIneDB
@@ -186,9 +188,9 @@ namespace winIneDB
 			}
 			SQL = "SELECT userid";
 			SQL += "  FROM ineuser";
-			SQL += " WHERE userid = " + userid;
+			SQL += " WHERE userid = ?";
 			SQL += "   AND del_flag = false";
-			switch (getToroku(SQL))
+			switch (getToroku(SQL, new PgParameter("userid", OdbcType.Int, userid, ParameterDirection.Input)))
 			{
 				case 0:
 					SQL = "INSERT INTO ineuser (userid, passwd, shimei, syozoku1, syozoku2, kanriCode)";

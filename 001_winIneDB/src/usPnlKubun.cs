@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Windows.Forms;
 
 namespace winIneDB
@@ -128,15 +130,15 @@ namespace winIneDB
 		{
 			SQL = "SELECT code, item, sortNo, saisyo, saidai";
 			SQL += "  FROM kubun";
-			SQL += " WHERE kubun = '" + sqlText(kubun) + "'";
+			SQL += " WHERE kubun = ?";
 			SQL += "   AND del_flag = false";
 			SQL += " ORDER BY sortNo, code";
-			if (!selectIchiran(SQL))
+			if (!selectIchiran(SQL, new PgParameter("kubun", OdbcType.VarChar, kubun, ParameterDirection.Input)))
 				return;
-			while (oraCn.DR.Read())
+			while (oraCn.DR3.Read())
 			{
-				addIchiran(oraCn.DR["code"].ToString(), oraCn.DR["item"].ToString(), oraCn.DR["sortNo"].ToString(),
-					oraCn.DR["saisyo"].ToString(), oraCn.DR["saidai"].ToString());
+				addIchiran(oraCn.DR3["code"].ToString(), oraCn.DR3["item"].ToString(), oraCn.DR3["sortNo"].ToString(),
+					oraCn.DR3["saisyo"].ToString(), oraCn.DR3["saidai"].ToString());
 			}
 			flxIchiran.Select(0, 0);
 		}
@@ -187,9 +189,11 @@ namespace winIneDB
 			where += "   AND code = '" + sqlText(txtCode.Text) + "'";
 			SQL = "SELECT code";
 			SQL += "  FROM kubun";
-			SQL += where;
+			SQL += " WHERE kubun = ?";
+			SQL += "   AND code = ?";
 			SQL += "   AND del_flag = false";
-			switch (getToroku(SQL))
+			switch (getToroku(SQL, new PgParameter("kubun", OdbcType.VarChar, kubun, ParameterDirection.Input),
+				new PgParameter("code", OdbcType.VarChar, txtCode.Text, ParameterDirection.Input)))
 			{
 				case 0:
 					SQL = "INSERT INTO kubun (kubun, code, item, sortNo, saisyo, saidai)";

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Windows.Forms;
 
 namespace winIneDB
@@ -161,9 +163,11 @@ namespace winIneDB
 			where += "   AND setsuritsu = '" + sqlText(txtSetsuritsu.Text) + "'";
 			SQL = "SELECT shikenchi";
 			SQL += "  FROM shikenchi";
-			SQL += where;
+			SQL += " WHERE shikenchi = ?";
+			SQL += "   AND setsuritsu = ?";
 			SQL += "   AND del_flag = false";
-			switch (getToroku(SQL))
+			switch (getToroku(SQL, new PgParameter("shikenchi", OdbcType.VarChar, txtShikenchi.Text, ParameterDirection.Input),
+				new PgParameter("setsuritsu", OdbcType.VarChar, txtSetsuritsu.Text, ParameterDirection.Input)))
 			{
 				case 0:
 					SQL = "INSERT INTO shikenchi (shikenchi, setsuritsu, shikenchiMei, kenCode, jyukukiCode)";

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Windows.Forms;
 
 namespace winIneDB
@@ -104,9 +106,9 @@ namespace winIneDB
 			}
 			SQL = "SELECT kenCode";
 			SQL += "  FROM todoufuken";
-			SQL += " WHERE kenCode = '" + sqlText(txtKenCode.Text) + "'";
+			SQL += " WHERE kenCode = ?";
 			SQL += "   AND del_flag = false";
-			switch (getToroku(SQL))
+			switch (getToroku(SQL, new PgParameter("kenCode", OdbcType.VarChar, txtKenCode.Text, ParameterDirection.Input)))
 			{
 				case 0:
 					SQL = "INSERT INTO todoufuken (kenCode, kenMei)";

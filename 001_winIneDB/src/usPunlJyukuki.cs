@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.Windows.Forms;
 
 namespace winIneDB
@@ -124,9 +126,9 @@ namespace winIneDB
 			}
 			SQL = "SELECT jyukukiCode";
 			SQL += "  FROM jyukuki";
-			SQL += " WHERE jyukukiCode = '" + sqlText(txtJyukukiCode.Text) + "'";
+			SQL += " WHERE jyukukiCode = ?";
 			SQL += "   AND del_flag = false";
-			switch (getToroku(SQL))
+			switch (getToroku(SQL, new PgParameter("jyukukiCode", OdbcType.VarChar, txtJyukukiCode.Text, ParameterDirection.Input)))
 			{
 				case 0:
 					SQL = "INSERT INTO jyukuki (jyukukiCode, chiiki, chihou)";

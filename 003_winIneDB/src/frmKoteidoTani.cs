@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.Odbc;
@@ -641,44 +642,44 @@ namespace winIneDB
 			this.SQL += "       yobimei05, yobi05, yobimei06, yobi06, yobimei07, yobi07, yobimei08, yobi08,";
 			this.SQL += "       yobimei09, yobi09, yobimei10, yobi10";
 			this.SQL += "  FROM koteidoTani";
-			this.SQL += " WHERE ineCode  = '"+sqlText(this.ineConfig.ineCode)+"'";
+			this.SQL += " WHERE ineCode  = ?";
 			this.SQL += "   AND del_flag = false";
 
 			// SQL文実行
-			this.sqlRet = this.oraCn.Select(this.SQL);
+			this.sqlRet = this.oraCn.Select3(this.SQL, new PgParameter("ineCode", OdbcType.VarChar, this.ineConfig.ineCode, ParameterDirection.Input));
 
 			// 検索結果チェック
-			if(this.sqlRet == false || this.oraCn.DR.HasRows == false)
+			if(this.sqlRet == false || this.oraCn.DR3.HasRows == false)
 			{
 				return;
 			}
 
-			while(this.oraCn.DR.Read())
+			while(this.oraCn.DR3.Read())
 			{
-				this.cboKancyo.setCode(   this.oraCn.DR["kancyou"].ToString());
-				this.cboHocyo.setCode(    this.oraCn.DR["hocyou"].ToString());
-				this.cboHosu.setCode(     this.oraCn.DR["hosu"].ToString());
+				this.cboKancyo.setCode(   this.oraCn.DR3["kancyou"].ToString());
+				this.cboHocyo.setCode(    this.oraCn.DR3["hocyou"].ToString());
+				this.cboHosu.setCode(     this.oraCn.DR3["hosu"].ToString());
 
-				this.txtYobi1.Text = this.oraCn.DR["yobimei01"].ToString();
-				this.cboTani1.setCode(   this.oraCn.DR["yobi01"].ToString());
-				this.txtYobi2.Text = this.oraCn.DR["yobimei02"].ToString();
-				this.cboTani2.setCode(   this.oraCn.DR["yobi02"].ToString());
-				this.txtYobi3.Text = this.oraCn.DR["yobimei03"].ToString();
-				this.cboTani3.setCode(   this.oraCn.DR["yobi03"].ToString());
-				this.txtYobi4.Text = this.oraCn.DR["yobimei04"].ToString();
-				this.cboTani4.setCode(   this.oraCn.DR["yobi04"].ToString());
-				this.txtYobi5.Text = this.oraCn.DR["yobimei05"].ToString();
-				this.cboTani5.setCode(   this.oraCn.DR["yobi05"].ToString());
-				this.txtYobi6.Text = this.oraCn.DR["yobimei06"].ToString();
-				this.cboTani6.setCode(   this.oraCn.DR["yobi06"].ToString());
-				this.txtYobi7.Text = this.oraCn.DR["yobimei07"].ToString();
-				this.cboTani7.setCode(   this.oraCn.DR["yobi07"].ToString());
-				this.txtYobi8.Text = this.oraCn.DR["yobimei08"].ToString();
-				this.cboTani8.setCode(   this.oraCn.DR["yobi08"].ToString());
-				this.txtYobi9.Text = this.oraCn.DR["yobimei09"].ToString();
-				this.cboTani9.setCode(   this.oraCn.DR["yobi09"].ToString());
-				this.txtYobi10.Text = this.oraCn.DR["yobimei10"].ToString();
-				this.cboTani10.setCode(   this.oraCn.DR["yobi10"].ToString());
+				this.txtYobi1.Text = this.oraCn.DR3["yobimei01"].ToString();
+				this.cboTani1.setCode(   this.oraCn.DR3["yobi01"].ToString());
+				this.txtYobi2.Text = this.oraCn.DR3["yobimei02"].ToString();
+				this.cboTani2.setCode(   this.oraCn.DR3["yobi02"].ToString());
+				this.txtYobi3.Text = this.oraCn.DR3["yobimei03"].ToString();
+				this.cboTani3.setCode(   this.oraCn.DR3["yobi03"].ToString());
+				this.txtYobi4.Text = this.oraCn.DR3["yobimei04"].ToString();
+				this.cboTani4.setCode(   this.oraCn.DR3["yobi04"].ToString());
+				this.txtYobi5.Text = this.oraCn.DR3["yobimei05"].ToString();
+				this.cboTani5.setCode(   this.oraCn.DR3["yobi05"].ToString());
+				this.txtYobi6.Text = this.oraCn.DR3["yobimei06"].ToString();
+				this.cboTani6.setCode(   this.oraCn.DR3["yobi06"].ToString());
+				this.txtYobi7.Text = this.oraCn.DR3["yobimei07"].ToString();
+				this.cboTani7.setCode(   this.oraCn.DR3["yobi07"].ToString());
+				this.txtYobi8.Text = this.oraCn.DR3["yobimei08"].ToString();
+				this.cboTani8.setCode(   this.oraCn.DR3["yobi08"].ToString());
+				this.txtYobi9.Text = this.oraCn.DR3["yobimei09"].ToString();
+				this.cboTani9.setCode(   this.oraCn.DR3["yobi09"].ToString());
+				this.txtYobi10.Text = this.oraCn.DR3["yobimei10"].ToString();
+				this.cboTani10.setCode(   this.oraCn.DR3["yobi10"].ToString());
 			}
 		}
 		#endregion

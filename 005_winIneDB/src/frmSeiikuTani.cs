@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -221,19 +222,20 @@ namespace winIneDB
 			SQL += "       yobimei05, yobi05, yobimei06, yobi06, yobimei07, yobi07, yobimei08, yobi08,";
 			SQL += "       yobimei09, yobi09, yobimei10, yobi10";
 			SQL += "  FROM seiikuTani";
-			SQL += " WHERE ineCode  = '" + sqlStr(ineConfig.ineCode) + "'";
-			SQL += "   AND hyoGroup = '" + sqlStr(hyoGrp) + "'";
+			SQL += " WHERE ineCode  = ?";
+			SQL += "   AND hyoGroup = ?";
 			SQL += "   AND del_flag = false";
-			sqlRet = oraCn.Select(SQL);
-			if (!sqlRet || !oraCn.DR.Read()) return;
+			sqlRet = oraCn.Select3(SQL, new PgParameter("ineCode", OdbcType.VarChar, ineConfig.ineCode, ParameterDirection.Input),
+			                            new PgParameter("hyoGroup", OdbcType.VarChar, hyoGrp, ParameterDirection.Input));
+			if (!sqlRet || !oraCn.DR3.Read()) return;
 			for (int i = 0; i < cboKoumoku.Length; i++)
 			{
-				cboKoumoku[i].setCode(oraCn.DR[koumoku[i, 0]].ToString());
+				cboKoumoku[i].setCode(oraCn.DR3[koumoku[i, 0]].ToString());
 			}
 			for (int i = 0; i < 10; i++)
 			{
-				txtYobi[i].Text = oraCn.DR["yobimei" + (i + 1).ToString("00")].ToString();
-				cboTani[i].setCode(oraCn.DR["yobi" + (i + 1).ToString("00")].ToString());
+				txtYobi[i].Text = oraCn.DR3["yobimei" + (i + 1).ToString("00")].ToString();
+				cboTani[i].setCode(oraCn.DR3["yobi" + (i + 1).ToString("00")].ToString());
 			}
 		}
 

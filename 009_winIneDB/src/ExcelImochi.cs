@@ -131,16 +131,16 @@ namespace winIneDB
             SQL = "SELECT i.idenshimei";
             SQL += "  FROM suiteiImochi s, imochi i";
             SQL += " WHERE s.idenshiCode = i.idenshiCode";
-            SQL += "   AND s.ineCode     = '" + escapeSql(ineConfig.ineCode) + "'";
-            SQL += "   AND s.hikakuCode  = '" + escapeSql(hikakuCode) + "'";
+            SQL += "   AND s.ineCode     = ?";
+            SQL += "   AND s.hikakuCode  = ?";
             SQL += "   AND s.del_flag = false";
             SQL += "   AND i.del_flag = false";
             SQL += " ORDER BY s.idenshiCode";
-            if (!oraCn.Select2(SQL)) throw new Exception("SQLでエラーが発生しました。");
-            while (oraCn.DR2.Read())
+            if (!oraCn.Select3(SQL, param("ineCode", ineConfig.ineCode), param("hikakuCode", hikakuCode))) throw new Exception("SQLでエラーが発生しました。");
+            while (oraCn.DR3.Read())
             {
                 if (!imochi.Equals("")) imochi += ", ";
-                imochi += oraCn.DR2["idenshimei"].ToString();
+                imochi += oraCn.DR3["idenshimei"].ToString();
             }
             return imochi;
         }

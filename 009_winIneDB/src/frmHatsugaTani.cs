@@ -91,13 +91,14 @@ namespace winIneDB {
             SQL += "       yobimei05, yobi05, yobimei06, yobi06, yobimei07, yobi07, yobimei08, yobi08,";
             SQL += "       yobimei09, yobi09, yobimei10, yobi10";
             SQL += "  FROM hohatsugaseiTani";
-            SQL += " WHERE ineCode    = '" + sqlText(ineConfig.ineCode) + "'";
-            SQL += "   AND hyoGroup   = '" + sqlText(hyoGrp) + "'";
+            SQL += " WHERE ineCode    = ?";
+            SQL += "   AND hyoGroup   = ?";
             SQL += "   AND del_flag = false";
-            sqlRet = oraCn.Select(SQL);
+            sqlRet = oraCn.Select3(SQL, new PgParameter("ineCode", OdbcType.VarChar, ineConfig.ineCode, ParameterDirection.Input),
+                                        new PgParameter("hyoGroup", OdbcType.VarChar, hyoGrp, ParameterDirection.Input));
             if (!sqlRet) return;
 
-            rd = oraCn.DR;
+            rd = oraCn.DR3;
             // Saved codes, days and names replace the defaults of the master row.
             while (rd.Read()) {
                 cboHatsubyo.setCode(rd["teido"].ToString());
