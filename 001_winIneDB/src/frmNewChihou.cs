@@ -494,6 +494,7 @@ namespace winIneDB {
 			}
 
 			// イネコードチェック
+			try {
 			if (lblIneCode.Text.Length == 3) {
 				try {
 					txtIneNumber.Text = Convert.ToInt32(txtIneNumber.Text).ToString("00000");
@@ -502,8 +503,13 @@ namespace winIneDB {
 						Convert.ToInt32(txtIneNumber.Text.Substring(1)).ToString("0000");
 				}
 			} else {
-				// Four-character prefixes take four digits. Non-numeric or empty text throws here.
+				// Four-character prefixes take four digits. Non-numeric or empty text is rejected below.
 				txtIneNumber.Text = Convert.ToInt32(txtIneNumber.Text).ToString("0000");
+			}
+			} catch {
+				errMsg("イネコードの番号を正しく入力してください。", "入力エラー");
+				txtIneNumber.Focus();
+				return ;
 			}
 			SQL  = "SELECT ineCode";
 			SQL += "  FROM ineMaster";
