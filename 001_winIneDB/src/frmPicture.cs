@@ -656,8 +656,6 @@ namespace winIneDB
 				catch (System.Exception er) 
 				{
 					errMsg(er.Message);
-					picIne.Dispose();
-					picIne = null;
 					return;
 				}
 
@@ -806,7 +804,9 @@ namespace winIneDB
 			
 			mem.Write(defBuff, 0, (int)mem.Length);
 			
-			memoryPictrue = new Bitmap(mem);
+			Bitmap streamPicture = new Bitmap(mem);
+			memoryPictrue = new Bitmap(streamPicture);
+			streamPicture.Dispose();
 
 			mem.Close();
 
@@ -1134,12 +1134,7 @@ namespace winIneDB
 			byte[] buff;
 			string local_file;
 			
-			// The transaction covers the row write and the upload. It is rolled back when the
-			// number or the file cannot be read, when no row is affected or the upload fails, and
-			// committed only after the upload and the removal of the old file.
-			oraCn.Transaction();
-
-			if (txtFileName.Text.Equals("")) 
+			if (m_serverTxtFileName.Equals("")) 
 			{ 
 				// -------------------
 				// 画像管理番号取得 
@@ -1150,7 +1145,6 @@ namespace winIneDB
 				SQL += "   AND del_flag = false";
 				if (!oraCn.Select(SQL)) 
 				{
-					oraCn.Rollback();
 					return;
 				}
 
@@ -1193,7 +1187,6 @@ namespace winIneDB
 					catch (Exception er)
 					{
                         base.errMsg("画像ファイル取得時にエラーが発生しました。\n" + er.ToString());
-						oraCn.Rollback();
 						return;
 					}
 				} 
@@ -1278,6 +1271,10 @@ namespace winIneDB
 				SQL += "   AND pictureNo = '" + pictureNo						+ "'";
 			}
 		
+			// The transaction covers the row write and the upload. It is rolled back when no row
+			// is affected or the upload fails, and committed only after the upload and the removal
+			// of the old file.
+			oraCn.Transaction();
 			if (oraCn.Execute(SQL) < 1) 
 			{
 				oraCn.Rollback();
