@@ -118,6 +118,7 @@ namespace winIneDB
         {
             this.oraCn = oraCn;
             l_kaisou = 3;
+            initKaisou = l_kaisou;
             lineType = 1;
             fontType = 1;
             cyofukuCat = true;
