@@ -491,7 +491,7 @@ namespace winIneDB
 			// while one is alive.
 			if(this.syokai == false)
 			{
-				t					= new System.Threading.Thread(new ThreadStart(setKeifuzu));
+				t					= new System.Threading.Thread(new ThreadStart(setKeifuzuWorker));
 				t.IsBackground		= true;
 				syokai				= true;
 				t.Start();
@@ -754,6 +754,22 @@ namespace winIneDB
 		#endregion
 
 		#region 系譜図作成
+		// Once the form's window is gone, Invoke throws, and the worker then ends quietly.
+		private void setKeifuzuWorker()
+		{
+			try
+			{
+				setKeifuzu();
+			}
+			catch (InvalidOperationException)
+			{
+				if (this.IsHandleCreated && !this.IsDisposed)
+				{
+					throw;
+				}
+			}
+		}
+
 		private void setKeifuzu()
 		{
 			// The worker thread must not touch controls directly, so every progress change is
