@@ -383,8 +383,8 @@ namespace winIneDB
 
                 for (int i = 0; i < cKouhai.Length; i++)
                 {
-                    // Throws on a null slot if fewer rows were loaded than counted.
-                    if (cKouhai[i].kouhaiNo == sarchNo)
+                    // Skips a null slot left when fewer rows were loaded than counted.
+                    if (cKouhai[i] != null && cKouhai[i].kouhaiNo == sarchNo)
                     {
                         return cKouhai[i];
                     }
