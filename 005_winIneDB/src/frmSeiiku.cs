@@ -539,6 +539,12 @@ namespace winIneDB
                 // Checking the box disables the year field, so a later save stores these values
                 // under an "A" key.
                 this.chkHeikin.Checked = true;
+                // A loaded year row keeps its own key; the averages are saved as a new "A" entry.
+                if (!this.lblHeikin.Text.StartsWith("A"))
+                {
+                    this.lblHeikin.Text = "";
+                    this.flxRow = 0;
+                }
                 this.SQL = "SELECT setNisu(AVG(getNisu(syusuiki))) AS syusuiki,";
                 this.SQL += "       setNisu(AVG(getNisu(seijyukuki))) AS seijyukuki,";
                 this.SQL += "       TO_CHAR(AVG(kancyou), '9999.99') AS kancyou,";

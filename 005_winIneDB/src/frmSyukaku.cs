@@ -2071,6 +2071,12 @@ namespace winIneDB
 			}
 			// 平均にチェック
 			chkHeikin.Checked = true;
+			// A loaded year row keeps its own key; the averages are saved as a new "A" entry.
+			if(!lblHeikin.Text.StartsWith("A"))
+			{
+				lblHeikin.Text = "";
+				flxRow = 0;
+			}
 
 			SQL  = "SELECT TO_CHAR(AVG(zenjyu), '9999.99')          zenjyu,";
 			SQL += "       TO_CHAR(AVG(seigenmaijyu), '9999.99')    seigenmaijyu,";

@@ -374,6 +374,16 @@ namespace winIneDB.Tests
 			Assert.Equal("2.0", Ctl<usComboBox>(f, "cboTaito").getCode());
 			Ctl<Button>(f, "btInsert").PerformClick();
 			Assert.Equal("0917", Value(oraCn, "SELECT seijyukuki FROM seiiku WHERE ineCode = '" + l.ineCode + "' AND ikuseiNen = 'A001' AND del_flag = false"));
+
+			// Averaging on a loaded year row keeps that row and saves the averages as the next average row.
+			C1FlexGrid flx = Ctl<C1FlexGrid>(f, "flxIchiran");
+			int row = 1;
+			while (!"2021".Equals(flx[row, 1])) row++;
+			Open(f, row);
+			Ctl<Button>(f, "btSetAvg").PerformClick();
+			Ctl<Button>(f, "btInsert").PerformClick();
+			Assert.Equal("85", Value(oraCn, "SELECT kancyou FROM seiiku WHERE ineCode = '" + l.ineCode + "' AND ikuseiNen = '2021' AND del_flag = false"));
+			Assert.Equal("82.5", Value(oraCn, "SELECT kancyou FROM seiiku WHERE ineCode = '" + l.ineCode + "' AND ikuseiNen = 'A002' AND del_flag = false"));
 			f.Close();
 		}
 
