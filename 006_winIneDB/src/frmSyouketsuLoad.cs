@@ -561,8 +561,10 @@ namespace winIneDB
 				oraCn.DR.Read();
 				kensu = oraCn.DR["kensu"].ToString();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show("データの移行に失敗しました。\n" + ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			// チェック指定ありなら、各部データクリア
@@ -814,8 +816,10 @@ namespace winIneDB
                 oraCn.DR.Read();
                 kensu = oraCn.DR["kensu"].ToString();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("データの移行に失敗しました。\n" + ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             if (kensu.Equals(""))
