@@ -312,6 +312,7 @@ namespace winIneDB
 			try
 			{
 				Close3();	// 検索リーダクローズ
+				CM3.Parameters.Clear();
 
 				CM3.CommandText = SQL;
 				CM3.Transaction = TR;
@@ -348,7 +349,7 @@ namespace winIneDB
 		{
 			if(Select(SQL))
 			{
-				this.DR = DR;
+				DR = this.DR;
 				return true;
 			}
 			return false;

@@ -61,5 +61,17 @@ namespace winIneDB.Tests
 			Assert.Equal("0", oraCn.DR["live"].ToString());
 			oraCn.Close();
 		}
+
+		[Fact]
+		public void Select3AfterAFailedQueryBindsOnlyItsOwnValues()
+		{
+			ineConfigData ineConfig;
+			PgConnect oraCn = TestDb.Connect(out ineConfig);
+			Assert.False(oraCn.Select3("SELECT 1 / ? AS n", new PgParameter("zero", OdbcType.Int, 0, System.Data.ParameterDirection.Input)));
+			Assert.True(oraCn.Select3("SELECT ? || 'd' AS s", new PgParameter("abc", OdbcType.VarChar, "abc", System.Data.ParameterDirection.Input)));
+			Assert.True(oraCn.DR3.Read());
+			Assert.Equal("abcd", oraCn.DR3["s"].ToString());
+			oraCn.Close();
+		}
 	}
 }
