@@ -102,7 +102,7 @@ namespace winIneDB {
 
 			// 選択文字列と同じ長さの入力文字列を入力すると、指定文字列クリアして入力できるようにする
 			if (this.txt.SelectionLength == this.txt.MaxLength) {
-				if (e.KeyChar != '\r' || e.KeyChar == '\t') {
+				if (!char.IsControl(e.KeyChar)) {
 					this.txt.Text = "";
 				}
 			}
