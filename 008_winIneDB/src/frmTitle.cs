@@ -445,7 +445,8 @@ namespace winIneDB
         {
             // グリッドの最終行のデータを取得
             // 番号
-            string hyoGroup = Convert.ToString(Convert.ToInt32(this.flxIchiran[this.flxIchiran.Rows.Count - 1, 0].ToString()) + 1);
+            int lastGroup = this.flxIchiran.Rows.Count > 1 ? Convert.ToInt32(this.flxIchiran[this.flxIchiran.Rows.Count - 1, 0].ToString()) : 0;
+            string hyoGroup = Convert.ToString(lastGroup + 1);
             hyoGroup = "0" + hyoGroup;
             hyoGroup = hyoGroup.Substring(hyoGroup.Length - 2, 2);
 
@@ -673,6 +674,11 @@ namespace winIneDB
 
         private void flxIchiran_DoubleClick(object sender, System.EventArgs e)
         {
+            if (this.flxIchiran.Row < 1)
+            {
+                return;
+            }
+
             this.lblHyouNo.Text = this.flxIchiran[this.flxIchiran.Row, 1].ToString();
             this.lblHyouNo.Tag = this.flxIchiran[this.flxIchiran.Row, 0].ToString();
             this.txtTitle.Text = this.flxIchiran[this.flxIchiran.Row, 2].ToString();
@@ -688,7 +694,7 @@ namespace winIneDB
 
         private void flxIchiran_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && this.flxIchiran.Row >= 1)
             {
                 this.lblHyouNo.Text = this.flxIchiran[this.flxIchiran.Row, 1].ToString();
                 this.lblHyouNo.Tag = this.flxIchiran[this.flxIchiran.Row, 0].ToString();
