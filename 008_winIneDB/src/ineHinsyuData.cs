@@ -60,9 +60,11 @@ namespace winIneDB {
             SQL += "   AND del_flag = false";
 
             oraCn.Select3 ( SQL, pARineCode );
-            // There is no HasRows check here, so the column reads below assume a live row exists
-            // for ineCode.
-            oraCn.DR3.Read ( );
+            // The column reads below run only when a live row exists for ineCode; otherwise an
+            // empty string is returned.
+            if ( !oraCn.DR3.Read ( ) ) {
+                return ( "" );
+            }
 
             getHinmei     = oraCn.DR3[ "chihouCode" ].ToString ( );
             // Display rule: both parts give "chihouCode(hinsyumei)", only one part gives that part
