@@ -377,11 +377,12 @@ namespace winIneDB
 					SQL+= "   AND i.del_flag = false";
 					this.sqlRet = this.oraCn.Select1(SQL);
 					if(!this.sqlRet) return;
-					this.oraCn.DR1.Read();
+					if(!this.oraCn.DR1.Read()) return;
 					this.cbo.Text = this.oraCn.DR1["hinsyumei"].ToString();
 					// When the name is empty, chihouCode goes into the box instead of the label.
 					if(this.cbo.Text.Equals("")){
 						this.cbo.Text = this.oraCn.DR1["chihouCode"].ToString();
+						this.lblHinsyu.Text = "";
 					}else{
 						this.lblHinsyu.Text = this.oraCn.DR1["chihouCode"].ToString();
 					}
