@@ -263,8 +263,6 @@ namespace winIneDB
 				//西暦フラグ
 				else
 				{
-					this.txt.Text = cd.wareki.Substring(0, cd.wareki.Length - 2) + "/" + cd.wareki.Substring(cd.wareki.Length - 2, 2);
-					this.lblYYYYMM.Text = cd.seireki.Substring(0, 4) + "/" + cd.seireki.Substring(4, 2);
 					if (cd.seireki.Length == 4)
 					{
 						this.txt.Text = cd.wareki;
