@@ -1044,8 +1044,9 @@ public class frmHatsuga : winIneDB.usFrmSubBase {
 		frmHatsugaTani frmSub= new frmHatsugaTani(oraCn, ineConfig, hyoGroup);
 		frmSub.ShowDialog();
 
-		// Reapplies the layout in case the units were changed in the dialog.
-		setTani();
+		// Reapplies the layout in case the units were changed in the dialog, and reloads the list
+		// under it.
+		if (setTani()) setIchiran();
 	}
 
 	/// <summary>

@@ -1099,8 +1099,9 @@ namespace winIneDB
             //単位登録
             frmTaibyouTani frm = new frmTaibyouTani(oraCn, ineConfig, this.hyoGroup);
             frm.ShowDialog();
-            // Units may have changed in the dialog, so the columns are rebuilt from them.
-            setTani();
+            // Units may have changed in the dialog, so the columns are rebuilt from them and the
+            // list is loaded again under them.
+            if (setTani()) setIchiran();
         }
 
         /// <summary>

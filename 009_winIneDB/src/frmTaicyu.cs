@@ -1019,8 +1019,10 @@ namespace winIneDB {
       frmTaicyuTani frmTani = new frmTaicyuTani( oraCn, ineConfig, hyoGroup );
       frmTani.ShowDialog();
       // The unit screen may change the extra-field names, so the labels and grid columns are
-      // rebuilt.
-      this.setTani();
+      // rebuilt and the list is loaded again under them.
+      if(this.setTani()) {
+        this.setIchiran();
+      }
 
     }
 

@@ -506,6 +506,7 @@ namespace winIneDB.Tests
 			C1FlexGrid flx = Field<C1FlexGrid>(f, "flxIchiran");
 			Assert.Equal("予備B", flx[0, l.k.cols - 1]);
 			Assert.Equal("備考", flx[0, l.k.cols]);
+			Assert.Equal("備考" + l.u, flx[1, l.k.cols]);
 			Assert.Equal("予備B/02/" + l.kbn, Scalar(l.oraCn, "SELECT yobimei02 || '/' || yobi02 || '/' || hantei FROM " + l.k.tani + " WHERE ineCode = '" + l.cfg.ineCode + "' AND del_flag = false"));
 			Assert.Equal("1", Scalar(l.oraCn, "SELECT COUNT(*) FROM " + l.k.tani + " WHERE ineCode = '" + l.cfg.ineCode + "' AND del_flag = true"));
 			f.Close();
