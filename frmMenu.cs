@@ -22,10 +22,8 @@ namespace winIneDB
 			lblUser.Text = "利用者：" + ineConfig.userid + " " + ineConfig.shimei;
 
 			// 各画面（系統を選んでから開く）: addForm(caption, () => new frmX(oraCn, ineConfig, ...)); one line per form
-			// part 004
 			addForm("系譜図", () => new PedigreeForm(oraCn, ineConfig.ineCode));
 			addForm("データの集計", () => new frmSetKeifuzu(oraCn, ineConfig));
-			// part 001a
 			addForm("文書入力", () => new frmBunsyo(oraCn, ineConfig));
 			addForm("品種特性表示", () => new frmHinsyuTokusei(oraCn, ineConfig));
 			addForm("依頼箇所数", () => new frmIraisu(oraCn, ineConfig));
@@ -46,27 +44,24 @@ namespace winIneDB
 			btNewChihou.Text = "新品種登録";
 			btNewChihou.Click += delegate { new frmNewChihou(oraCn, ineConfig).ShowDialog(this); };
 			pnlMenu.Controls.Add(btNewChihou);
-			// part 005
 			addForm("生育調査成績", () => new frmSeiiku(oraCn, ineConfig));
 			addForm("収穫物調査成績", () => new frmSyukaku(oraCn, ineConfig));
-			// part 009a
 			addForm("白葉枯病抵抗性", () => new frmShirahagare(oraCn, ineConfig));
 			addForm("いもち病抵抗性推定遺伝子", () => new frmTeikouIdenshi(oraCn, ineConfig));
 			addForm("耐冷性検定試験 単位設定", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0020", "01"); t.ShowDialog(this); return new frmTaireiTani(oraCn, ineConfig, t.getHyoGroup()); });
-			// part 001b
 			addForm("特性一覧表", () => new frmTokusei(oraCn, ineConfig));
 			addForm("選抜経過", () => new frmSedai(oraCn, ineConfig));
 			addForm("農林番号登録", () => new frmNourin(oraCn, ineConfig));
 			addForm("表示順の指定", () => new frmNarabikae(oraCn, ineConfig));
 			addForm("画像データの登録", () => new frmPictureList(oraCn, ineConfig));
 			addForm("固定度", () => new frmKoteido(oraCn, ineConfig));
-			// part 001 frmMaster: マスタメンテナンスは系統を選ばずに開く（空のデータベースでも）
+			// マスタメンテナンスは系統を選ばずに開く（空のデータベースでも）
 			Button btMaster = new Button();
 			btMaster.Size = new System.Drawing.Size(196, 28);
 			btMaster.Text = "マスタメンテナンス";
 			btMaster.Click += delegate { new frmMaster(oraCn, ineConfig).ShowDialog(this); };
 			pnlMenu.Controls.Add(btMaster);
-			// part 006: 現地 耕種概要; 奨決の抽出と単位は表グループを選んでから; 形質コード一覧は選んだ形質を表示し、次回の初期選択にする
+			// 現地 耕種概要; 奨決の抽出と単位は表グループを選んでから; 形質コード一覧は選んだ形質を表示し、次回の初期選択にする
 			addForm("現地調査　耕種概要", () => new frmKousyuGen(oraCn, ineConfig));
 			addForm("奨決データの抽出（成績）", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0035", "01"); t.ShowDialog(this); return new frmSyouketsuLoad(oraCn, ineConfig, t.getHyoGroup(), "0035"); });
 			addForm("奨決データの抽出（耕種）", () => { frmTitle t = new frmTitle(oraCn, ineConfig, "0036", "01"); t.ShowDialog(this); return new frmSyouketsuLoad(oraCn, ineConfig, t.getHyoGroup(), "0036"); });
@@ -81,11 +76,11 @@ namespace winIneDB
 				return f;
 			});
 			pnlMenu.Controls.Add(lblKeishitsu);
-			// part 009b: 耐虫性・耐病性・穂発芽性の検定試験（単位設定は各画面から）
+			// 耐虫性・耐病性・穂発芽性の検定試験（単位設定は各画面から）
 			addForm("耐虫性検定試験", () => new frmTaicyu(oraCn, ineConfig));
 			addForm("耐病性検定試験", () => new frmTaibyou(oraCn, ineConfig));
 			addForm("穂発芽性検定試験", () => new frmHatsuga(oraCn, ineConfig));
-			// part 007: 成分調査（表グループは画面の「表の切替」で選ぶ）
+			// 成分調査（表グループは画面の「表の切替」で選ぶ）
 			addForm("成分調査", () => new frmSeibun(oraCn, ineConfig));
 		}
 

@@ -26,7 +26,6 @@ CREATE TABLE tourokuTokusei24Imochi (ineCode text, idenshiCode text);
 CREATE TABLE ikuseichi (ineCode text, ikuseiNo integer, ikuseichi text, hyoujiNen text);
 CREATE TABLE bunsyo (ineCode text, hyoCode text, hyoGroup text, bunsyoCode text, bunsyoNo integer, bunsyo text);
 
--- part 004
 CREATE TABLE kouhaiHosoku (ineCode text, keifuzu text, gazouSize integer, Width integer, Height integer, link text,
   popup text);
 CREATE TABLE hyouDataCount (ineCode text, hyoCode text, dataCount integer, cyousaFlg text);
@@ -34,28 +33,27 @@ CREATE TABLE wk_cyousachi (ineCode text, cyousachi text);
 CREATE TABLE cyousachiUp (ineCode text, kenCode text, kenMei text, cyousachi text, cyousachiMei text, setsuritsu text,
   jyukukiCode text);
 CREATE TABLE fukyuMenseki (ineCode text, syukakuNen text, kenCode text, menseki numeric, mensekiCode text,
-  hiritsu numeric, bikou text, jyuni integer, uruchiJyuni integer, mochiJyuni integer); -- also part 001a
+  hiritsu numeric, bikou text, jyuni integer, uruchiJyuni integer, mochiJyuni integer);
 CREATE TABLE wk_fukyuMenseki (ineCode text, syukakuNen text, kenCode text, menseki numeric, mensekiCode text,
   hiritsu numeric, bikou text);
--- counted by frmSetKeifuzu (data counts, and the sites of the survey tables); the tables it counts that other parts
--- define in full are theirs
-CREATE TABLE hinshitsu (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
-CREATE TABLE genmaiRyukei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
-CREATE TABLE genmaiRyukou (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
+-- counted by frmSetKeifuzu (data counts, and the sites of the survey tables); the tables it counts that other forms
+-- write are defined in full with those forms
+CREATE TABLE hinshitsu (ineCode text, hikakuCode text, cyousachi text);
+CREATE TABLE genmaiRyukei (ineCode text, hikakuCode text, cyousachi text);
+CREATE TABLE genmaiRyukou (ineCode text, hikakuCode text, cyousachi text);
 CREATE TABLE seisanKousyu (ineCode text, cyousachi text);
-CREATE TABLE tousei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
-CREATE TABLE syokumi (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
-CREATE TABLE taireisei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
-CREATE TABLE taikansei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
-CREATE TABLE tekiouShiken (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
-CREATE TABLE kouonToujyukusei (ineCode text, hikakuCode text, cyousachi text); -- also part 001a
+CREATE TABLE tousei (ineCode text, hikakuCode text, cyousachi text);
+CREATE TABLE syokumi (ineCode text, hikakuCode text, cyousachi text);
+CREATE TABLE taireisei (ineCode text, hikakuCode text, cyousachi text);
+CREATE TABLE taikansei (ineCode text, hikakuCode text, cyousachi text);
+CREATE TABLE tekiouShiken (ineCode text, hikakuCode text, cyousachi text);
+CREATE TABLE kouonToujyukusei (ineCode text, hikakuCode text, cyousachi text);
 CREATE TABLE koteidoKancyou (ineCode text);
 CREATE TABLE koteidoHocyou (ineCode text);
 CREATE TABLE koteidoHosu (ineCode text);
 CREATE TABLE koteidoSyusui (ineCode text);
 CREATE TABLE syubyouTokusei (ineCode text);
 CREATE TABLE tourokutokusei (ineCode text);
--- part 001a
 CREATE TABLE hinsyuTokusei (ineCode text, saibaiTekichi text, youto text, soubansei text, kancyou text, kusagata text,
   taitoufukusei text, taireisei text, imochi text, shirahagare text, shimahagare text, genmaiHinshitsu text,
   saibaiCyui text, bikou text);
@@ -77,7 +75,6 @@ CREATE TABLE tourokuTokusei24 (ineCode text, jyukukiCode text,
   keishitsu80 text, keishitsu81 text, keishitsu82 text, keishitsu83 text, keishitsu84 text, keishitsu85 text,
   keishitsu86 text, keishitsu87 text, keishitsu88 text, keishitsu89 text, keishitsu90 text, keishitsu91 text,
   keishitsu92 text, keishitsu93 text, keishitsu94 text, keishitsu95 text, keishitsu96 text, bikou text);
--- part 005
 CREATE TABLE seiiku (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text, tahataCode text,
   sakukiCode text, byousyuCode text, isyokuCode text, sehi text, syusuiki text, seijyukuki text, kancyou numeric,
   hocyou numeric, hosu numeric, toufukuteido text, datsuryusei text, haimochi text, hoimochi text, shirahagare text,
@@ -97,7 +94,6 @@ CREATE TABLE syukakubutsuTani (ineCode text, hyoGroup text, zenjyu text, seigenm
   warajyu text, seimomijyu text, genmaiSenryujyu text, yobimei01 text, yobimei02 text, yobimei03 text, yobimei04 text,
   yobimei05 text, yobimei06 text, yobimei07 text, yobimei08 text, yobimei09 text, yobimei10 text, yobi01 text,
   yobi02 text, yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text, yobi10 text);
--- part 009a
 CREATE TABLE teikouShirahakare (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text,
   kinCode text, teido text, hantei text, yobi01 text, yobi02 text, yobi03 text, yobi04 text, yobi05 text, yobi06 text,
   yobi07 text, yobi08 text, yobi09 text, yobi10 text, bikou text);
@@ -118,7 +114,6 @@ CREATE TABLE kinIdenshi (ineCode text, kinCode integer, idenshiCode text);
 CREATE TABLE raceHosoku (ineCode text, kinCode integer, hosoku text);
 -- the race of a blast strain is the sum of its genes' races (SUM(imo.race))
 ALTER TABLE imochi ALTER COLUMN race TYPE numeric USING race::numeric;
--- part 001b
 CREATE TABLE tokusei (ineCode text, hyoGroup text, cyousachi text, cyousaBikou text, kaishiNen text, syuryoNen text,
   shikenBikou text, hikakuCode text, hikakuBikou text, hyoujyunCode text, soubansei text, kusagata text,
   syusuiki text, seijyukuki text, kancyou numeric, hocyou numeric, hosu numeric, bouTasyou text, bouCyoutan text,
@@ -140,10 +135,9 @@ CREATE TABLE tokuseiSaiyouken (ineCode text, kenCode text, fukyumenseki text, me
 CREATE TABLE senbatsu (ineCode text, saibaiCode text, sedaiNo integer, ikuseiNen text, sedaimei text, keitougunsu text,
   keitousu text, kotaisu text, bikou text);
 CREATE TABLE picture (ineCode text, pictureNo integer, fileName text, fileType text, title text, dataSize integer,
-  Width integer, Height integer, pictureData bytea, tourokubi timestamp); -- also part 001a
+  Width integer, Height integer, pictureData bytea, tourokubi timestamp);
 CREATE TABLE kouhai (ineCode text, ineOyaNo text, kouhaiNo integer, kouhaiCode text, hyoujiCode text, sedai text,
-  kaisu integer, bikou text, bikouFlg text); -- also part 004
--- part 003
+  kaisu integer, bikou text, bikouFlg text);
 CREATE TABLE koteido (ineCode text, hyoGroup text, hikakuCode text, keitouNo text, syusuiHajime text, syusuiki text,
   syusuiSoroi text, kancyou numeric, hocyou numeric, hosu numeric, senbatsuCode text, yobi01 text, yobi02 text,
   yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text, yobi10 text, bikou text);
@@ -151,11 +145,9 @@ CREATE TABLE koteidoTani (ineCode text, kancyou text, hocyou text, hosu text, yo
   yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text, yobi04 text, yobimei05 text, yobi05 text,
   yobimei06 text, yobi06 text, yobimei07 text, yobi07 text, yobimei08 text, yobi08 text, yobimei09 text, yobi09 text,
   yobimei10 text, yobi10 text);
--- part 001 frmMaster
 CREATE TABLE chihouKeitou (keitou text, meisyo text, shikenchi text);
 ALTER TABLE shikenchi ADD COLUMN IF NOT EXISTS shikenchiMei text, ADD COLUMN IF NOT EXISTS kenCode text,
   ADD COLUMN IF NOT EXISTS jyukukiCode text;
--- part 006
 CREATE TABLE genchiKousyu (ineCode text, hyoGroup text, nen text, kenCode text, chimei text, tahataCode text,
   sakukiCode text, byousyuCode text, isyokuCode text, sehi text, hasyubi text, isyokubi text, motogoeN numeric,
   motogoeP numeric, motogoeK numeric, tsuihiN numeric, tsuihiP numeric, tsuihiK numeric, taihi numeric,
@@ -194,7 +186,6 @@ CREATE TABLE syouketsuTani (ineCode text, hyoGroup text, kancyou text, hocyou te
   yobimei01 text, yobi01 text, yobimei02 text, yobi02 text, yobimei03 text, yobi03 text, yobimei04 text,
   yobi04 text, yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text, yobi07 text,
   yobimei08 text, yobi08 text, yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
--- part 007
 CREATE TABLE seibun (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text, tanpaku numeric,
   tanpakuHensa numeric, amirosu numeric, amirosuHensa numeric, yobi01 text, yobi02 text, yobi03 text, yobi04 text,
   yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text, yobi10 text, bikou text);
@@ -202,7 +193,6 @@ CREATE TABLE seibunTani (ineCode text, hyoGroup text, yobimei01 text, yobi01 tex
   yobimei03 text, yobi03 text, yobimei04 text, yobi04 text, yobimei05 text, yobi05 text, yobimei06 text, yobi06 text,
   yobimei07 text, yobi07 text, yobimei08 text, yobi08 text, yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
 
--- part 009b
 CREATE TABLE taicyusei (ineCode text, hyoGroup text, cyousachi text, ikuseiNen text, hikakuCode text, syusuiki text,
   teido text, shisu numeric, shisuhikakuCode text, kabuRitsu numeric, hantei text, yobi01 text, yobi02 text,
   yobi03 text, yobi04 text, yobi05 text, yobi06 text, yobi07 text, yobi08 text, yobi09 text, yobi10 text, bikou text);
@@ -229,8 +219,8 @@ CREATE TABLE hohatsugaseiTani (ineCode text, hyoGroup text, teido text, hantei t
   yobimei05 text, yobi05 text, yobimei06 text, yobi06 text, yobimei07 text, yobi07 text, yobimei08 text, yobi08 text,
   yobimei09 text, yobi09 text, yobimei10 text, yobi10 text);
 
--- part 001a: tables that frmNewChihou only reads to refuse deleting a line still in use. IF NOT EXISTS: the part
--- that writes such a table defines it in full; its definition must come before these lines (or replace them).
+-- tables that frmNewChihou only reads to refuse deleting a line still in use. IF NOT EXISTS: the form that writes
+-- such a table has it defined in full; that definition must come before these lines (or replace them).
 CREATE TABLE IF NOT EXISTS fukyuMenseki (ineCode text);
 CREATE TABLE IF NOT EXISTS kansatsu (ineCode text, hikakuCode text);
 CREATE TABLE IF NOT EXISTS seiiku (ineCode text, hikakuCode text);
@@ -264,7 +254,6 @@ BEGIN
 END $$;
 
 -- ===== views and functions =====
--- part 009a
 CREATE VIEW v_teikouShirahakare AS
 SELECT t.ineCode, t.hyoGroup, t.ikuseiNen,
   (SELECT MIN(s.sortNo) FROM sortHinsyu s
@@ -304,7 +293,7 @@ SELECT t.ineCode, t.hyoGroup, t.ikuseiNen, t.cyousachi, c.kenMei AS kenmei, t.hi
  WHERE t.del_flag = false;
 -- table names (sheet names of the Excel files; frmTitle deletes a group's rows from temp1/temp2),
 -- the severity item C008 of the unit screens (C003: a kubun whose codes are the values; the verdict item F026 is
--- part 006's), the verdict scale F026, the bacterial leaf blight resistance groups F028, and the default units
+-- listed with the unit codes), the verdict scale F026, the bacterial leaf blight resistance groups F028, and the default units
 -- ('00000000', '00')
 INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2) VALUES
   ('C005', '0044', '白葉枯病抵抗性', 44, 'teikouShirahakare', 'teikouShirahakareTani'),
@@ -319,7 +308,6 @@ INSERT INTO teikouShirahakareTani (ineCode, hyoGroup, teido, hantei) VALUES ('00
 INSERT INTO taireiseiTani (ineCode, hyoGroup, hantei) VALUES ('00000000', '00', 'F026');
 
 
--- part 001a
 -- Oracle's NVL, which frmBunsyo's document list calls.
 CREATE OR REPLACE FUNCTION nvl(anyelement, anyelement) RETURNS anyelement LANGUAGE sql IMMUTABLE AS 'SELECT COALESCE($1, $2)';
 -- The code lists without which frmBunsyo cannot open (document blocks, kubun C002 B0xx) and frmIraisu cannot add a
@@ -360,7 +348,6 @@ INSERT INTO kubun (kubun, code, item, sortNo) VALUES
   ('C003', 'F114', 'keishitsu45', 114), ('C003', 'F115', 'keishitsu53', 115), ('C003', 'F116', 'keishitsu65', 116),
   ('C003', 'F117', 'keishitsu68', 117), ('C003', 'F118', 'keishitsu69', 118), ('C003', 'F119', 'keishitsu70', 119),
   ('C003', 'F120', 'keishitsu81', 120);
--- part 005
 -- The data rows with the names the lists show: sortNo of the variety in the table's display order (title.sortGroup,
 -- '01' when empty), the site, and the variety name (chihouCode when it has none).
 CREATE VIEW v_seiiku AS
@@ -425,24 +412,21 @@ INSERT INTO seiikuTani (ineCode, hyoGroup, kancyou, hocyou, hosu, toufukuteido, 
 INSERT INTO syukakubutsuTani (ineCode, hyoGroup, zenjyu, seigenmaijyu, kuzumaijyu, warajyu, seimomijyu, genmaiSenryujyu)
   VALUES ('00000000', '00', '01', '01', '01', '01', '01', '02');
 
--- part 001b
--- the cross of a line: its parents' names (hinsyumei, else chihouCode) in kouhaiNo order, joined by '/' (also part 004)
+-- the cross of a line: its parents' names (hinsyumei, else chihouCode) in kouhaiNo order, joined by '/'
 CREATE FUNCTION getkouhai(text) RETURNS text LANGUAGE sql STABLE AS $$
   SELECT string_agg(COALESCE(NULLIF(m.hinsyumei, ''), m.chihouCode, k.ineOyaNo), '/' ORDER BY k.kouhaiNo)
     FROM kouhai k LEFT JOIN ineMaster m ON m.ineCode = k.ineOyaNo AND m.del_flag = false
    WHERE k.ineCode = $1 AND k.del_flag = false $$;
--- frmSaiyoken preselects the third area unit (T003; part 006 adds the first two); frmTokusei and its dialogs fall
+-- frmSaiyoken preselects the third area unit (T003; the first two are listed with the unit codes); frmTokusei and its dialogs fall
 -- back to the categories of the standard row '00000000' of tokuseiTani; the yield ratio is taken against the
 -- standard variety, code '1' of C004.
 INSERT INTO kubun (kubun, code, item, sortNo) VALUES ('T003', '03', 'ha', 3), ('C004', '1', '標準', 1);
 INSERT INTO tokuseiTani (ineCode) VALUES ('00000000');
--- part 003
 -- 固定度: the table's name (sheet names of the Excel export) and its table pair for frmTitle; the default units row
 -- '00000000' that frmKoteidoTani starts from (unit codes T001 '01' cm, T999 '01' 本).
 INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2) VALUES ('C005', '0023', '固定度', 23, 'koteido', 'koteidoTani');
 INSERT INTO koteidoTani (ineCode, kancyou, hocyou, hosu) VALUES ('00000000', '01', '01', '01');
 
--- part 006
 -- 現地 耕種概要の一覧 (frmKousyuGen): live rows with the prefecture's name; each condition as its combo shows it,
 -- "code : item", and '' where none was chosen (stored '0').
 CREATE VIEW v_genchiKousyu AS
@@ -518,7 +502,6 @@ BEGIN
   RETURN n;
 END $$;
 
--- also part 005
 -- Days of the year for MMDD dates (in 2000, a leap year, as checkDate counts) and back, for averaging dates; and
 -- TO_NUMBER of a score text ('' gives NULL).
 CREATE FUNCTION getNisu(mmdd text) RETURNS integer LANGUAGE sql IMMUTABLE AS
@@ -542,7 +525,6 @@ INSERT INTO syouketsuTani (ineCode, hyoGroup, kancyou, hocyou, hosu, zenjyu, gen
   VALUES ('00000000', '00', '01', '01', '01', '01', '01', '02', 'F026', 'F026', 'F026', 'F026', 'F026', 'F026',
   'F026', 'F026', 'F026', 'F026');
 
--- part 009b
 -- The lists of 耐虫性 (0018), 耐病性 (0017) and 穂発芽性 (0019): live rows with the site's prefecture and name, the
 -- variety names (hinsyumei, else chihouCode), the variety's place in the table's sort list (title.sortGroup, '01'
 -- when none) and the judgement's name from the kubun that the group's units name.
@@ -608,7 +590,6 @@ INSERT INTO taicyuseitani (ineCode, hyoGroup, taicyuCode, teido, hantei) VALUES 
 INSERT INTO taibyouseitani (ineCode, hyoGroup, taibyouCode, teido, hantei)
   VALUES ('00000000', '00', '0001', 'F026', 'F026');
 INSERT INTO hohatsugaseiTani (ineCode, hyoGroup, teido, hantei) VALUES ('00000000', '00', 'F026', 'F026');
--- part 007
 -- 成分調査の一覧 (frmSeibun): live rows with sortNo of the variety in the table's display order (title.sortGroup,
 -- '01' when empty), the site's names, and the variety name (chihouCode when it has none).
 CREATE VIEW v_seibun AS
@@ -626,7 +607,6 @@ SELECT s.*, h.sortNo, c.kenMei AS kenmei, c.cyousachiMei AS cyousachimei,
 INSERT INTO kubun (kubun, code, item, sortNo, temp1, temp2) VALUES ('C005', '0015', '成分調査', 15, 'seibun', 'seibunTani');
 INSERT INTO seibunTani (ineCode, hyoGroup) VALUES ('00000000', '00');
 
--- part 004
 -- the breeding sites of a line with their names (ikuseichi is a site code of the line's cyousachi list)
 CREATE VIEW v_ikuseichi AS
   SELECT i.ineCode, i.ikuseiNo, i.ikuseichi, c.kenMei, c.cyousachiMei AS shikenchiMei
