@@ -10,9 +10,9 @@ using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
-	// Part 009b: 耐虫性 (frmTaicyu), 耐病性 (frmTaibyou) and 穂発芽性 (frmHatsuga) 検定試験 with their unit dialogs and
+	// 耐虫性 (frmTaicyu), 耐病性 (frmTaibyou) and 穂発芽性 (frmHatsuga) 検定試験 with their unit dialogs and
 	// Excel export and import. The three forms share their jobs, so most tests run on each of them.
-	public class Part009bTests
+	public class KenteiTests
 	{
 
 

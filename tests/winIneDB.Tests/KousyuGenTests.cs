@@ -8,7 +8,7 @@ using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
-	// Part 006: 現地調査 耕種概要 (frmKousyuGen) with its unit dialog, the 奨決 extraction, unit and trait dialogs.
+	// 現地調査 耕種概要 (frmKousyuGen) with its unit dialog, the 奨決 extraction, unit and trait dialogs.
 	public class KousyuGenTests
 	{
 

@@ -9,8 +9,8 @@ using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
-	// Part 001a: 文書入力, 品種特性表示, 依頼箇所数, 新品種登録, ファイル添付, 品種登録特性(24).
-	public class Part001aTests
+	// 文書入力, 品種特性表示, 依頼箇所数, 新品種登録, ファイル添付, 品種登録特性(24).
+	public class LineRecordsTests
 	{
 		static T Ctl<T>(object f, string name)
 		{

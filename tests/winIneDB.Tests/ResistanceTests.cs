@@ -12,9 +12,9 @@ using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
-	// Part 009a: bacterial leaf blight resistance (frmShirahagare and its dialogs), blast resistance genes
+	// Bacterial leaf blight resistance (frmShirahagare and its dialogs), blast resistance genes
 	// (frmTeikouIdenshi, frmKinkabu), the cold tolerance units (frmTaireiTani) and their Excel files.
-	public class Part009aTests
+	public class ResistanceTests
 	{
 		static string Msgs { get { return string.Join("\n", TestDb.Messages); } }
 

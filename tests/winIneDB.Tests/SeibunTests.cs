@@ -9,7 +9,7 @@ using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
-	// Part 007: 成分調査 (frmSeibun) with its unit dialog frmSeibunTani and ExcelSeibun.
+	// 成分調査 (frmSeibun) with its unit dialog frmSeibunTani and ExcelSeibun.
 	public class SeibunTests
 	{
 

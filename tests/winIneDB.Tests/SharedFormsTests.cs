@@ -5,7 +5,7 @@ using Xunit;
 
 namespace winIneDB.Tests
 {
-	public class Part008Tests
+	public class SharedFormsTests
 	{
 		static string addIne(PgConnect oraCn, string code, string name)
 		{

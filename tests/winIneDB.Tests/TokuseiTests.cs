@@ -10,9 +10,9 @@ using static winIneDB.Tests.TestDb;
 
 namespace winIneDB.Tests
 {
-	// Part 001b: the characteristics table (frmTokusei and its dialogs), adopting prefectures, generations,
+	// The characteristics table (frmTokusei and its dialogs), adopting prefectures, generations,
 	// Norin registration, display order and pictures.
-	public class Part001bTests
+	public class TokuseiTests
 	{
 
 		// Controls the dialogs build by name (the traits of frmTokuseiInput, the units of frmTokuseiTani).
