@@ -347,12 +347,8 @@ namespace winIneDB
 		}
 		public bool Select(String SQL, OdbcDataReader DR)
 		{
-			if(Select(SQL))
-			{
-				DR = this.DR;
-				return true;
-			}
-			return false;
+			// The rows are read from this.DR; the reader argument is passed by value and stays as it is.
+			return Select(SQL);
 		}
 
 		/****************
