@@ -252,6 +252,7 @@ namespace winIneDB
 					this.btNew.Enabled = false;
 					this.btHenkou.Enabled = false;
 					this.btUpdate.Enabled = false;
+					this.btDelete.Enabled = false;
 					break;
 			}
 
@@ -425,7 +426,7 @@ namespace winIneDB
 		{
 			if (e.KeyCode == Keys.Return)
 			{
-				this.setBunsyo();
+				this.flxIchiran_DoubleClick(sender, e);
 			}
 		}
 

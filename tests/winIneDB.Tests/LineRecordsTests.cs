@@ -114,6 +114,11 @@ namespace winIneDB.Tests
 			Assert.True(txt.Enabled);
 			txt.txt.Text = "育成の経過\n二行目";
 			Assert.True(txt.inputFlg);
+			// Enter on the list asks first, as the double-click does: 「いいえ」 keeps the edit.
+			TestDb.Answer = DialogResult.No;
+			try { TestDb.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Return)); } finally { TestDb.Answer = DialogResult.Yes; }
+			Assert.Contains("編集したデータがありますが登録されていません", Last());
+			Assert.Equal("育成の経過\n二行目", txt.Text);
 			Click(f, "btUpdate");
 			Assert.Contains("更新が完了しました", Last());
 			Assert.Equal("育成の経過\n二行目", Scalar(oraCn, "SELECT bunsyo FROM bunsyo WHERE ineCode = '" + ineConfig.ineCode + "' AND bunsyoCode = '" + code + "' AND del_flag = false"));
@@ -187,6 +192,7 @@ namespace winIneDB.Tests
 			Assert.False(Ctl<Button>(f, "btUpdate").Enabled);
 			Assert.False(Ctl<Button>(f, "btHenkou").Enabled);
 			Assert.False(Ctl<Button>(f, "btNew").Enabled);
+			Assert.False(Ctl<Button>(f, "btDelete").Enabled);
 			f.Close();
 		}
 
