@@ -257,7 +257,7 @@ namespace winIneDB
 			// Runs before the prefix lookup below, so the prefix from ineMaster replaces the one
 			// taken from the stored code.
 			setNourin();
-			// Only management codes "0" and "1" may save.
+			// Only management codes "0" and "1" may save or delete.
 			switch (ineConfig.kanriCode)
 			{
 				case "0":
@@ -265,6 +265,7 @@ namespace winIneDB
 					break;	// OK
 				default:
 					btInsert.Enabled = false;
+					btDelete.Enabled = false;
 					break;
 			}
 

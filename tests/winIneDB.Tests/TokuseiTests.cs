@@ -451,6 +451,14 @@ namespace winIneDB.Tests
 			Assert.Null(Scalar(oraCn, "SELECT nourinCode FROM nourin WHERE ineCode = '" + first + "' AND del_flag = false"));
 			Assert.Equal("水稲農林糯???号", txtNourin.Text);
 			f.Close();
+
+			// An entry-only user can neither register nor delete.
+			ineConfig.kanriCode = "2";
+			f = new frmNourin(oraCn, ineConfig);
+			f.Show();
+			Assert.False(Field<Button>(f, "btInsert").Enabled);
+			Assert.False(Field<Button>(f, "btDelete").Enabled);
+			f.Close();
 		}
 
 		[Fact]
