@@ -507,17 +507,19 @@ namespace winIneDB
 
 				if (!lblFileName.Text.Substring(0, 2).Equals(@"@" + '"'))
 				{
-					if (!lblNo.Text.Equals(""))
-					{
-						string dirName = PgConnect.getPicturePath() + ineConfig.ineCode.ToUpper() + "/" + m_lblFileName.Substring(2, m_lblFileName.LastIndexOf('"') - 2);
-						sftp1.Delete(dirName);
-					}
-
 					// ファイルのアップロード
 					if ( !sftp1.UploadFile(lblFileName.Text, strPicturePath + fileName) )
 					{
 						oraCn.Rollback();
+						errMsg("ファイルのアップロードでエラーが発生しました。", "エラー");
 						return;
+					}
+
+					// ファイル変更のときには、アップロードの後で以前のファイルを削除（同名なら上書き済み）
+					if (!lblNo.Text.Equals(""))
+					{
+						string dirName = PgConnect.getPicturePath() + ineConfig.ineCode.ToUpper() + "/" + m_lblFileName.Substring(2, m_lblFileName.LastIndexOf('"') - 2);
+						if (!dirName.Equals(strPicturePath + fileName)) sftp1.Delete(dirName);
 					}
 				}
 

@@ -526,6 +526,17 @@ namespace winIneDB.Tests
 			Assert.False(File.Exists(remote + "report.pdf"));
 			Assert.Equal("doc " + u, File.ReadAllText(remote + "memo.doc"));
 
+			// A replacement that the server cannot take (a folder holds its name): an error shows, the old file stays.
+			File.WriteAllText(Path.Combine(local, "busy.pdf"), "busy " + u);
+			Directory.CreateDirectory(remote + "busy.pdf");
+			DoubleClick(grid, 1, 1);
+			WhenFileDialog(Path.Combine(local, "busy.pdf"));
+			Click(f, "btFileSet");
+			Click(f, "btInsert");
+			Assert.Contains("ファイルのアップロードでエラーが発生しました", Last());
+			Assert.Equal("memo.doc", Scalar(oraCn, "SELECT fileName FROM picture WHERE ineCode = '" + ineConfig.ineCode + "' AND pictureNo = 1 AND del_flag = false"));
+			Assert.Equal("doc " + u, File.ReadAllText(remote + "memo.doc"));
+
 			// ﾌｧｲﾙ保存: the server's file back to disk.
 			string saved = Path.Combine(local, "saved.doc");
 			grid.Select(1, 1);
