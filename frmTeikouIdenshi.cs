@@ -768,9 +768,9 @@ namespace winIneDB
 			}
 			else //菌株が新規なら
 			{
+				// 削除済みの菌株のコードも使わない
 				SQL = "SELECT (COALESCE(MAX(kinCode), 0) + 1) AS kinCode";
 				SQL+= "  FROM kinKabu";
-				SQL+= " WHERE del_flag = false";
 				
 				sqlRet = oraCn.Select(SQL);
 				oraCn.DR.Read();
@@ -1283,7 +1283,8 @@ namespace winIneDB
 			cboKinkabu.Text = isCheck.changeHaifun(cboKinkabu.Text);
 			if (cboKinkabu.Text.Equals("不明"))
 			{
-				SQL = "SELECT MAX(kinMeisyo) kinMeisyo";
+				// 不明の後の番号の最大値（無い時は0）
+				SQL = "SELECT COALESCE(MAX(CAST(NULLIF(regexp_replace(kinMeisyo, '[^0-9]', '', 'g'), '') AS integer)), 0) kinMeisyo";
 				SQL+= "  FROM kinKabu";
 				SQL+= " WHERE kinMeisyo LIKE '%不明%'";
 				SQL+= "   AND del_flag = false";

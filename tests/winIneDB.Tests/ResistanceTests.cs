@@ -683,6 +683,15 @@ namespace winIneDB.Tests
 			Click(f, "btColSet");
 			Assert.Contains("入力したいもち病菌は登録されていません", Msgs);
 			Assert.Equal(9, flx.Cols.Count);
+
+			// 不明 becomes the next unused unknown name, counting its number, not its text.
+			oraCn.Execute2("update kinKabu set del_flag = true where kinMeisyo like '%不明%'");
+			ChooseStrain(f, "不明");
+			Assert.Equal("不明1", Field<usComboBox>(f, "cboKinkabu").Text);
+			oraCn.Execute("INSERT INTO kinKabu (kinCode, kinMeisyo) VALUES (" + TestDb.Unique(8).TrimStart('0') + ", '不明9')");
+			oraCn.Execute("INSERT INTO kinKabu (kinCode, kinMeisyo) VALUES (" + TestDb.Unique(8).TrimStart('0') + ", '不明10')");
+			ChooseStrain(f, "不明");
+			Assert.Equal("不明11", Field<usComboBox>(f, "cboKinkabu").Text);
 		}
 
 		[Fact]
